@@ -1,0 +1,384 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+//P/Invoke namespace
+using System.Runtime.InteropServices;
+
+namespace VALNOLIN.Comm
+{
+    /// <summary>
+    /// .NET wrapper object for a OZComm CommContext. The CommContext class wraps a OZComm_CommContext C API object.
+    /// </summary>
+    public class CommContext : IDisposable
+    {
+        //This stores the actual native OZComm_CommContext handle
+        unsafe private void* m_context = null; ///< unsafe void* representing the native OZComm_CommContext handle.
+
+        unsafe private void ReleaseUnmanagedResources()
+        {
+            OZCommDotNetInterface.OZComm_DestroyCommContext(m_context);
+        }
+
+        /// <summary>
+        /// Returns the native OZComm_CommContext handle.
+        /// </summary>
+        /// <returns>Native OZComm_CommContext handle</returns>
+        unsafe public void* GetHandle()
+        {
+            return m_context;
+        }
+
+        /// <summary>
+        /// Wraps the native OZComm_ShutdownCommContext function.
+        /// </summary>
+        unsafe public void Shutdown()
+        {
+            OZCommDotNetInterface.OZComm_ShutdownCommContext(m_context);
+        }
+
+        unsafe private void m_context_dtor()
+        {
+            OZCommDotNetInterface.OZComm_DestroyCommContext(m_context);
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Both branches destroy the same native context. The flag only records whether the
+            // call came from Dispose.
+            if (disposing)
+            {
+                OZCommDotNetInterface.OZComm_DestroyCommContext(this.m_context);
+            }
+            else
+            {
+                m_context_dtor();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Tells the runtime to skip finalization of this object, since the native resources
+            // were released just above.
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    /// <summary>
+    /// .NET wrapper object for a OZComm Router. The Router class wraps a OZComm_Router C API object.
+    /// </summary>
+    public class Router : IDisposable
+    {
+        private CommContext m_commContext = null; ///< Reference to the CommContext class.
+
+        //This stores the actual native OZComm_Router handle
+        unsafe private void* m_handle = null; ///< unsafe void* representing the native OZComm_Router handle.
+
+        ////These serve as typed function pointers to C# functions we wish to be invoked by native C.
+        InternalOnConnectionCreatedDelegate m_onConnectionCreatedHandler = null; ///< Handler for a connection being created.
+        InternalOnConnectionDestroyedDelegate m_onConnectionDestroyedHandler = null; ///< Handler for a connection being destroyed.
+        InternalOnConnectionStateChangedDelegate m_onConnectionStateChangedHandler = null; ///< Handler for a connection's state being changed.
+
+        //This holds our function callbacks for Router status changes to be invoked by native C
+        System.Action<System.String> m_onConnectionCreated = null; ///< The registered connection created callback.
+        System.Action<System.String> m_onConnectionDestroyed = null; ///< The registered connection destroyed callback.
+        System.Action<System.String, RouterConnectionState> m_onConnectionStateChanged = null; ///< The registered connection state changed callback.
+
+        //This stores the native C callback struct for the Router
+        unsafe OZComm_RouterStatusListenerCallbacks* m_callbacks = null; ///< The native C callback struct for the Router.
+
+        unsafe private void m_handle_dtor()
+        {
+            OZCommDotNetInterface.OZComm_DestroyRouter(this.m_handle);
+        }
+
+        /// <summary>
+        /// Wraps the native OZComm_ShutdownRouter function.
+        /// </summary>
+        unsafe public void Shutdown()
+        {
+            OZCommDotNetInterface.OZComm_ShutdownRouter(this.m_handle);
+        }
+
+        /// <summary>
+        /// Returns the native OZComm_Router handle.
+        /// </summary>
+        /// <returns>Native OZComm_Router handle</returns>
+        unsafe public void* GetHandle()
+        {
+            return m_handle;
+        }
+
+        unsafe private void ReleaseUnmanagedResources()
+        {
+            OZCommDotNetInterface.OZComm_DestroyRouter(m_handle);
+        }
+
+        unsafe private void OnConnectionCreated(sbyte* in_remoteRouterName)
+        {
+            // Builds a string from a null-terminated native char string. new string((sbyte*)null)
+            // yields an empty string.
+            m_onConnectionCreated(new string(in_remoteRouterName));
+        }
+
+        unsafe private void OnConnectionDestroyed(sbyte* in_remoteRouterName)
+        {
+            m_onConnectionDestroyed(new string(in_remoteRouterName));
+        }
+
+        unsafe private void OnConnectionStateChanged(sbyte* in_remoteRouterName, uint in_state)
+        {
+            RouterConnectionState connectionState;
+            // Only states 0 and 1 are mapped. Any other value returns without invoking the
+            // callback.
+            if (in_state == 0) //OZComm_RouterConnectionState.kOZCommRouterState_Disconnected
+            {
+                connectionState = RouterConnectionState.Disconnected;
+            }
+            else if (in_state == 1) //OZComm_RouterConnectionState.kOZCommRouterState_Connected
+            {
+                connectionState = RouterConnectionState.Connected;
+            }
+            else
+            {
+                return;
+            }
+
+            // A callback must be registered before native code raises this event, because the
+            // field is invoked without a null check.
+            m_onConnectionStateChanged(new string(in_remoteRouterName), connectionState);
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Both branches call OZComm_DestroyRouter on the same handle. m_callbacks and the
+            // delegate fields are not released on either path.
+            if (disposing)
+            {
+                OZCommDotNetInterface.OZComm_DestroyRouter(this.m_handle);
+            }
+            else
+            {
+                ReleaseUnmanagedResources();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Tells the runtime to skip finalization of this object, since the native router was
+            // destroyed just above.
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    public class EndpointImpl : IDisposable
+    {
+        Router m_router = null;
+
+        //This stores the actual native OZComm_Endpoint handle
+        unsafe private void* m_handle = null;
+
+        ////These serve as typed function pointers to C# functions we wish to be invoked by native C.
+        InternalConnectionAvailableDelegate m_connectionAvailableHandler = null; ///< Handler for a connection in the communications fabric.
+        InternalConnectionUnavailableDelegate m_connectionUnavailableHandler = null; ///< Handler for an unavailable connection.
+        InternalPeerSocketOpenedDelegate m_peerSocketOpenedHandler = null; ///< Handler for a matched binding and socket being opened.
+        InternalPeerSocketClosedDelegate m_peerSocketClosedHandler = null; ///< Handler for a matched binding and socket being closed.
+        InternalMessageDelegate m_messageHandler = null; ///< Handler for message data being received.
+        InternalErrorDelegate m_errorHandler = null; ///< Handler for errors being logged relating to the Endpoint.
+
+        //This holds our function callbacks for endpoint events to be invoked by native C
+        System.Action<EndpointImpl, System.Guid, System.Guid, System.Collections.Generic.IDictionary<System.String, System.Byte[]>> m_connectionAvailable = null; ///< The registered connection available callback.
+        System.Action<EndpointImpl, System.Guid>                                       m_connectionUnavailable = null; ///< The registered connection unavailable callback.
+        System.Action<EndpointImpl, System.Guid>                                       m_peerSocketOpened = null; ///< The registered peer socket opened callback.
+        System.Action<EndpointImpl, System.Guid>                                       m_peerSocketClosed = null; ///< The registered peer socket closed callback.
+        System.Action<EndpointImpl, System.Guid, System.Byte[]>                        m_data = null; ///< The registered data receieved callback.
+        System.Action<EndpointImpl>                                                    m_error = null; ///< The registered error callback.
+
+        System.Threading.EventWaitHandle m_routerToEndpointWaitHandle = null; ///< The Router-to-Endpoint communications wait handle.
+
+        //This stores the native C callback struct for the Endpoint
+        unsafe OZComm_EndpointCallbacks* m_callbacks = null; ///< The native C callback struct for the Endpoint.
+
+        unsafe private void DisposeFromGC()
+        {
+            // Reads the field into a local so the null check and the Dispose call act on the same
+            // object.
+            var tmpEventHandle = m_routerToEndpointWaitHandle;
+            if (tmpEventHandle != null)
+            {
+                tmpEventHandle.Dispose();
+            }
+            // Clearing the field makes GetEventHandle return null after disposal and makes a
+            // second pass skip the wait handle.
+            m_routerToEndpointWaitHandle = null;
+
+            //First unhook the native OZComm_EndpointImpl receiving data.
+            OZCommDotNetInterface.OZComm_DestroyEndpointImpl(m_handle);
+
+            //Free up the native memory from the EndpointCallbacks allocation.
+            OZCommDotNetInterface.delete(m_callbacks);
+
+            //Release the references to the delegates.
+            m_connectionAvailableHandler = null;
+            m_connectionUnavailableHandler = null;
+            m_peerSocketOpenedHandler = null;
+            m_peerSocketClosedHandler = null;
+            m_messageHandler = null;
+        }
+
+        /// <summary>
+        /// Returns the native OZComm_EndpointImpl handle.
+        /// </summary>
+        /// <returns>Native OZComm_EndpointImpl handle</returns>
+        unsafe public void* GetHandle()
+        {
+            return m_handle;
+        }
+
+        /// <summary>
+        /// Returns the Router-to-Endpoint wait handle. This returns a EventWaitHandle object, and as such it can be waited on by a C# WaitHandle.WaitOne(), WaitHandle.WaitOne(int), or WaitHandle.WaitOne(System.TimeSpan).
+        /// </summary>
+        /// <returns>Router-to-Endpoint wait handle (event C# wait handle)</returns>
+        public System.Threading.EventWaitHandle GetEventHandle()
+        {
+            // Returns null once DisposeFromGC has run.
+            return m_routerToEndpointWaitHandle;
+        }
+
+        /// <summary>
+        /// Wraps the native OZComm_ReadMessages function.
+        /// </summary>
+        unsafe public void ReadMessages()
+        {
+            // The callback struct is passed along with the handle, so any events delivered here go
+            // through this object's handlers.
+            uint status = OZCommDotNetInterface.OZComm_ReadMessages(this.m_handle, m_callbacks);
+            OZCommDotNetInterface.processStatus("Failed read messages.", status);
+        }
+
+        unsafe  private void PostMessageHelper(OZComm_CommId* in_socketId, byte* in_data, uint in_length)
+        {
+            uint status = OZCommDotNetInterface.OZComm_PostMessage(m_handle, in_socketId, in_data, in_length);
+            OZCommDotNetInterface.processStatus("Failed to enable socket.", status);
+        }
+
+        unsafe private void ReleaseUnmanagedResources()
+        {
+            OZCommDotNetInterface.OZComm_DestroyEndpointImpl(m_handle);
+        }
+
+        unsafe private void ConnectionAvailableHandler(void* in_handle, OZComm_CommId* in_bindingId, OZComm_CommId* in_socketId,
+            OZComm_BindingMetadataEntry* in_bindingMetadata, uint in_bindingMetadataCount)
+        {
+            OZComm_BindingMetadataEntry* bindingMetadataPtr;
+            byte[] metadataBytes;
+            uint metadataCount;
+
+        //Populate a C# Dictionary to pass into our Endpoint Delegate
+        var bindingMetadataDict = new System.Collections.Generic.Dictionary<System.String, System.Byte[]>();
+            // The guard is needed because the do/while runs its body before testing. With a count
+            // of 0, --metadataCount would wrap to uint.MaxValue. With no entries the callback gets
+            // an empty dictionary.
+            if (0 < in_bindingMetadataCount)
+            {
+                //We already know what the C# representation of the C OZComm_BindingMetadataEntry should be at this point.
+                //  So just iterate through the Map keys, and cast as if they were just well-defined C# structs.
+                bindingMetadataPtr = (OZComm_BindingMetadataEntry*)((Int32)in_bindingMetadata + sizeof(UInt32));
+                metadataCount = in_bindingMetadataCount;
+                do
+                {
+                    // The array is sized from the length slot at cursor + 4; a length of 0 gives
+                    // an empty array.
+                    metadataBytes = new System.Byte[*(Int32*)((Int32)bindingMetadataPtr + sizeof(UInt32))];
+                    // The data pointer slot sits at the cursor itself.
+                    System.IntPtr bufferData = new System.IntPtr(*(Int32*)bindingMetadataPtr);
+                    System.Runtime.InteropServices.Marshal.Copy(bufferData, metadataBytes, 0, metadataBytes.Length);
+
+                    // The key is a null-terminated char string read from cursor - 4. A repeated
+                    // key makes Dictionary.Add throw ArgumentException before the callback runs.
+                    bindingMetadataDict.Add(new System.String(*(sbyte**)((Int32)bindingMetadataPtr - sizeof(UInt32))), metadataBytes);
+                    // Steps 12 bytes to the next entry. For example, the second entry's key sits
+                    // at base + 12, its data pointer at base + 16 and its length at base + 20.
+                    bindingMetadataPtr = (OZComm_BindingMetadataEntry*)((Int32)bindingMetadataPtr + 3 * sizeof(UInt32));
+                }
+                while (0 < --metadataCount);
+            }
+
+            //Now that everything is together, invoke the pre-assigned function callback.
+            m_connectionAvailable(this, OZCommDotNetInterface.OZCommIdToGuid(in_bindingId), OZCommDotNetInterface.OZCommIdToGuid(in_socketId),
+                bindingMetadataDict);
+        }
+
+        unsafe private void ConnectionUnavailableHandler(void* in_handle, OZComm_CommId* in_socketId)
+        {
+            System.Guid socketGuid = OZCommDotNetInterface.OZCommIdToGuid(in_socketId);
+
+            //Now that everything is together, invoke the pre-assigned function callback.
+            m_connectionUnavailable(this, socketGuid);
+        }
+
+        unsafe private void PeerSocketOpenedHandler(void* in_handle, OZComm_CommId* in_socketId)
+        {
+            System.Guid socketGuid = OZCommDotNetInterface.OZCommIdToGuid(in_socketId);
+
+            //Now that everything is together, invoke the pre-assigned function callback.
+            m_peerSocketOpened(this, socketGuid);
+        }
+
+        unsafe private void PeerSocketClosedHandler(void* in_handle, OZComm_CommId* in_socketId)
+        {
+            System.Guid socketGuid = OZCommDotNetInterface.OZCommIdToGuid(in_socketId);
+
+            //Now that everything is together, invoke the pre-assigned function callback.
+            m_peerSocketClosed(this, socketGuid);
+        }
+
+        unsafe  private void MessageHandler(void* in_handle, OZComm_CommId* in_socketId, byte* in_data, uint in_dataLengthBytes)
+        {
+            // A length above int.MaxValue turns negative in the cast and the array allocation
+            // throws OverflowException. A length of 0 gives an empty array, and the copy moves
+            // nothing.
+            byte[] data = new byte[(int)in_dataLengthBytes];
+            IntPtr bufferData = new IntPtr(in_data);
+            // The callback receives a managed copy of the bytes, not a view of in_data.
+            Marshal.Copy(bufferData, data, 0, data.Length);
+
+            System.Guid socketGuid = OZCommDotNetInterface.OZCommIdToGuid(in_socketId);
+
+            //Now that everything is together, invoke the pre-assigned function callback.
+            m_data(this, socketGuid, data);
+        }
+
+        unsafe private void ErrorHandler(void* in_handle)
+        {
+            m_error(this);
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                // Only the explicit path disposes the managed wait handle, frees the callback
+                // struct and drops the delegates. The other path destroys the native endpoint
+                // alone and leaves managed objects untouched.
+                DisposeFromGC();
+            }
+            else
+            {
+                ReleaseUnmanagedResources();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Tells the runtime to skip finalization of this object, since teardown already ran
+            // through Dispose(true).
+            GC.SuppressFinalize(this);
+        }
+    }
+}
