@@ -41,7 +41,12 @@ namespace OZCredentials
         /// <summary>
         /// Authentication success
         /// </summary>
-        Success = 1
+        Success = 1,
+
+        /// <summary>
+        /// The password does not match the stored hash
+        /// </summary>
+        PasswordMismatch = 2
     };
 
     /// <summary>

@@ -7,7 +7,7 @@ using OZCredentials;
 using OZCredentials.Model;
 using System.Reflection;
 
-using NDesk.Options;
+using Mono.Options;
 
 namespace OZCredentialsEditor
 {
