@@ -1131,12 +1131,12 @@ namespace TelleRo
         }
 
         /// <summary>
-        /// Calls Finalize on this provider, then GC.SuppressFinalize stops the garbage collector
-        /// from running the finalizer a second time.
+        /// Unadvises every sink and releases the connection point, as the finalizer would, then
+        /// GC.SuppressFinalize stops the garbage collector from running the finalizer as well.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            this.UnadviseAll();
             System.GC.SuppressFinalize(this);
         }
     }

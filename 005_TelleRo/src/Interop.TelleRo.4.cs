@@ -32,7 +32,7 @@ namespace TelleRo
     [global::System.Runtime.InteropServices.GuidAttribute("D511D37B-6A4D-41BB-8F8E-BED0D2141BEC")]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("TelleRo.IMiroliaPrefsEvents\0\0")]
-    public class MiroliaPrefsClass : IMiroliaPrefs, MiroliaPrefs, IMiroliaPrefsEvents_Event
+    public partial class MiroliaPrefsClass : IMiroliaPrefs, MiroliaPrefs, IMiroliaPrefsEvents_Event
     {
         
         /// <summary>

@@ -540,10 +540,10 @@ namespace TelleRo {
         }
         
         /// <summary>
-        /// Clean up all the resources.
+        /// Clean up all the resources: unadvise every sink and release the connection point.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            this.UnadviseAll();
             System.GC.SuppressFinalize(this);
         }
     }
