@@ -55,9 +55,9 @@ namespace VALNOLIN.DotNet
             {
                 m_syncPoint = in_syncPoint;
 
-                uint __offset__ = (uint)(m_syncPoint->m_sharedData);
+                ulong __offset__ = m_syncPoint->m_sharedData;
                 byte* __dataPtr__ = (byte*)__offset__;
-                uint __dataLength__ = (uint)(m_syncPoint->m_write) - __offset__;
+                long __dataLength__ = (long)(m_syncPoint->m_write - __offset__);
                 // Exposes only the bytes between the start of the shared data and the write
                 // position. This constructor gives a read-only stream.
                 m_stream = new UnmanagedMemoryStream(__dataPtr__, __dataLength__);

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-using VALNOLIN.DotNet.AVLogInterface;
 using VALNOLIN.DotNet.FIXMessageStream;
 
 namespace ElraTec
@@ -275,10 +274,10 @@ namespace ElraTec
 		// IMessageConverter implementation
 		//
 		
-		public object ConvertMessage(Message in_message, object /* userContext */ in_context)
+		public object ConvertMessage(VALNOLIN.DotNet.FIXMessageStream.Message in_message, object /* userContext */ in_context)
 		{
 			TimeSpan? msgLatency = FIXUtil.CalculateMessageLatency(in_message);
-			return AllocateLogItem(in_message.m_text, null, in_message.m_metadata, msgLatency, m_dictionaryOverride);
+			return AllocateLogItem(in_message.m_text, null, in_message.m_metadata, msgLatency, m_dictionaryOverride, in_context);
 		}
 
 		public FIXMessageStreamDataStore MessageDataStore { get { return (FIXMessageStreamDataStore)m_messageLog.DataSource; } }

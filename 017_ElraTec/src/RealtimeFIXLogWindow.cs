@@ -82,7 +82,7 @@ namespace ElraTec
 			// next line.
 			Session session = Session.LookupSession(in_sessionID);
 
-			LogItem item = new FIXLogWindow.TypedMessageLogItem(in_msg, in_rawMsgText, in_substringsToHighlight, in_timestamp, session.GetFIXDictionary());
+			LogItem item = new FIXLogWindow.TypedMessageLogItem(in_msg, in_rawMsgText, in_substringsToHighlight, in_timestamp, session.GetFIXDictionary(), null);
 			m_logItems.Add(item);
 		}
 
@@ -91,7 +91,7 @@ namespace ElraTec
 		//
 		public void Deferred_AppendMessage(string in_msgString, string in_error, SessionID in_sessionID, string[] in_substringsToHighlight = null)
 		{
-			LogItem item = new FIXLogWindow.ParseErrorLogItem(in_msgString, in_substringsToHighlight, in_error);
+			LogItem item = new FIXLogWindow.ParseErrorLogItem(in_msgString, in_substringsToHighlight, in_error, null);
 			m_logItems.Add(item);
 		}
 
@@ -100,7 +100,7 @@ namespace ElraTec
 		//
 		public void Deferred_AppendMessage(string in_text, string[] in_substringsToHighlight = null)
 		{
-			LogItem item = new FIXLogWindow.TextLogItem(in_text, in_substringsToHighlight);
+			LogItem item = new FIXLogWindow.TextLogItem(in_text, in_substringsToHighlight, null, null);
 			m_logItems.Add(item);
 		}
 

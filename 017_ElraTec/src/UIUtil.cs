@@ -1,4 +1,3 @@
-using VALNOLIN.Bridge.Utility.DotNet;
 
 namespace ElraTec
 {
