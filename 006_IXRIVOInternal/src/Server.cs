@@ -7,6 +7,7 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using IXRIVO.Internal;
+using IXRIVO.Internal.PacketTypes;
 
 namespace IXRIVO.Internal
 {

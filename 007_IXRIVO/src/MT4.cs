@@ -7,6 +7,7 @@ using System.Runtime.Remoting.Services;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using IXRIVO.Internal;
+using IXRIVO.Internal.PacketTypes;
 using Microsoft.Win32;
 
 namespace IXRIVO

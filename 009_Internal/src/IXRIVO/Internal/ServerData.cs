@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters;
 using System.Threading;
+using IXRIVO.Internal.PacketTypes;
 
 namespace IXRIVO.Internal
 {

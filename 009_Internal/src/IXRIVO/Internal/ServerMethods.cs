@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Remoting.Lifetime;
+using IXRIVO.Internal.PacketTypes;
 
 namespace IXRIVO.Internal
 {
