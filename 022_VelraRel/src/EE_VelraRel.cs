@@ -13,7 +13,7 @@ namespace VelraRel
     public partial class EE_VelraRel : Form
     {
         WebClient client = new WebClient();
-        String PeldalixDownloadPage = "http://www.peldalix.org.tw/web/security/computer/emerging_system/system_files.php?l=zh-tw";
+        String PeldalixDownloadPage = Properties.Settings.Default.PeldalixDownloadPage;
         String curdir = String.Empty;
         string Folder = "DownLoad";
         string FileNameInternet = "InstallEStock100FInternet.zip";
@@ -105,7 +105,8 @@ namespace VelraRel
         public string EE_GetPath(string FolderName)
         {
             string Path = "";
-            Path = Application.StartupPath + "\\" + FolderName;
+            // Under Mono the startup path has "/": the paths below are cut at "\" (MONO_IOMAP=all maps them back).
+            Path = Application.StartupPath.Replace('/', '\\') + "\\" + FolderName;
             if (!File.Exists(Path))
             {
                 DirectoryInfo di = new DirectoryInfo(Path);
@@ -215,8 +216,8 @@ namespace VelraRel
                         List<string> urlorder = uris.ToList();
                         VPNURL = urlorder[0];
                         InternetURL = urlorder[1];
-                        FileNameVPN = VPNURL.Replace("http://nweb.pelrovan.org.tw/", "");
-                        FileNameInternet = InternetURL.Replace("http://nweb.pelrovan.org.tw/", "");
+                        FileNameVPN = VPNURL.Replace(Properties.Settings.Default.DownloadFileHost, "");
+                        FileNameInternet = InternetURL.Replace(Properties.Settings.Default.DownloadFileHost, "");
                     }
                 }
 
@@ -282,7 +283,7 @@ namespace VelraRel
                 {
                     DirectoryInfo diinDir = new DirectoryInfo(curdir);
                     label1.Text = "正在啟動程式" + FileName + "....";
-                    System.Diagnostics.Process.Start(strPG);
+                    System.Diagnostics.Process.Start(Path.GetFullPath(strPG)); // Mono takes a path that starts with "\" as relative
                     if (Directory.Exists(curdir)) Directory.Delete(curdir, true);
                     Close();
                 }

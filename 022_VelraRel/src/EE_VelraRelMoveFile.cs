@@ -84,7 +84,8 @@ namespace VelraRel
         public string EE_GetPath(string FolderName)
         {
             string Path = "";
-            Path = Application.StartupPath + "\\" + FolderName;
+            // Under Mono the startup path has "/": the paths below are cut at "\" (MONO_IOMAP=all maps them back).
+            Path = Application.StartupPath.Replace('/', '\\') + "\\" + FolderName;
             if (!File.Exists(Path))
             {
                 DirectoryInfo di = new DirectoryInfo(Path);
@@ -160,7 +161,7 @@ namespace VelraRel
             try
             {
                 if (IsShow)
-                    this.lb_Msg.Text = logs;
+                    this.Invoke((MethodInvoker)(() => this.lb_Msg.Text = logs)); // called by the background worker: the label is set on the form's thread
                 if (MsgLog)
                     MessageBox.Show(logs);
 
@@ -219,7 +220,7 @@ namespace VelraRel
                         {
                             EE_Linker();
                             EE_WriteLog("啟動程式！" + PrgPath, true, false);
-                            System.Diagnostics.Process.Start(PrgPath);
+                            System.Diagnostics.Process.Start(Path.GetFullPath(PrgPath)); // Mono takes a path that starts with "\" as relative
                         }
                         catch (Exception ex)
                         {

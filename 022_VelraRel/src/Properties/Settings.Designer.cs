@@ -12,5 +12,21 @@ namespace VelraRel.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.peldalix.org.tw/web/security/computer/emerging_system/system_files.php?l=zh-tw")]
+        public string PeldalixDownloadPage {
+            get {
+                return ((string)(this["PeldalixDownloadPage"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://nweb.pelrovan.org.tw/")]
+        public string DownloadFileHost {
+            get {
+                return ((string)(this["DownloadFileHost"]));
+            }
+        }
     }
 }

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using Xunit;
+
+namespace VelraRel.Tests
+{
+    // Each test lays out an install <temp>/ESTOCK/Update with VelraRel.exe and runs it under Mono (DISPLAY, MONO_IOMAP=all)
+    // through VelraRelDriver.exe, which prints and answers its message boxes; the download page and the zips are served
+    // on 127.0.0.1, and the settings point there.
+    public class VelraRelTests : IDisposable
+    {
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory; // the test assembly itself runs from a shadow copy
+        readonly string root = Path.Combine(Path.GetTempPath(), "velrarel-" + Guid.NewGuid().ToString("N"));
+        readonly string estock, update, host;
+        readonly HttpListener listener = new HttpListener();
+        readonly Dictionary<string, byte[]> served = new Dictionary<string, byte[]>();
+        readonly List<string> requested = new List<string>();
+
+        public VelraRelTests()
+        {
+            estock = Path.Combine(root, "ESTOCK");
+            update = Path.Combine(estock, "Update");
+            Directory.CreateDirectory(update);
+            Directory.CreateDirectory(Path.Combine(estock, "log"));
+            foreach (var file in new[] { "VelraRel.exe", "IWshRuntimeLibrary.dll", "VelraRelDriver.exe", "cmd.exe" })
+                File.Copy(Path.Combine(Bin, file), Path.Combine(update, file));
+
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            host = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
+            port.Stop();
+            listener.Prefixes.Add(host);
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+
+            var config = XDocument.Load(Path.Combine(Bin, "VelraRel.exe.config"));
+            foreach (var setting in config.Descendants("setting"))
+                setting.Element("value").Value = (string)setting.Attribute("name") == "PeldalixDownloadPage" ? host + "page" : host;
+            config.Save(Path.Combine(update, "VelraRel.exe.config"));
+            config.Save(Path.Combine(update, "VelraRelDriver.exe.config")); // the driver's process reads the same settings
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        void Serve()
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); } catch (Exception) { return; }
+                var name = context.Request.Url.AbsolutePath.TrimStart('/');
+                lock (requested) requested.Add(name);
+                byte[] body;
+                if (served.TryGetValue(name, out body))
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                else
+                    context.Response.StatusCode = 404;
+                context.Response.Close();
+            }
+        }
+
+        // The markup the updater scrapes: each link follows "下載 zip 檔：" and ends in '" class='.
+        void ServePage(params string[] zips)
+        {
+            served["page"] = Encoding.UTF8.GetBytes("<html><body><h3>系統檔案</h3>" + string.Concat(zips.Select(zip =>
+                "<p>下載 zip 檔：<a href=\"" + host + zip + "\" class=\"file\">" + zip + "</a></p>")) + "</body></html>");
+        }
+
+        static byte[] Package(string prg)
+        {
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            {
+                foreach (var entry in new Dictionary<string, byte[]> {
+                    { "PELDALIX/ESTOCK/" + prg + "/OTC.exe", File.ReadAllBytes(Path.Combine(Bin, "OTC.exe")) },
+                    { "PELDALIX/ESTOCK/Image/PeldaLix.ico", new byte[] { 0, 0, 1, 0 } } })
+                    using (var stream = archive.CreateEntry(entry.Key).Open())
+                        stream.Write(entry.Value, 0, entry.Value.Length);
+            }
+            return zip.ToArray();
+        }
+
+        string[] Run(params string[] args)
+        {
+            var start = new ProcessStartInfo("mono", "VelraRelDriver.exe " + string.Join(" ", args))
+            {
+                WorkingDirectory = update, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
+                StandardOutputEncoding = new UTF8Encoding(false)
+            };
+            start.EnvironmentVariables["DISPLAY"] = Environment.GetEnvironmentVariable("DISPLAY") ?? ":99";
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["HOME"] = Path.Combine(root, "home");
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(root, "home", ".config");
+            using (var process = Process.Start(start))
+            {
+                var output = process.StandardOutput.ReadToEndAsync();
+                var errors = process.StandardError.ReadToEndAsync();
+                if (!process.WaitForExit(60000))
+                {
+                    process.Kill();
+                    throw new TimeoutException("VelraRel did not end: " + (output.Wait(2000) ? output.Result : ""));
+                }
+                Assert.True(output.Wait(10000) && errors.Wait(10000));
+                Assert.DoesNotContain("Unhandled Exception", errors.Result);
+                Assert.Equal(0, process.ExitCode);
+                return output.Result.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
+        // OTC.exe is started by VelraRel and may still be writing when VelraRel has ended.
+        static bool Started(string prgFolder)
+        {
+            var marker = Path.Combine(prgFolder, "OTC.started");
+            for (int i = 0; i < 100 && !File.Exists(marker); i++) Thread.Sleep(100);
+            return File.Exists(marker);
+        }
+
+        [Theory]
+        [InlineData(null, "Prg100F")]
+        [InlineData("Internet", "PrgInternet100F")]
+        public void Update_DownloadsNewestZips_UnzipsThemOverTheInstall_StartsTheLastUsedProgram(string lastStarted, string startedPrg)
+        {
+            served["InstallEStock100FVPN.zip"] = Package("Prg100F");
+            served["InstallEStock100FInternet.zip"] = Package("PrgInternet100F");
+            served["InstallEStock090FVPN.zip"] = Package("Prg090F");
+            ServePage("InstallEStock090FVPN.zip", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip");
+            if (lastStarted != null) File.WriteAllText(Path.Combine(update, "ReadStartPG"), lastStarted);
+
+            Assert.Equal(new[] { "MSG 完成下載" }, Run());
+
+            Assert.True(Started(Path.Combine(estock, startedPrg)));
+            Assert.True(File.Exists(Path.Combine(estock, "Prg100F", "OTC.exe")));
+            Assert.True(File.Exists(Path.Combine(estock, "PrgInternet100F", "OTC.exe")));
+            Assert.True(File.Exists(Path.Combine(estock, "Image", "PeldaLix.ico")));
+            Assert.Equal(new[] { "page", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip" }, requested);
+            Assert.False(Directory.Exists(Path.Combine(update, "DownLoad")));
+        }
+
+        [Fact]
+        public void MoveScreen_ClearsOldImageAndFix_CopiesTheDownload_WritesShortcut_StartsOtc()
+        {
+            foreach (var folder in new[] { "Image", "fix" }) Directory.CreateDirectory(Path.Combine(estock, folder));
+            File.WriteAllText(Path.Combine(estock, "Image", "old.png"), "old");
+            File.WriteAllText(Path.Combine(estock, "fix", "old.cfg"), "old");
+            var download = Path.Combine(update, "DownLoad", "PELDALIX", "ESTOCK");
+            foreach (var folder in new[] { "Prg091", "Image", "fix" }) Directory.CreateDirectory(Path.Combine(download, folder));
+            File.Copy(Path.Combine(Bin, "OTC.exe"), Path.Combine(download, "Prg091", "OTC.exe"));
+            File.WriteAllText(Path.Combine(download, "Image", "PeldaLix.ico"), "icon");
+            File.WriteAllText(Path.Combine(download, "fix", "new.cfg"), "new");
+            Process.Start("chmod", "+x \"" + Path.Combine(update, "cmd.exe") + "\"").WaitForExit(); // Mono runs "cmd.exe" from the folder if executable
+
+            Assert.Empty(Run("091"));
+
+            Assert.True(Started(Path.Combine(estock, "Prg091")));
+            Assert.False(File.Exists(Path.Combine(estock, "Image", "old.png")));
+            Assert.False(File.Exists(Path.Combine(estock, "fix", "old.cfg")));
+            Assert.True(File.Exists(Path.Combine(estock, "Image", "PeldaLix.ico")));
+            Assert.True(File.Exists(Path.Combine(estock, "fix", "new.cfg")));
+            var shortcut = File.ReadAllText(Path.Combine(root, "home", "Desktop", "興櫃專屬網路091版.lnk"));
+            Assert.Contains("Exec=" + Path.Combine(estock, "Prg091", "OTC.exe").Replace('/', '\\'), shortcut);
+        }
+
+        [Fact]
+        public void PageWithoutLinks_OffersRetry_WithoutDownloading()
+        {
+            ServePage();
+            Assert.Equal(new[] { "RETRY" }, Run());
+            Assert.Equal(new[] { "page" }, requested);
+        }
+
+        [Fact]
+        public void FailedDownloads_EndWithTheUpdatersMessage_AndRetry()
+        {
+            ServePage("InstallEStock090FVPN.zip", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip");
+            var output = Run();
+            Assert.Equal(new[] { "MSG 請確認檔案是否存在!!InstallEStock100FVPN.zip", "RETRY" }, output.Skip(output.Length - 2));
+            Assert.False(Directory.Exists(Path.Combine(estock, "Prg100F")));
+        }
+
+        [Fact]
+        public void MissingPage_EndsWithTheErrorMessage_AndRetry()
+        {
+            var output = Run();
+            Assert.Equal(2, output.Length);
+            Assert.Contains("404", output[0]);
+            Assert.Equal("RETRY", output[1]);
+        }
+    }
+}
