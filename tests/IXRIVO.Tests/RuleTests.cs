@@ -17,15 +17,6 @@ namespace IXRIVO.Tests
     /// <summary>Rules the jobs rest on, tried in this process.</summary>
     public class RuleTests
     {
-        private static int freePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         [Fact]
         public void TimesAndColoursConvertBetweenClientAndTerminal()
         {
@@ -45,7 +36,7 @@ namespace IXRIVO.Tests
         [Fact]
         public void AClientWithoutATerminalFailsOnConnect()
         {
-            Exception e = Assert.ThrowsAny<Exception>(() => new MT4("127.0.0.1", freePort()));
+            Exception e = Assert.ThrowsAny<Exception>(() => new MT4("127.0.0.1", StandIn.FreePort()));
             Assert.Contains("Unable connect", e.Message);
         }
         /// <summary>A thread standing in for the terminal side of a ServerData, answering every request with reply.</summary>
@@ -107,7 +98,7 @@ namespace IXRIVO.Tests
         [Fact]
         public void AServerPortServesOneTerminalAtATime()
         {
-            int port = freePort();
+            int port = StandIn.FreePort();
             int id = Server.initInstance(port, false, false);
             Assert.Equal("Just one instance allowed.", Assert.Throws<Exception>(() => Server.initInstance(port, true, false)).Message);
             Server.getInstance(id).close();

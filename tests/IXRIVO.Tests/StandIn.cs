@@ -39,7 +39,7 @@ namespace IXRIVO.Tests
         {
             for (int attempt = 0; ; attempt++)
             {
-                Port = freePort();
+                Port = FreePort();
                 Process = start(options);
                 if (Wait.Until(() => Ready.IsSet || Process.HasExited, 20000) && Ready.IsSet)
                     return;
@@ -50,7 +50,7 @@ namespace IXRIVO.Tests
             }
         }
 
-        private static int freePort()
+        internal static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
