@@ -160,7 +160,7 @@ namespace BradeRix
             }
 
             // set menu text from settings
-            ViewerSettings.LogFileInfo[] mru = XMLAppSettings<ViewerSettings>.Default.MRULogFiles;
+            ViewerSettings.LogFileInfo[] mru = XMLAppSettings<ViewerSettings>.Default.MRULogFiles.ToArray();
 
             foreach (ViewerSettings.LogFileInfo info in mru)
             {

@@ -89,7 +89,7 @@ namespace BradeRix
 					get { return m_baseStream.TimestampType; }
 				}
 
-				public Message? CurrentMessage { get; private set; }
+				public VALNOLIN.DotNet.FIXMessageStream.Message? CurrentMessage { get; private set; }
 
 				public int ProgressPercent
 				{

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElraTec;
-using BridgeUtilityDotNetInterface;
 using System.Diagnostics;
 using System.IO;
 using System.Drawing.Drawing2D;
@@ -247,7 +246,7 @@ namespace BradeRix
       {
         // One message is read for every count up to MessageCountToSearch, so the range must not
         // run past the end of the stream.
-        Message message = searchStream.ReadMessage().Value;
+        VALNOLIN.DotNet.FIXMessageStream.Message message = searchStream.ReadMessage().Value;
 
         bool isMatch = true;
         foreach( string searchTerm in searchTerms )

@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("ElraTec.Tests")]
+[assembly: InternalsVisibleTo("BradeRix.Tests")]
