@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ElraTec;
+using ElraTec.Tests;
+
+namespace BradeRix.Tests
+{
+    /// <summary>A MainWindow (never shown, so its licence check does not run) and the logs it is given.</summary>
+    public sealed class Viewer : IDisposable
+    {
+        public static readonly DateTime Start = LogFiles.Utc("20240105-10:00:00.000");
+
+        public readonly LogFiles Files = new LogFiles();
+        public readonly MainWindow Window;
+
+        public Viewer()
+        {
+            ViewerSettings settings = XMLAppSettings<ViewerSettings>.Default;
+            settings.MRULogFiles.Clear();
+            settings.MRUSearchTerms.Clear();
+            // The file dialogs open here (a folder that is gone would make them ask first).
+            settings.m_lastLogFileFolder = settings.m_lastDictionaryFolder = Files.Folder;
+            Window = new MainWindow();
+            Window.Size = new System.Drawing.Size(1200, 700);
+            Window.CreateControl();
+        }
+
+        public void Dispose()
+        {
+            Window.Dispose();
+            Files.Dispose();
+        }
+
+        /// <summary>Order i: sent at Start + 10 i ms, stamped 3 ms later (latency 3 ms), symbol S{i}.</summary>
+        public static IEnumerable<LogFiles.Record> Orders(int in_count, int in_first = 0)
+        {
+            for (int i = in_first; i < in_first + in_count; ++i)
+            {
+                DateTime timestamp = Start.AddMilliseconds(10 * i + 3);
+                yield return new LogFiles.Record
+                {
+                    Text = LogFiles.Order(Start.AddMilliseconds(10 * i).ToString("yyyyMMdd-HH:mm:ss.fff"), "S" + i, i),
+                    Timestamp = timestamp,
+                    Started = timestamp.AddMilliseconds(1),
+                    Finished = timestamp.AddMilliseconds(3)
+                };
+            }
+        }
+
+        public static string TextLine(LogFiles.Record in_record)
+        {
+            return in_record.Timestamp.Value.ToString("yyyyMMdd-HH:mm:ss.fff") + " : " + in_record.Text;
+        }
+
+        public string Binary(string in_name, int in_count) { return Files.WriteBinary(in_name, 2, Orders(in_count)); }
+
+        public string Text(string in_name, int in_count) { return Files.WriteText(in_name, Orders(in_count).Select(TextLine)); }
+
+        public object Call(string in_method, params object[] in_args) { return Ui.Call(Window, in_method, in_args); }
+
+        public T Field<T>(string in_name) { return (T)Ui.Field(Window, in_name); }
+
+        public MessageStoreFIXLogWindow LogWindow { get { return Field<MessageStoreFIXLogWindow>("m_logWindow"); } }
+
+        public DataGridView Grid { get { return (DataGridView)Ui.Field(LogWindow, "m_messageLog"); } }
+
+        public bool Load(string in_path) { return (bool)Call("LoadLogFile", in_path); }
+
+        /// <summary>The grid's cell of row in_row in the column bound to in_property.</summary>
+        public string Cell(int in_row, string in_property)
+        {
+            DataGridViewColumn column = Grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == in_property);
+            return (string)Grid.Rows[in_row].Cells[column.Index].Value;
+        }
+    }
+}
