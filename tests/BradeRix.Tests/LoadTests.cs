@@ -94,7 +94,7 @@ namespace BradeRix.Tests
             {
                 using (var viewer = new Viewer())
                 {
-                    string path = viewer.Files.WriteText("day.log", Viewer.Orders(300).Select(Viewer.TextLine));
+                    string path = viewer.Files.WriteText("day.log", Viewer.Orders(300).Select(ElraTec.Tests.LogFiles.TextLine));
                     Assert.True(viewer.Load(path));
                     string metadataPath = FIXSequentialMessageStream.GetStreamMetadataPath(path);
                     DateTime built = File.GetLastWriteTimeUtc(metadataPath);

@@ -80,7 +80,7 @@ namespace BradeRix.Tests
                         + "_to_" + FIXUtil.DateTimeToFIXTimestampUTCString(Viewer.Start.AddMilliseconds(530)) + ".txt").Replace(":", "'"));
                     Assert.Contains(seen, text => text.Contains("Exported OK. " + expected));
                     string[] lines = File.ReadAllLines(expected);
-                    Assert.Equal(Viewer.Orders(3, 50).Select(Viewer.TextLine), lines);
+                    Assert.Equal(Viewer.Orders(3, 50).Select(ElraTec.Tests.LogFiles.TextLine), lines);
                 }
             });
         }

@@ -28,7 +28,7 @@ namespace BradeRix.Tests
 
                     string converted = viewer.Files.PathOf("night.log");
                     Assert.Contains(seen, text => text.Contains("Conversion OK. " + converted));
-                    Assert.Equal(Viewer.Orders(5).Select(Viewer.TextLine), File.ReadAllLines(converted));
+                    Assert.Equal(Viewer.Orders(5).Select(LogFiles.TextLine), File.ReadAllLines(converted));
                 }
             });
         }

@@ -50,14 +50,10 @@ namespace BradeRix.Tests
             }
         }
 
-        public static string TextLine(LogFiles.Record in_record)
-        {
-            return in_record.Timestamp.Value.ToString("yyyyMMdd-HH:mm:ss.fff") + " : " + in_record.Text;
-        }
 
         public string Binary(string in_name, int in_count) { return Files.WriteBinary(in_name, 2, Orders(in_count)); }
 
-        public string Text(string in_name, int in_count) { return Files.WriteText(in_name, Orders(in_count).Select(TextLine)); }
+        public string Text(string in_name, int in_count) { return Files.WriteText(in_name, Orders(in_count).Select(LogFiles.TextLine)); }
 
         public object Call(string in_method, params object[] in_args) { return Ui.Call(Window, in_method, in_args); }
 

@@ -84,6 +84,12 @@ namespace ElraTec.Tests
             return DateTime.SpecifyKind(DateTime.ParseExact(in_text, "yyyyMMdd-HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture), DateTimeKind.Utc);
         }
 
+        /// <summary>A text-log line: the record's timestamp, " : ", the message.</summary>
+        public static string TextLine(Record in_record)
+        {
+            return in_record.Timestamp.Value.ToString("yyyyMMdd-HH:mm:ss.fff") + " : " + in_record.Text;
+        }
+
         public class NoProgress : IProgress { public int Progress { set { } } }
     }
 }

@@ -38,10 +38,6 @@ namespace ElraTec.Tests
             }
         }
 
-        private static string TextLine(LogFiles.Record in_record)
-        {
-            return in_record.Timestamp.Value.ToString("yyyyMMdd-HH:mm:ss.fff") + " : " + in_record.Text;
-        }
 
         [Fact]
         public void TextStream_ReadsLines_WithBothTimestampPrefixes()
@@ -101,7 +97,7 @@ namespace ElraTec.Tests
         public void SeekToMessage_ResumesAtAChunkSyncPoint_InTextAndBinaryLogs()
         {
             List<LogFiles.Record> records = Records(2500).ToList();
-            string text = m_files.WriteText("big.log", records.Select(TextLine));
+            string text = m_files.WriteText("big.log", records.Select(LogFiles.TextLine));
             string binary = m_files.WriteBinary("big.fbl", 2, records);
 
             foreach (string path in new[] { text, binary })
@@ -129,7 +125,7 @@ namespace ElraTec.Tests
         public void Metadata_IsLoadedAndValidated_ExtendedWhenTheLogGrows_AndRejectedWhenItChanges()
         {
             List<LogFiles.Record> records = Records(1500).ToList();
-            string path = m_files.WriteText("grow.log", records.Take(1200).Select(TextLine));
+            string path = m_files.WriteText("grow.log", records.Take(1200).Select(LogFiles.TextLine));
             string metadataPath = FIXSequentialMessageStream.GetStreamMetadataPath(path);
             FIXChunkedMetadata.Create(path, metadataPath, NoProgress);
 
@@ -137,7 +133,7 @@ namespace ElraTec.Tests
             Assert.Equal(1200, loaded.MessageCount);
             Assert.Equal(FIXChunkedMetadata.ValidationResult.OK, loaded.Validate(path, NoProgress));
 
-            File.AppendAllLines(path, records.Skip(1200).Select(TextLine));
+            File.AppendAllLines(path, records.Skip(1200).Select(LogFiles.TextLine));
             Assert.Equal(FIXChunkedMetadata.ValidationResult.NewMessages, loaded.Validate(path, NoProgress));
             Assert.True(loaded.AppendMessages(path, metadataPath, NoProgress));
             Assert.Equal(1500, FIXChunkedMetadata.Load(metadataPath).MessageCount);
