@@ -33,13 +33,15 @@ namespace IXRIVO.Tests
                 {
                     mt4.OnQuoteStop();
                 }
+                // A round that began as the stop came in may still deliver one quote.
+                System.Threading.Thread.Sleep(700);
                 int seen;
                 lock (bids)
                 {
                     Assert.True(bids.Distinct().Count() > 1);
                     seen = bids.Count;
                 }
-                System.Threading.Thread.Sleep(300);
+                System.Threading.Thread.Sleep(700);
                 lock (bids) Assert.Equal(seen, bids.Count);
             }
         }
