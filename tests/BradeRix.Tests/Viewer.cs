@@ -11,7 +11,7 @@ namespace BradeRix.Tests
     /// <summary>A MainWindow (never shown, so its licence check does not run) and the logs it is given.</summary>
     public sealed class Viewer : IDisposable
     {
-        public static readonly DateTime Start = LogFiles.Utc("20240105-10:00:00.000");
+        public static readonly DateTime Start = LogFiles.Start;
 
         public readonly LogFiles Files = new LogFiles();
         public readonly MainWindow Window;
@@ -34,22 +34,8 @@ namespace BradeRix.Tests
             Files.Dispose();
         }
 
-        /// <summary>Order i: sent at Start + 10 i ms, stamped 3 ms later (latency 3 ms), symbol S{i}.</summary>
-        public static IEnumerable<LogFiles.Record> Orders(int in_count, int in_first = 0)
-        {
-            for (int i = in_first; i < in_first + in_count; ++i)
-            {
-                DateTime timestamp = Start.AddMilliseconds(10 * i + 3);
-                yield return new LogFiles.Record
-                {
-                    Text = LogFiles.Order(Start.AddMilliseconds(10 * i).ToString("yyyyMMdd-HH:mm:ss.fff"), "S" + i, i),
-                    Timestamp = timestamp,
-                    Started = timestamp.AddMilliseconds(1),
-                    Finished = timestamp.AddMilliseconds(3)
-                };
-            }
-        }
-
+        /// <summary>The log's orders: stamped 3 ms after sending, finished 3 ms after the stamp (latency 6 ms).</summary>
+        public static IEnumerable<LogFiles.Record> Orders(int in_count, int in_first = 0) { return LogFiles.Orders(in_count, 3, in_first); }
 
         public string Binary(string in_name, int in_count) { return Files.WriteBinary(in_name, 2, Orders(in_count)); }
 

@@ -31,6 +31,24 @@ namespace ElraTec.Tests
             return Fix("FIX.4.4", "35=D|49=CLIENT|56=BROKER|34=" + in_seq + "|52=" + in_sendingTime + "|11=ORD" + in_seq + "|55=" + in_symbol + "|54=1|60=" + in_sendingTime + "|38=100|40=2|44=12.5");
         }
 
+        public static readonly DateTime Start = Utc("20240105-10:00:00.000");
+
+        /// <summary>Order i: sent at Start + 10 i ms, symbol S{i}; stamped 3 ms later, processing started 1 ms and finished in_finishedMs after the stamp.</summary>
+        public static IEnumerable<Record> Orders(int in_count, int in_finishedMs, int in_first = 0)
+        {
+            for (int i = in_first; i < in_first + in_count; ++i)
+            {
+                DateTime timestamp = Start.AddMilliseconds(10 * i + 3);
+                yield return new Record
+                {
+                    Text = Order(Start.AddMilliseconds(10 * i).ToString("yyyyMMdd-HH:mm:ss.fff"), "S" + i, i),
+                    Timestamp = timestamp,
+                    Started = timestamp.AddMilliseconds(1),
+                    Finished = timestamp.AddMilliseconds(in_finishedMs)
+                };
+            }
+        }
+
         public string WriteText(string in_name, IEnumerable<string> in_lines)
         {
             string path = PathOf(in_name);

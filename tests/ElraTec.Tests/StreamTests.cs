@@ -22,23 +22,6 @@ namespace ElraTec.Tests
             return messages;
         }
 
-        private static IEnumerable<LogFiles.Record> Records(int in_count)
-        {
-            DateTime start = LogFiles.Utc("20240105-10:00:00.000");
-            for (int i = 0; i < in_count; ++i)
-            {
-                DateTime timestamp = start.AddMilliseconds(10 * i + 3);
-                yield return new LogFiles.Record
-                {
-                    Text = LogFiles.Order(start.AddMilliseconds(10 * i).ToString("yyyyMMdd-HH:mm:ss.fff"), "S" + i, i),
-                    Timestamp = timestamp,
-                    Started = timestamp.AddMilliseconds(1),
-                    Finished = timestamp.AddMilliseconds(2)
-                };
-            }
-        }
-
-
         [Fact]
         public void TextStream_ReadsLines_WithBothTimestampPrefixes()
         {
@@ -64,7 +47,7 @@ namespace ElraTec.Tests
         [Fact]
         public void BinaryStream_DecodesRecordedTimes_OrTakesSendingTimeInOldLogs_AndStopsAtATruncatedRecord()
         {
-            List<LogFiles.Record> records = Records(3).ToList();
+            List<LogFiles.Record> records = LogFiles.Orders(3, 2).ToList();
             string v2 = m_files.WriteBinary("new.fbl", 2, records, in_truncateLast: true);
             string v1 = m_files.WriteBinary("old.fbl", 1, records);
 
@@ -96,7 +79,7 @@ namespace ElraTec.Tests
         [Fact]
         public void SeekToMessage_ResumesAtAChunkSyncPoint_InTextAndBinaryLogs()
         {
-            List<LogFiles.Record> records = Records(2500).ToList();
+            List<LogFiles.Record> records = LogFiles.Orders(2500, 2).ToList();
             string text = m_files.WriteText("big.log", records.Select(LogFiles.TextLine));
             string binary = m_files.WriteBinary("big.fbl", 2, records);
 
@@ -124,7 +107,7 @@ namespace ElraTec.Tests
         [Fact]
         public void Metadata_IsLoadedAndValidated_ExtendedWhenTheLogGrows_AndRejectedWhenItChanges()
         {
-            List<LogFiles.Record> records = Records(1500).ToList();
+            List<LogFiles.Record> records = LogFiles.Orders(1500, 2).ToList();
             string path = m_files.WriteText("grow.log", records.Take(1200).Select(LogFiles.TextLine));
             string metadataPath = FIXSequentialMessageStream.GetStreamMetadataPath(path);
             FIXChunkedMetadata.Create(path, metadataPath, NoProgress);
@@ -177,7 +160,7 @@ namespace ElraTec.Tests
         [Fact]
         public void DataStore_ShowsOnePageOfRows_AndFiltersByTimeRange()
         {
-            List<LogFiles.Record> records = Records(25).ToList();
+            List<LogFiles.Record> records = LogFiles.Orders(25, 2).ToList();
             string path = m_files.WriteBinary("page.fbl", 2, records);
             FIXChunkedMetadata metadata = FIXChunkedMetadata.Create(path, FIXSequentialMessageStream.GetStreamMetadataPath(path), NoProgress);
 
