@@ -67,9 +67,11 @@ namespace TerminalStandIn
         {
             if (!o.IsMarket)
                 return 0;
-            if (o.CloseTime != 0)
-                return o.Profit;
-            double close = ClosingPrice(o);
+            return o.CloseTime != 0 ? o.Profit : profitAt(o, ClosingPrice(o));
+        }
+
+        private double profitAt(Order o, double close)
+        {
             return Symbols[o.Symbol].Money((o.IsBuy ? 1 : -1) * (close - o.OpenPrice), o.Lots, close);
         }
 
@@ -99,6 +101,12 @@ namespace TerminalStandIn
             return lots >= MinLot && lots <= MaxLot && Math.Abs(lots * 100 - Math.Round(lots * 100)) < 1e-6;
         }
 
+        /// <summary>True when price is further from market than the slippage allows.</summary>
+        private static bool requote(Instrument s, double price, double market, int slippage)
+        {
+            return Math.Abs(price - market) > slippage * s.Point + s.Point / 10;
+        }
+
         private static bool validStops(bool buy, double price, double sl, double tp)
         {
             return (sl == 0 || (buy ? sl < price : sl > price)) && (tp == 0 || (buy ? tp > price : tp < price));
@@ -115,10 +123,10 @@ namespace TerminalStandIn
             if (!validVolume(lots))
                 return refuse(131);
             bool buy = cmd % 2 == 0;
+            double market = buy ? s.Ask : s.Bid;
             if (cmd < 2)
             {
-                double market = buy ? s.Ask : s.Bid;
-                if (Math.Abs(price - market) > slippage * s.Point + s.Point / 10)
+                if (requote(s, price, market, slippage))
                     return refuse(138);
                 price = market;
                 if (s.Margin(lots, Leverage) > FreeMargin())
@@ -127,7 +135,6 @@ namespace TerminalStandIn
             else
             {
                 bool limit = cmd < 4;
-                double market = buy ? s.Ask : s.Bid;
                 if (limit == buy ? price >= market : price <= market)
                     return refuse(130);
             }
@@ -153,7 +160,7 @@ namespace TerminalStandIn
             if (!validVolume(lots) || lots > o.Lots + 1e-9)
                 return fail(131);
             double market = ClosingPrice(o);
-            if (Math.Abs(price - market) > slippage * Symbols[o.Symbol].Point + Symbols[o.Symbol].Point / 10)
+            if (requote(Symbols[o.Symbol], price, market, slippage))
                 return fail(138);
             split(o, lots);
             settle(o, market);
@@ -176,7 +183,7 @@ namespace TerminalStandIn
         private void settle(Order o, double closePrice)
         {
             o.ClosePrice = closePrice;
-            o.Profit = o.IsMarket ? Symbols[o.Symbol].Money((o.IsBuy ? 1 : -1) * (closePrice - o.OpenPrice), o.Lots, closePrice) : 0;
+            o.Profit = o.IsMarket ? profitAt(o, closePrice) : 0;
             o.CloseTime = Now();
             Balance += o.Profit;
             Trades.Remove(o);
