@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using VALNOLIN.DotNet.FIXMessageStream;
 
 namespace ElraTec
@@ -46,29 +47,10 @@ namespace ElraTec
         public long StreamLength { get; private set; }
         public FIXSequentialMessageStream.EMessageTimestampType TimestampType { get; private set; }
 
-        public DateTime? StreamStartTimestampUTC
-        {
-            get
-            {
-                DateTime? result = null;
-                foreach (Chunk chunk in m_chunks)
-                    if (chunk.MinTimestampUTC.HasValue && (!result.HasValue || chunk.MinTimestampUTC < result))
-                        result = chunk.MinTimestampUTC;
-                return result;
-            }
-        }
+        // Min and Max skip the chunks without timestamps, and give null when no chunk has one.
+        public DateTime? StreamStartTimestampUTC { get { return m_chunks.Min(chunk => chunk.MinTimestampUTC); } }
 
-        public DateTime? StreamEndTimestampUTC
-        {
-            get
-            {
-                DateTime? result = null;
-                foreach (Chunk chunk in m_chunks)
-                    if (chunk.MaxTimestampUTC.HasValue && (!result.HasValue || chunk.MaxTimestampUTC > result))
-                        result = chunk.MaxTimestampUTC;
-                return result;
-            }
-        }
+        public DateTime? StreamEndTimestampUTC { get { return m_chunks.Max(chunk => chunk.MaxTimestampUTC); } }
 
         public void Dispose()
         {

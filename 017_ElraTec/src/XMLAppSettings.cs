@@ -34,10 +34,11 @@ namespace ElraTec
 
         private static T Load()
         {
+            string path = FilePath;
             try
             {
-                if (File.Exists(FilePath))
-                    using (var reader = new StreamReader(FilePath))
+                if (File.Exists(path))
+                    using (var reader = new StreamReader(path))
                         return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
             }
             catch (InvalidOperationException)

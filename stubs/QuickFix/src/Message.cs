@@ -118,7 +118,8 @@ namespace QuickFix
         private static void Validate(string in_msgstr)
         {
             int checksumPos = in_msgstr.LastIndexOf(SOH + "10=");
-            int bodyStart = in_msgstr.IndexOf(SOH, in_msgstr.IndexOf(SOH + "9=") + 1) + 1;
+            int lengthPos = in_msgstr.IndexOf(SOH + "9=");
+            int bodyStart = in_msgstr.IndexOf(SOH, lengthPos + 1) + 1;
             if (checksumPos == -1 || bodyStart <= 0)
                 throw new QuickFIXException("Message has no BodyLength or CheckSum");
 
@@ -131,7 +132,7 @@ namespace QuickFix
                 throw new QuickFIXException("Invalid CheckSum: expected " + expected + ", got " + actual);
 
             int length = checksumPos + 1 - bodyStart;
-            string declared = in_msgstr.Substring(in_msgstr.IndexOf(SOH + "9=") + 3, bodyStart - in_msgstr.IndexOf(SOH + "9=") - 4);
+            string declared = in_msgstr.Substring(lengthPos + 3, bodyStart - lengthPos - 4);
             if (declared != length.ToString())
                 throw new QuickFIXException("Invalid BodyLength: expected " + length + ", got " + declared);
         }
