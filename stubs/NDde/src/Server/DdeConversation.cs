@@ -9,7 +9,6 @@ namespace NDde.Server
     {
         private static int LastHandle;
 
-        internal readonly TcpClient Socket;
         internal readonly BinaryWriter Writer;
         /// <summary>Items with an advise loop, with the clipboard format asked for each.</summary>
         internal readonly Dictionary<string, int> Advised = new Dictionary<string, int>(System.StringComparer.OrdinalIgnoreCase);
@@ -19,7 +18,6 @@ namespace NDde.Server
             Service = service;
             Topic = topic;
             Handle = System.Threading.Interlocked.Increment(ref LastHandle);
-            Socket = socket;
             Writer = new BinaryWriter(socket.GetStream());
         }
 
