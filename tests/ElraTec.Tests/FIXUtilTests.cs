@@ -102,14 +102,14 @@ namespace ElraTec.Tests
         [Fact]
         public void PropertyGridItem_ListsFieldsByName_WithEnumsAndGroupInstances()
         {
-            FIXDictionary fix44 = FIXStandardDictionaries.GetFIXDictionary("FIX.4.4");
-            string snapshot = LogFiles.Fix("FIX.4.4", "35=W|49=MD|56=CLIENT|34=2|52=20240105-10:00:00.100|55=IBM|268=2|269=0|270=12.5|269=1|270=12.6");
+            FIXDictionary fix42 = FIXStandardDictionaries.GetFIXDictionary("FIX.4.2");
+            string snapshot = LogFiles.Fix("FIX.4.2", "35=W|49=MD|56=CLIENT|34=2|52=20240105-10:00:00.100|55=IBM|268=2|269=0|270=12.5|269=1|270=12.6");
             string error;
-            QuickFix.Message message = new FIXMessage(snapshot).ToQuickFixMessage(fix44, out error);
+            QuickFix.Message message = new FIXMessage(snapshot).ToQuickFixMessage(fix42, out error);
             Assert.Null(error);
 
             var text = new System.Text.StringBuilder();
-            new FIXPropertyGridItem(message, fix44, null).GetFormattedFieldMapString(text, 0);
+            new FIXPropertyGridItem(message, fix42, null).GetFormattedFieldMapString(text, 0);
 
             string[] lines = text.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Contains("Symbol (55) = IBM", lines);
@@ -118,6 +118,7 @@ namespace ElraTec.Tests
             Assert.Equal("  MDEntryType (269) = 0 (BID)", lines[groupLine + 1]);
             Assert.Equal("  MDEntryPx (270) = 12.5", lines[groupLine + 2]);
             Assert.Equal("  MDEntryType (269) = 1 (OFFER)", lines[groupLine + 3]);
+            Assert.Equal("  MDEntryPx (270) = 12.6", lines[groupLine + 4]);
         }
     }
 }
