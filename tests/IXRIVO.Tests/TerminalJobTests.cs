@@ -136,16 +136,18 @@ namespace IXRIVO.Tests
             Assert.Equal(ask - 0.01, Mt4.OrderStopLoss());
             Assert.Equal(ask + 0.01, Mt4.OrderTakeProfit());
 
+            int pending = Mt4.OrderSend("EURUSD", Op.BUYLIMIT, 0.2, Mt4.Ask - 0.005, 0, 0, 0);
+            Assert.True(pending > 0);
+            Assert.NotEqual(ticket, pending);
+
             Assert.True(Mt4.OrderClose(ticket, 0.1, Mt4.Bid, 3));
-            Assert.Equal(open, Mt4.OrdersTotal());
+            Assert.Equal(open + 1, Mt4.OrdersTotal());
             Assert.Equal(history + 1, Mt4.OrdersHistoryTotal());
             Assert.True(Mt4.OrderSelect(ticket, SelectMode.BY_TICKET, PoolMode.HISTORY));
             Assert.Equal(Mt4.Bid, Mt4.OrderClosePrice());
             Assert.True(Mt4.OrderCloseTime() > MT4.NullDateTime);
             Assert.Equal((Mt4.Bid - ask) * 0.1 * 100000, Mt4.OrderProfit(), 6);
 
-            int pending = Mt4.OrderSend("EURUSD", Op.BUYLIMIT, 0.2, Mt4.Ask - 0.005, 0, 0, 0);
-            Assert.True(pending > 0);
             Assert.True(Mt4.OrderDelete(pending));
             Assert.Equal(open, Mt4.OrdersTotal());
             Assert.False(Mt4.OrderClose(pending, 0.2, Mt4.Bid, 3));

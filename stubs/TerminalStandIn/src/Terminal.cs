@@ -128,6 +128,12 @@ namespace TerminalStandIn
             return a != null && i >= 0 && i < a.Length ? a[i] : 0;
         }
 
+        /// <summary>An Alligator line (0 jaw, 1 teeth, 2 lips) as iAlligator and iGator name it: period and shift pairs from parameter 2, then method, applied price, mode and shift.</summary>
+        private double gatorLine(Bars b, int line)
+        {
+            return Indicators.MA(b, I(2 + 2 * line), I(8), I(9), I(11) + I(3 + 2 * line));
+        }
+
         private static int timeAt(Bars b, int i)
         {
             return b != null && i >= 0 && i < b.Time.Length ? b.Time[i] : 0;
@@ -322,7 +328,7 @@ namespace TerminalStandIn
                 case RequestType.WindowScreenShot: case RequestType.WindowScreenShot1:
                 case RequestType.WindowScreenShot2: case RequestType.WindowScreenShot3: R(false); break;
 
-                // Indicators: the ones below are computed from the bars, the rest answer 0.
+                // Indicators, computed from the bars.
                 case RequestType.iMA: b = bars(0); R(b == null ? 0 : Indicators.MA(b, I(2), I(4), I(5), I(6) + I(3))); break;
                 case RequestType.iRSI: b = bars(0); R(b == null ? 0 : Indicators.RSI(b, I(2), I(3), I(4))); break;
                 case RequestType.iMomentum: b = bars(0); R(b == null ? 0 : Indicators.Momentum(b, I(2), I(3), I(4))); break;
@@ -346,12 +352,26 @@ namespace TerminalStandIn
                     break;
                 case RequestType.iBullsPower: b = bars(0); R(b == null ? 0 : at(b.High, I(4)) - Indicators.MA(b, I(2), 1, I(3), I(4))); break;
                 case RequestType.iBearsPower: b = bars(0); R(b == null ? 0 : at(b.Low, I(4)) - Indicators.MA(b, I(2), 1, I(3), I(4))); break;
-                case RequestType.iAO: b = bars(0); R(b == null ? 0 : Indicators.MA(b, 5, 0, 4, I(2)) - Indicators.MA(b, 34, 0, 4, I(2))); break;
-                case RequestType.iAC: case RequestType.iAD: case RequestType.iAlligator: case RequestType.iADX:
-                case RequestType.iCCI: case RequestType.iDeMarker: case RequestType.iForce: case RequestType.iFractals:
-                case RequestType.iGator: case RequestType.iIchimoku: case RequestType.iBWMFI: case RequestType.iMFI:
-                case RequestType.iOBV: case RequestType.iSAR: case RequestType.iRVI: case RequestType.iStochastic:
-                    R(0.0); break;
+                case RequestType.iAO: b = bars(0); R(b == null ? 0 : Indicators.AO(b, I(2))); break;
+                case RequestType.iAC: b = bars(0); R(b == null ? 0 : Indicators.AC(b, I(2))); break;
+                case RequestType.iAD: b = bars(0); R(b == null ? 0 : Indicators.AD(b, I(2))); break;
+                case RequestType.iAlligator: b = bars(0); R(b == null ? 0 : gatorLine(b, I(10) - 1)); break;
+                case RequestType.iGator:
+                    b = bars(0);
+                    R(b == null ? 0 : I(10) == 1 ? Math.Abs(gatorLine(b, 0) - gatorLine(b, 1)) : -Math.Abs(gatorLine(b, 1) - gatorLine(b, 2)));
+                    break;
+                case RequestType.iADX: b = bars(0); R(b == null ? 0 : Indicators.ADX(b, I(2), I(4), I(5))); break;
+                case RequestType.iCCI: b = bars(0); R(b == null ? 0 : Indicators.CCI(b, I(2), I(3), I(4))); break;
+                case RequestType.iDeMarker: b = bars(0); R(b == null ? 0 : Indicators.DeMarker(b, I(2), I(3))); break;
+                case RequestType.iForce: b = bars(0); R(b == null ? 0 : Indicators.Force(b, I(2), I(3), I(4), I(5))); break;
+                case RequestType.iFractals: b = bars(0); R(b == null ? 0 : Indicators.Fractal(b, I(2), I(3))); break;
+                case RequestType.iIchimoku: b = bars(0); R(b == null ? 0 : Indicators.Ichimoku(b, I(2), I(3), I(4), I(5), I(6))); break;
+                case RequestType.iBWMFI: b = bars(0); R(b == null ? 0 : (at(b.High, I(2)) - at(b.Low, I(2))) / Math.Max(1, at(b.Volume, I(2)))); break;
+                case RequestType.iMFI: b = bars(0); R(b == null ? 0 : Indicators.MFI(b, I(2), I(3))); break;
+                case RequestType.iOBV: b = bars(0); R(b == null ? 0 : Indicators.OBV(b, I(2), I(3))); break;
+                case RequestType.iSAR: b = bars(0); R(b == null ? 0 : Indicators.SAR(b, D(2), D(3), I(4))); break;
+                case RequestType.iRVI: b = bars(0); R(b == null ? 0 : Indicators.RVI(b, I(2), I(3), I(4))); break;
+                case RequestType.iStochastic: b = bars(0); R(b == null ? 0 : Indicators.Stochastic(b, I(2), I(3), I(4), I(5), I(6), I(7), I(8))); break;
                 case RequestType.iCustom: case RequestType.iCustom1: case RequestType.iCustom2: case RequestType.iCustom3:
                 case RequestType.iCustom4: case RequestType.iCustom5: case RequestType.iCustom6: case RequestType.iCustom7:
                 case RequestType.iCustom8: case RequestType.iCustom9: case RequestType.iCustom10: case RequestType.iCustom11:
