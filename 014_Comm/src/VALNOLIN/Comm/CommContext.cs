@@ -14,6 +14,16 @@ namespace VALNOLIN.Comm
         //This stores the actual native OZComm_CommContext handle
         unsafe private void* m_context = null; ///< unsafe void* representing the native OZComm_CommContext handle.
 
+        /// <summary>
+        /// Wraps the native OZComm_CreateCommContext function.
+        /// </summary>
+        unsafe public CommContext()
+        {
+            void* context;
+            OZCommDotNetInterface.processStatus("Failed to create comm context.", OZCommDotNetInterface.OZComm_CreateCommContext(&context));
+            m_context = context;
+        }
+
         unsafe private void ReleaseUnmanagedResources()
         {
             OZCommDotNetInterface.OZComm_DestroyCommContext(m_context);
@@ -87,6 +97,43 @@ namespace VALNOLIN.Comm
 
         //This stores the native C callback struct for the Router
         unsafe OZComm_RouterStatusListenerCallbacks* m_callbacks = null; ///< The native C callback struct for the Router.
+
+        /// <summary>
+        /// Wraps the native OZComm_CreateRouter function: a router with the given id, configured by the NetworkConfig.xml text.
+        /// </summary>
+        unsafe public Router(CommContext in_commContext, string in_networkConfig, string in_routerId,
+                             System.Action<System.String> in_onConnectionCreated,
+                             System.Action<System.String> in_onConnectionDestroyed,
+                             System.Action<System.String, RouterConnectionState> in_onConnectionStateChanged)
+        {
+            m_commContext = in_commContext;
+            m_onConnectionCreated = in_onConnectionCreated;
+            m_onConnectionDestroyed = in_onConnectionDestroyed;
+            m_onConnectionStateChanged = in_onConnectionStateChanged;
+            m_onConnectionCreatedHandler = OnConnectionCreated;
+            m_onConnectionDestroyedHandler = OnConnectionDestroyed;
+            m_onConnectionStateChangedHandler = OnConnectionStateChanged;
+
+            m_callbacks = (OZComm_RouterStatusListenerCallbacks*)Marshal.AllocHGlobal(sizeof(OZComm_RouterStatusListenerCallbacks));
+            m_callbacks->onConnectionCreated = Marshal.GetFunctionPointerForDelegate(m_onConnectionCreatedHandler);
+            m_callbacks->onConnectionDestroyed = Marshal.GetFunctionPointerForDelegate(m_onConnectionDestroyedHandler);
+            m_callbacks->onConnectionStateChanged = Marshal.GetFunctionPointerForDelegate(m_onConnectionStateChangedHandler);
+
+            IntPtr networkConfig = Marshal.StringToHGlobalAnsi(in_networkConfig);
+            IntPtr routerId = Marshal.StringToHGlobalAnsi(in_routerId);
+            try
+            {
+                void* handle;
+                OZCommDotNetInterface.processStatus("Failed to create router.",
+                    OZCommDotNetInterface.OZComm_CreateRouter(in_commContext.GetHandle(), (sbyte*)networkConfig, (sbyte*)routerId, m_callbacks, &handle));
+                m_handle = handle;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(networkConfig);
+                Marshal.FreeHGlobal(routerId);
+            }
+        }
 
         unsafe private void m_handle_dtor()
         {
@@ -201,6 +248,122 @@ namespace VALNOLIN.Comm
 
         //This stores the native C callback struct for the Endpoint
         unsafe OZComm_EndpointCallbacks* m_callbacks = null; ///< The native C callback struct for the Endpoint.
+
+        /// <summary>
+        /// Wraps the native OZComm_CreateEndpointImpl function: an endpoint of the router, named in_name, whose events go to the given callbacks when ReadMessages runs.
+        /// </summary>
+        unsafe public EndpointImpl(Router in_router, string in_name,
+            System.Action<EndpointImpl, System.Guid, System.Guid, System.Collections.Generic.IDictionary<System.String, System.Byte[]>> in_connectionAvailable,
+            System.Action<EndpointImpl, System.Guid> in_connectionUnavailable,
+            System.Action<EndpointImpl, System.Guid> in_peerSocketOpened,
+            System.Action<EndpointImpl, System.Guid> in_peerSocketClosed,
+            System.Action<EndpointImpl, System.Guid, System.Byte[]> in_data,
+            System.Action<EndpointImpl> in_error)
+        {
+            m_router = in_router;
+            m_connectionAvailable = in_connectionAvailable;
+            m_connectionUnavailable = in_connectionUnavailable;
+            m_peerSocketOpened = in_peerSocketOpened;
+            m_peerSocketClosed = in_peerSocketClosed;
+            m_data = in_data;
+            m_error = in_error;
+            m_connectionAvailableHandler = ConnectionAvailableHandler;
+            m_connectionUnavailableHandler = ConnectionUnavailableHandler;
+            m_peerSocketOpenedHandler = PeerSocketOpenedHandler;
+            m_peerSocketClosedHandler = PeerSocketClosedHandler;
+            m_messageHandler = MessageHandler;
+            m_errorHandler = ErrorHandler;
+
+            m_callbacks = (OZComm_EndpointCallbacks*)Marshal.AllocHGlobal(sizeof(OZComm_EndpointCallbacks));
+            m_callbacks->connectionAvailable = Marshal.GetFunctionPointerForDelegate(m_connectionAvailableHandler);
+            m_callbacks->connectionUnavailable = Marshal.GetFunctionPointerForDelegate(m_connectionUnavailableHandler);
+            m_callbacks->peerSocketOpened = Marshal.GetFunctionPointerForDelegate(m_peerSocketOpenedHandler);
+            m_callbacks->peerSocketClosed = Marshal.GetFunctionPointerForDelegate(m_peerSocketClosedHandler);
+            m_callbacks->message = Marshal.GetFunctionPointerForDelegate(m_messageHandler);
+            m_callbacks->error = Marshal.GetFunctionPointerForDelegate(m_errorHandler);
+
+            IntPtr name = Marshal.StringToHGlobalAnsi(in_name);
+            try
+            {
+                void* handle;
+                OZCommDotNetInterface.processStatus("Failed to create endpoint.", OZCommDotNetInterface.OZComm_CreateEndpointImpl((sbyte*)name, in_router.GetHandle(), &handle));
+                m_handle = handle;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(name);
+            }
+
+            void* eventHandle;
+            OZCommDotNetInterface.processStatus("Failed to get event handle.", OZCommDotNetInterface.OZComm_GetEventHandle(m_handle, &eventHandle));
+            m_routerToEndpointWaitHandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.AutoReset);
+            m_routerToEndpointWaitHandle.SafeWaitHandle = new Microsoft.Win32.SafeHandles.SafeWaitHandle(new IntPtr(eventHandle), false);
+        }
+
+        /// <summary>
+        /// Wraps the native OZComm_Bind function: binds in_address under in_bindingId for peers that pass in_connectionFilter; the metadata goes to those peers.
+        /// </summary>
+        unsafe public void Bind(Guid in_bindingId, Address in_address, ConnectionFilter in_connectionFilter, IDictionary<string, byte[]> in_bindingMetadata)
+        {
+            var metadata = (in_bindingMetadata ?? new Dictionary<string, byte[]>()).ToArray();
+            var buffers = new List<IntPtr>();
+            Func<IntPtr, IntPtr> keep = buffer => { buffers.Add(buffer); return buffer; };
+            try
+            {
+                var entries = (OZComm_BindingMetadataEntry*)keep(Marshal.AllocHGlobal(sizeof(OZComm_BindingMetadataEntry) * Math.Max(1, metadata.Length)));
+                for (int i = 0; i < metadata.Length; ++i)
+                {
+                    entries[i].key = (sbyte*)keep(Marshal.StringToHGlobalAnsi(metadata[i].Key));
+                    entries[i].data = (byte*)keep(Marshal.AllocHGlobal(Math.Max(1, metadata[i].Value.Length)));
+                    Marshal.Copy(metadata[i].Value, 0, (IntPtr)entries[i].data, metadata[i].Value.Length);
+                    entries[i].length = (uint)metadata[i].Value.Length;
+                }
+                var domain = (sbyte*)keep(Marshal.StringToHGlobalAnsi(in_address.domain));
+                var name = (sbyte*)keep(Marshal.StringToHGlobalAnsi(in_address.name));
+                uint status = OZCommDotNetInterface.OZComm_Bind(m_handle, (OZComm_CommId*)&in_bindingId, domain, name,
+                    in_connectionFilter.min, in_connectionFilter.max, entries, (uint)metadata.Length);
+                OZCommDotNetInterface.processStatus("Failed to bind.", status);
+            }
+            finally
+            {
+                buffers.ForEach(Marshal.FreeHGlobal);
+            }
+        }
+
+        /// <summary>
+        /// Wraps the native OZComm_Unbind function.
+        /// </summary>
+        unsafe public void Unbind(Guid in_bindingId)
+        {
+            OZCommDotNetInterface.processStatus("Failed to unbind.", OZCommDotNetInterface.OZComm_Unbind(m_handle, (OZComm_CommId*)&in_bindingId));
+        }
+
+        /// <summary>
+        /// Wraps the native OZComm_EnableSocket function.
+        /// </summary>
+        unsafe public void EnableSocket(Guid in_socketId)
+        {
+            OZCommDotNetInterface.processStatus("Failed to enable socket.", OZCommDotNetInterface.OZComm_EnableSocket(m_handle, (OZComm_CommId*)&in_socketId));
+        }
+
+        /// <summary>
+        /// Wraps the native OZComm_DisableSocket function.
+        /// </summary>
+        unsafe public void DisableSocket(Guid in_socketId)
+        {
+            OZCommDotNetInterface.processStatus("Failed to disable socket.", OZCommDotNetInterface.OZComm_DisableSocket(m_handle, (OZComm_CommId*)&in_socketId));
+        }
+
+        /// <summary>
+        /// Posts in_data to the peer on the socket through the native OZComm_PostMessage function.
+        /// </summary>
+        unsafe public void PostData(Guid in_socketId, byte[] in_data)
+        {
+            fixed (byte* data = in_data)
+            {
+                PostMessageHelper((OZComm_CommId*)&in_socketId, data, (uint)in_data.Length);
+            }
+        }
 
         unsafe private void DisposeFromGC()
         {
