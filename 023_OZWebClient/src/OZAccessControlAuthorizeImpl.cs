@@ -52,9 +52,9 @@ namespace OZWebClient
 
 				var acl = new AccessControlList()
 				{
-					Entries = new[] { new AccessControlEntry() { SecurityIdentifier = webAdminGrpId, AccessMask = AccessMask.ReadSubmitModify,  AccessType = AccessType.Allowed } }
+					Entries = new[] { new AccessControlEntry() { SecurityIdentifier = webAdminGrpId, AccessMask = AccessMask.Read | AccessMask.Write,  AccessType = AccessType.Allow } }
 				};
-				return acl.CheckAccess(accessToken, AccessMask.ReadSubmitModify) == AccessCheckResult.Allowed;
+				return acl.CheckAccess(accessToken, AccessMask.Read | AccessMask.Write) == AccessCheckResult.AccessAllowed;
 			}
 			else if (in_aclKey == "User")
 			{
@@ -65,15 +65,15 @@ namespace OZWebClient
 
 				if (webUserGrp != null)
 				{
-					aces.Add(new AccessControlEntry() { SecurityIdentifier = webUserGrp.group_id, AccessMask = AccessMask.ReadSubmitModify, AccessType = AccessType.Allowed });
+					aces.Add(new AccessControlEntry() { SecurityIdentifier = webUserGrp.group_id, AccessMask = AccessMask.Read | AccessMask.Write, AccessType = AccessType.Allow });
 				}
 				if (webAdminGrp != null)
 				{
-					aces.Add(new AccessControlEntry() { SecurityIdentifier = webAdminGrp.group_id, AccessMask = AccessMask.ReadSubmitModify, AccessType = AccessType.Allowed });
+					aces.Add(new AccessControlEntry() { SecurityIdentifier = webAdminGrp.group_id, AccessMask = AccessMask.Read | AccessMask.Write, AccessType = AccessType.Allow });
 				}
 
 				var acl = new AccessControlList(aces.ToArray());
-				return acl.CheckAccess(accessToken, AccessMask.ReadSubmitModify) == AccessCheckResult.Allowed;
+				return acl.CheckAccess(accessToken, AccessMask.Read | AccessMask.Write) == AccessCheckResult.AccessAllowed;
 			}
 
 			return false;

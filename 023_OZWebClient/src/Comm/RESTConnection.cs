@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 
+using OZWebClient.Comm.MessageProtocol;
 using OZWebClient.Comm.RESTProtocol;
 
 namespace OZWebClient.Comm

@@ -45,6 +45,11 @@ public class MessageEncoder : IDisposable
         DynamicDataStartOffset = 0;
     }
 
+    public void WriteHeader(byte in_messageType)
+    {
+        WriteHeader(in_messageType, 0, 0);
+    }
+
     public void WriteHeader(byte in_messageType,
                             byte in_requestFailureReason,
                             uint in_messageId)

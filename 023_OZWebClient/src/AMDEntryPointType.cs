@@ -1,0 +1,9 @@
+namespace OZWebClient
+{
+    public enum AMDEntryPointType
+    {
+        None,
+        Require,
+        Define
+    }
+}
