@@ -52,7 +52,7 @@ namespace OZWebClient
       {
         routes.MapRoute(
           "Default",
-          "{controller}/{action}/{id}",
+          "{*path}",
           new { controller = "FirstRun", action = "Index", id = UrlParameter.Optional }
         );
       }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="OZWebClient.WebClientApplication" Language="C#" %>

@@ -1,0 +1,13 @@
+using System.Web.Mvc;
+
+namespace OZWebClient.Controllers
+{
+    [OZAccessControlMvcAuthorize(AclKey = "Admin")]
+    public class BridgeSettingsController : BaseController
+    {
+        public ActionResult Index()
+        {
+            return View();
+        }
+    }
+}
