@@ -19,6 +19,8 @@ namespace OZWebClient.Impl
         /// </summary>
         public static string CreateEncryptedTicket(string in_userId)
         {
+            // Mono reads the forms settings (and so the timeout) only when initialised.
+            FormsAuthentication.Initialize();
             var now = DateTime.Now;
             return FormsAuthentication.Encrypt(new FormsAuthenticationTicket(1, in_userId, now, now.Add(FormsAuthentication.Timeout), false, ""));
         }
