@@ -210,9 +210,19 @@ namespace System.Web.Routing
         /// </summary>
         public static RouteBase MapConnection<T>(this RouteCollection routes, string name, string url) where T : Microsoft.AspNet.SignalR.PersistentConnection
         {
-            var route = new Route(url.TrimStart('~', '/') + "/{*operation}", new Microsoft.AspNet.SignalR.ConnectionRouteHandler(typeof(T)));
+            var route = new ConnectionRoute(url.TrimStart('~', '/') + "/{*operation}", new Microsoft.AspNet.SignalR.ConnectionRouteHandler(typeof(T)));
             routes.Add(name, route);
             return route;
+        }
+
+        /// <summary>
+        /// Takes no part in making URLs for controllers and actions.
+        /// </summary>
+        class ConnectionRoute : Route
+        {
+            public ConnectionRoute(string url, IRouteHandler routeHandler) : base(url, routeHandler) { }
+
+            public override VirtualPathData GetVirtualPath(RequestContext requestContext, RouteValueDictionary values) => null;
         }
     }
 }

@@ -107,12 +107,12 @@ namespace OZWebClient.Tests
     {
         readonly HttpClient m_client;
 
-        public Browser(WebSite in_site)
+        public Browser(WebSite in_site, int in_timeoutSeconds = 180)
         {
             m_client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false })
             {
                 BaseAddress = new Uri("http://127.0.0.1:" + in_site.Port),
-                Timeout = TimeSpan.FromMinutes(3),
+                Timeout = TimeSpan.FromSeconds(in_timeoutSeconds),
             };
         }
 
