@@ -117,6 +117,8 @@ namespace OZWebClient.Tests
 
             Assert.Equal("-> /Account/LogIn", page(new Browser(m_site), "/Status"));
             Assert.Equal("-> /Account/LogIn", page(new Browser(m_site), "/CreditGroup"));
+            // The layout's stylesheet: the bootstrap bundle, its LESS turned into CSS.
+            Assert.Contains("color: #333;", new Browser(m_site).Text("/Lib/bootstrap/source/less/bootstrap-less"));
         }
 
         [Fact]
