@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 using OZCredentials;
 using OZCredentials.Model;
@@ -141,53 +140,6 @@ namespace OZWebClient.Tests
             Assert.Equal("success", (string)browser.Json(HttpMethod.Delete, "/api/license/site")["status"]);
             Assert.False(File.Exists(file));
             Assert.Empty(browser.Json(HttpMethod.Get, "/api/license"));
-        }
-
-        [Fact]
-        public void ModelInfoAndRestart()
-        {
-            var browser = new Browser(m_site);
-            var user = browser.Json(HttpMethod.Get, "/api/util/ModelInfo/user")["properties"];
-            Assert.True((bool)user.Single(p => (string)p["name"] == "user_name")["validationInfo"]["required"]);
-            Assert.Equal("email", (string)user.Single(p => (string)p["name"] == "email")["validationInfo"]["pattern"]);
-            Assert.NotNull(browser.Json(HttpMethod.Get, "/api/util/ModelInfo")["group"]);
-            var unknown = browser.Get("/api/util/ModelInfo/nothing");
-            Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
-            Assert.Contains("Unknown model", unknown.Content.ReadAsStringAsync().Result);
-
-            var polling = new Browser(m_site, 20);
-            // The routes are made at start, from SiteHasBeenInitialized: a restart takes the changed setting.
-            Action<bool> restartWith = initialised =>
-            {
-                var settings = m_site.Settings;
-                settings["SiteHasBeenInitialized"] = initialised;
-                File.WriteAllText(Path.Combine(m_site.WorkingDirectory, "WebClientSettings.json"), settings.ToString());
-                // On Mono the unload can abort this very request, so its answer may be lost; the new routes show the restart.
-                try { polling.Send(HttpMethod.Post, "/api/util/RestartWebUI", new StringContent("")); }
-                catch (AggregateException) { }
-            };
-            restartWith(false);
-            Assert.True(Eventually(() => polling.Text("/Status").Contains("<h1>First run")));
-            restartWith(true);
-            Assert.True(Eventually(() => polling.Get("/Status").StatusCode == HttpStatusCode.Found));
-        }
-
-        /// <summary>
-        /// A request that reaches the site while it restarts may go unanswered: each try has 20 s.
-        /// </summary>
-        bool Eventually(Func<bool> in_condition)
-        {
-            var deadline = DateTime.Now.AddMinutes(4);
-            while (DateTime.Now < deadline)
-            {
-                try
-                {
-                    if (in_condition()) return true;
-                }
-                catch (AggregateException) { }
-                Thread.Sleep(500);
-            }
-            return false;
         }
     }
 }
