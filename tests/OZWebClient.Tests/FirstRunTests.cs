@@ -13,14 +13,9 @@ namespace OZWebClient.Tests
         public FirstRunSite() : base(19210, false) { }
     }
 
-    public class FirstRunTests : IClassFixture<FirstRunSite>
+    public class FirstRunTests : SiteTest<FirstRunSite>
     {
-        readonly FirstRunSite m_site;
-
-        public FirstRunTests(FirstRunSite in_site)
-        {
-            m_site = in_site;
-        }
+        public FirstRunTests(FirstRunSite in_site) : base(in_site) { }
 
         /// <summary>
         /// A minimal SMTP server for one message: answers every command, returns the message text.

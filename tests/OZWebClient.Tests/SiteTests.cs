@@ -32,14 +32,9 @@ namespace OZWebClient.Tests
         }
     }
 
-    public class SiteTests : IClassFixture<InitialisedSite>
+    public class SiteTests : SiteTest<InitialisedSite>
     {
-        readonly InitialisedSite m_site;
-
-        public SiteTests(InitialisedSite in_site)
-        {
-            m_site = in_site;
-        }
+        public SiteTests(InitialisedSite in_site) : base(in_site) { }
 
         Browser SignedIn(string in_username, string in_password = null)
         {

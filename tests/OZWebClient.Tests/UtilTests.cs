@@ -17,14 +17,9 @@ namespace OZWebClient.Tests
         public UtilSite() : base(19230, false) { }
     }
 
-    public class UtilTests : IClassFixture<UtilSite>
+    public class UtilTests : SiteTest<UtilSite>
     {
-        readonly UtilSite m_site;
-
-        public UtilTests(UtilSite in_site)
-        {
-            m_site = in_site;
-        }
+        public UtilTests(UtilSite in_site) : base(in_site) { }
 
         [Fact]
         public void ModelInfoAndRestart()

@@ -101,6 +101,19 @@ namespace OZWebClient.Tests
     }
 
     /// <summary>
+    /// Tests that share one running site of their class.
+    /// </summary>
+    public abstract class SiteTest<TSite> : Xunit.IClassFixture<TSite> where TSite : WebSite
+    {
+        protected readonly TSite m_site;
+
+        protected SiteTest(TSite in_site)
+        {
+            m_site = in_site;
+        }
+    }
+
+    /// <summary>
     /// One browser: its own cookies, redirects not followed.
     /// </summary>
     public class Browser
