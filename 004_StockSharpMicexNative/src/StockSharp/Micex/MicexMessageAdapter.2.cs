@@ -42,7 +42,7 @@ namespace StockSharp.Micex
 	[DescriptionLoc(LocalizedStrings.Str1770Key, "MICEX (TEAP)")]
 	[DisplayName("Micex")]
 	[Icon("Micex_logo.png")]
-	[TargetPlatform(Languages.Russian)]
+	[TargetPlatform(Ecng.Localization.Languages.Russian)]
 	[Doc("http://doc.example/html/61692ace-225e-4ecc-845a-504021d59a8f.htm")]
 	public partial class MicexMessageAdapter : MessageAdapter
 	{
