@@ -1,0 +1,33 @@
+// Stand-in for StockSharp.BusinessEntities' order enumerations.
+namespace StockSharp.BusinessEntities
+{
+	public enum OrderDirections
+	{
+		Buy,
+		Sell,
+	}
+
+	public enum OrderStates
+	{
+		None,
+		Active,
+		Done,
+		Failed,
+	}
+
+	public enum OrderTypes
+	{
+		Limit,
+		Market,
+		Conditional,
+		Repo,
+		Rps,
+	}
+
+	public enum OrderExecutionConditions
+	{
+		PutInQueue,
+		MatchOrCancel,
+		CancelBalance,
+	}
+}
