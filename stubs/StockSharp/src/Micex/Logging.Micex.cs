@@ -6,26 +6,6 @@ namespace StockSharp.Logging
 
 	using Ecng.Common;
 
-	public partial interface ILogSource
-	{
-		string Name { get; }
-
-		ILogSource Parent { get; set; }
-	}
-
-	public partial class LogMessage
-	{
-		public LogMessage(ILogSource source, string message)
-		{
-			Source = source;
-			Message = message;
-		}
-
-		public ILogSource Source { get; }
-
-		public string Message { get; }
-	}
-
 	/// <summary>Keeps its messages and hands each on to its parent.</summary>
 	public abstract partial class BaseLogReceiver : Disposable, ILogSource
 	{
@@ -48,7 +28,7 @@ namespace StockSharp.Logging
 	public static partial class LoggingHelper
 	{
 		public static void AddDebugLog(this BaseLogReceiver receiver, string format, params object[] args)
-			=> receiver.RaiseLog(new LogMessage(receiver, args.Length == 0 ? format : format.Put(args)));
+			=> receiver.RaiseLog(new LogMessage(receiver, DateTime.Now, LogLevels.Debug, args.Length == 0 ? format : format.Put(args)));
 	}
 }
 

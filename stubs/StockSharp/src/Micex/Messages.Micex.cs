@@ -9,6 +9,7 @@ namespace StockSharp.Messages
 	using Ecng.Localization;
 	using Ecng.Serialization;
 
+	using StockSharp.Algo;
 	using StockSharp.Logging;
 
 	public enum MessageTypes

@@ -16,8 +16,6 @@ namespace Ecng.Common
 	{
 		public static bool IsEmpty(this string value) => string.IsNullOrEmpty(value);
 
-		public static string Put(this string format, params object[] args) => string.Format(format, args);
-
 		public static string Join(this IEnumerable<string> parts, string separator) => string.Join(separator, parts);
 
 		public static string[] Split(this string value, string separator, bool removeEmptyEntries)
@@ -37,8 +35,6 @@ namespace Ecng.Common
 	public static partial class Converter
 	{
 		/// <summary>Converts between strings, numbers, enums, SecureString, EndPoint and IPAddress, as the callers need.</summary>
-		public static T To<T>(this object value) => (T)To(value, typeof(T));
-
 		public static object To(object value, Type type)
 		{
 			var target = Nullable.GetUnderlyingType(type) ?? type;
@@ -101,13 +97,6 @@ namespace Ecng.Common
 	public static partial class BinaryHelper
 	{
 		public static void Save(this byte[] data, string fileName) => File.WriteAllBytes(fileName, data);
-	}
-
-	public partial class IdGenerator
-	{
-		private long _current;
-
-		public virtual long GetNextId() => Interlocked.Increment(ref _current);
 	}
 
 	public abstract partial class Disposable : IDisposable
