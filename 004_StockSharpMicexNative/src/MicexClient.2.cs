@@ -20,10 +20,10 @@ namespace StockSharp.Micex.Native
 		{
 			IntPtr fieldsOutPtr;
 
-			var tableHandle = kh.GetTable(ki, name, fieldsIn, 0, out fieldsOutPtr);
+			var tableHandle = _native.GetTable(_sessionId, name, fieldsIn, 0, out fieldsOutPtr);
 			if (tableHandle >= 0)
 			{
-				kl.Add(tableHandle);
+				_openedTables.Add(tableHandle);
 				return Tuple.Create(tableHandle, new MicexPtrReader(fieldsOutPtr));
 			}
 
@@ -34,7 +34,7 @@ namespace StockSharp.Micex.Native
 		private List<T> ReadItems<T>(MicexPtrReader reader, TableDesc desc, Action<T, int, MicexPtrReader> readField, Action<T, MicexPtrReader> readFields)
 			where T : new()
 		{
-			if (kn)
+			if (_isFirstRequest)
 			{
 				reader.GetInt();
 				reader.GetInt();
@@ -87,29 +87,29 @@ namespace StockSharp.Micex.Native
 
 		public void CloseTable(int tableHandle)
 		{
-			kl.Remove(tableHandle);
+			_openedTables.Remove(tableHandle);
 
-			CheckError(kh.CloseTable(ki, tableHandle));
+			CheckError(_native.CloseTable(_sessionId, tableHandle));
 		}
 
 		private void Process<T>(int tableHandle, Func<MicexPtrReader, IEnumerable<T>> read, Action<IEnumerable<T>> handle)
 		{
 			// The subscription id is the current count, so ids run 0, 1, 2… and must match the key
 			// added next.
-			CheckError(kh.SubscribeToTable(ki, tableHandle, kk.Count));
+			CheckError(_native.SubscribeToTable(_sessionId, tableHandle, _messageTypeToConverter.Count));
 
-			kk.Add(kk.Count, Tuple.Create<Func<MicexPtrReader, IEnumerable<object>>, Action<IEnumerable<object>>>(reader => read(reader).Cast<object>(), data => handle(data.Cast<T>())));
+			_messageTypeToConverter.Add(_messageTypeToConverter.Count, Tuple.Create<Func<MicexPtrReader, IEnumerable<object>>, Action<IEnumerable<object>>>(reader => read(reader).Cast<object>(), data => handle(data.Cast<T>())));
 		}
 
 		public void RefreshTables()
 		{
-			if (kk.Count == 0)
+			if (_messageTypeToConverter.Count == 0)
 			{
 				return;
 			}
 
 			IntPtr result;
-			CheckError(kh.RefreshTables(ki, out result));
+			CheckError(_native.RefreshTables(_sessionId, out result));
 
 			var reader = new MicexPtrReader(result);
 
@@ -118,14 +118,14 @@ namespace StockSharp.Micex.Native
 
 			// While this is false, ReadItems does not skip its two leading ints; the finally block
 			// restores it even on failure.
-			kn = false;
+			_isFirstRequest = false;
 
 			try
 			{
 				for (var i = 0; i < count; i++)
 				{
 					var tableHandle = reader.GetInt();
-					var placeholders = kk.TryGetValue(tableHandle);
+					var placeholders = _messageTypeToConverter.TryGetValue(tableHandle);
 					if (placeholders == null)
 					{
 						// A handle with no reader registered leaves the rest of the payload
@@ -138,10 +138,10 @@ namespace StockSharp.Micex.Native
 			}
 			finally
 			{
-				kn = true;
+				_isFirstRequest = true;
 				// Subscriptions are cleared after every refresh, even a failed one, so tables must
 				// be subscribed again before the next refresh.
-				kk.Clear();
+				_messageTypeToConverter.Clear();
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace StockSharp.Micex.Native
 
 			if (message == null)
 			{
-				var ptr = kh.GetErrorInfo(code, Language);
+				var ptr = _native.GetErrorInfo(code, Language);
 				errText = Marshaler.ToAnsi(ptr);
 			}
 			else
@@ -172,7 +172,7 @@ namespace StockSharp.Micex.Native
 			IntPtr pSnapshot;
 			IntPtr length;
 
-			this.CheckError(kh.GetSnapshotRawData(ki, out pSnapshot, out length));
+			this.CheckError(_native.GetSnapshotRawData(_sessionId, out pSnapshot, out length));
 
 			var snapshot = new Snapshot();
 			snapshot.Pointer = pSnapshot;
@@ -190,17 +190,17 @@ namespace StockSharp.Micex.Native
 
 			var sbError = new StringBuilder(1024);
 
-			this.CheckError(kh.SetSnapshotRawData(ki, snapshot.Pointer, snapshot.Length, sbError), sbError);
+			this.CheckError(_native.SetSnapshotRawData(_sessionId, snapshot.Pointer, snapshot.Length, sbError), sbError);
 		}
 
 		protected override void DisposeManaged()
 		{
-			if (kh != null)
+			if (_native != null)
 			{
 				if (this.IsConnected)
 					Disconnect();
 
-				kh.Dispose();
+				_native.Dispose();
 			}
 
 			base.DisposeManaged();

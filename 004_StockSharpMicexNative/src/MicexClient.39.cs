@@ -33,112 +33,112 @@ namespace StockSharp.Micex.Native
 				return ToString((CcpRepoComplexNegdeal)trans, Id);
 
 			if (trans is CcpRepoNegdeal)
-				return ToString((CcpRepoNegdeal)trans, Id);
+				return FormatInput((CcpRepoNegdeal)trans, Id);
 
 			if (trans is CcpRepoOrder)
-				return ToString((CcpRepoOrder)trans, Id);
+				return FormatInput((CcpRepoOrder)trans, Id);
 
 			if (trans is ChangeLanguage)
-				return ToString((ChangeLanguage)trans);
+				return FormatInput((ChangeLanguage)trans);
 
 			if (trans is ChangePassword)
-				return ToString((ChangePassword)trans);
+				return FormatInput((ChangePassword)trans);
 
 			if (trans is ComplexNegdeal)
-				return ToString((ComplexNegdeal)trans, Id);
+				return FormatInput((ComplexNegdeal)trans, Id);
 
 			if (trans is ComplexReport)
-				return ToString((ComplexReport)trans);
+				return FormatComplexReport((ComplexReport)trans);
 
 			if (trans is ComplexTransfer)
-				return ToString((ComplexTransfer)trans);
+				return FormatComplexTransfer((ComplexTransfer)trans);
 
 			if (trans is ConfirmReport)
-				return ToString((ConfirmReport)trans);
+				return FormatConfirmReport((ConfirmReport)trans);
 
 			if (trans is ExtRepoComplexNegdeal)
-				return ToString((ExtRepoComplexNegdeal)trans, Id);
+				return FormatExtRepoComplexNegdeal((ExtRepoComplexNegdeal)trans, Id);
 
 			if (trans is ExtRepoNegdeal)
-				return ToString((ExtRepoNegdeal)trans, Id);
+				return FormatExtRepoNegdeal((ExtRepoNegdeal)trans, Id);
 
 			if (trans is ExtRepoQuote)
-				return ToString((ExtRepoQuote)trans, Id);
+				return FormatExtRepoQuote((ExtRepoQuote)trans, Id);
 
 			if (trans is ExtTrade)
-				return ToString((ExtTrade)trans, Id);
+				return FormatExtTrade((ExtTrade)trans, Id);
 
 			if (trans is MessageSend)
-				return ToString((MessageSend)trans);
+				return FormatMessageSend((MessageSend)trans);
 
 			if (trans is Negdeal)
-				return ToString((Negdeal)trans, Id);
+				return GetInterfaceTemplate((Negdeal)trans, Id);
 
 			if (trans is Order)
-				return ToString((Order)trans, Id);
+				return GetInterfaceTemplate((Order)trans, Id);
 
 			if (trans is Quote)
-				return ToString((Quote)trans, Id);
+				return InnerWdTrn((Quote)trans, Id);
 
 			if (trans is Report)
-				return ToString((Report)trans);
+				return InnerWdTrnR((Report)trans);
 
 			if (trans is SetLimit2)
-				return ToString((SetLimit2)trans);
+				return InnerWdLimSet((SetLimit2)trans);
 
 			if (trans is UserTradeSusp)
-				return ToString((UserTradeSusp)trans);
+				return InnerWdTrnU((UserTradeSusp)trans);
 
 			if (trans is UserTradeUnsusp)
-				return ToString((UserTradeUnsusp)trans);
+				return InnerWdTrnUs((UserTradeUnsusp)trans);
 
 			if (trans is WdExtTrade)
-				return ToString((WdExtTrade)trans);
+				return InnerWdTrnExt((WdExtTrade)trans);
 
 			if (trans is WdNegdeal)
-				return ToString((WdNegdeal)trans);
+				return InnerWdTrnNeg((WdNegdeal)trans);
 
 			if (trans is WdOrders)
-				return ToString((WdOrders)trans);
+				return Encode((WdOrders)trans);
 
 			if (trans is WdOrderByNumber)
-				return ToString((WdOrderByNumber)trans);
+				return Encode((WdOrderByNumber)trans);
 
 			if (trans is WdQuote)
-				return ToString((WdQuote)trans);
+				return Encode((WdQuote)trans);
 
 			if (trans is WdReport)
-				return ToString((WdReport)trans);
+				return Encode((WdReport)trans);
 
 			if (trans is SetBankaccFullcovered)
-				return ToString((SetBankaccFullcovered)trans);
+				return Encode((SetBankaccFullcovered)trans);
 
 			if (trans is SetHoldFclimit2)
-				return ToString((SetHoldFclimit2)trans);
+				return Encode((SetHoldFclimit2)trans);
 
 			if (trans is SetTrdaccFullcovered)
-				return ToString((SetTrdaccFullcovered)trans);
+				return Encode((SetTrdaccFullcovered)trans);
 
 			if (trans is OrderAmend)
-				return ToString((OrderAmend)trans, Id);
+				return HandleOrderAmendAsync((OrderAmend)trans, Id);
 
 			if (trans is BktRepoNegdeal)
-				return ToString((BktRepoNegdeal)trans, Id);
+				return HandleBktRepoNegDealAsync((BktRepoNegdeal)trans, Id);
 
 			if (trans is SetRmPricerangeFirm)
-				return ToString((SetRmPricerangeFirm)trans);
+				return HandleSetRmPricerangeFirmAsync((SetRmPricerangeFirm)trans);
 
 			if (trans is CodmodeSwitch)
-				return ToString((CodmodeSwitch)trans);
+				return HandleCodmodeSwitchAsync((CodmodeSwitch)trans);
 
 			if (trans is ComplexCashtransfer)
-				return ToString((ComplexCashtransfer)trans);
+				return HandleComplexCashTransferAsync((ComplexCashtransfer)trans);
 
 			if (trans is UserHeartbeat)
-				return ToString((UserHeartbeat)trans);
+				return HandleUserHeartbeatAsync((UserHeartbeat)trans);
 
 			if (trans is Transfer)
-				return ToString((Transfer)trans);
+				return HandleTransferAsync((Transfer)trans);
 
 			throw new NotSupportedException(LocalizedStrings.Str2790Params.Put(trans.GetType()));
 		}

@@ -21,7 +21,7 @@ namespace StockSharp.Micex.Native
 			var args = "";
 			args += account.FormatNativeString(12);
 			args += seccode.FormatNativeString(12);
-			return OpenTable(Names.AccountBalance, args);
+			return GetTableHandle(Names.AccountBalance, args);
 		}
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace StockSharp.Micex.Native
 			// Read gets this table's key columns, the parser for its record layout and
 			// _accountbalanceDispose. Pairing the key or parser of one table with another table's
 			// pointer would misread its records.
-			return Read<AccountBalance>(tablePtr, TableKeys[Names.AccountBalance], AccountBalanceFormat.Parse, _accountbalanceDispose);
+			return ReadItems<AccountBalance>(tablePtr, _nameToTable[Names.AccountBalance], _readAccountBalanceList, _readAccountBalance);
 		}
 
 		/// <summary>
@@ -42,7 +42,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to an account balance table, because every update on it is
 			// parsed with ReadAccountBalanceTable before the handler receives it.
-			AddTableListener(tableHandle, ReadAccountBalanceTable, handler);
+			Process(tableHandle, ReadAccountBalanceTable, handler);
 		}
 
 		/// <summary>
@@ -52,7 +52,7 @@ namespace StockSharp.Micex.Native
 		{
 			// This table takes no filter, so OpenTable receives an empty argument string.
 			var args = "";
-			return OpenTable(Names.AllTrades, args);
+			return GetTableHandle(Names.AllTrades, args);
 		}
 
 		/// <summary>
@@ -60,7 +60,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<AllTrades> ReadAllTradesTable(MicexPtrReader tablePtr)
 		{
-			return Read<AllTrades>(tablePtr, TableKeys[Names.AllTrades], AllTradesFormat.Parse, _alltradesDispose);
+			return ReadItems<AllTrades>(tablePtr, _nameToTable[Names.AllTrades], _readAllTradeList, _readAllTrade);
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to an all trades table, because its updates are parsed with
 			// ReadAllTradesTable.
-			AddTableListener(tableHandle, ReadAllTradesTable, handler);
+			Process(tableHandle, ReadAllTradesTable, handler);
 		}
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Auctstats, args);
+			return GetTableHandle(Names.Auctstats, args);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Auctstats> ReadAuctstatsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Auctstats>(tablePtr, TableKeys[Names.Auctstats], AuctstatsFormat.Parse, _auctstatsDispose);
+			return ReadItems<Auctstats>(tablePtr, _nameToTable[Names.Auctstats], _readAuctstatsList, _readAuctstats);
 		}
 
 		/// <summary>
@@ -96,7 +96,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddAuctstatsTable(int tableHandle, Action<IEnumerable<Auctstats>> handler)
 		{
-			AddTableListener(tableHandle, ReadAuctstatsTable, handler);
+			Process(tableHandle, ReadAuctstatsTable, handler);
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Bankacc, args);
+			return GetTableHandle(Names.Bankacc, args);
 		}
 
 		/// <summary>
@@ -114,7 +114,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Bankacc> ReadBankaccTable(MicexPtrReader tablePtr)
 		{
-			return Read<Bankacc>(tablePtr, TableKeys[Names.Bankacc], BankaccFormat.Parse, _bankaccDispose);
+			return ReadItems<Bankacc>(tablePtr, _nameToTable[Names.Bankacc], _readBankAccountList, _readBankAccount);
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddBankaccTable(int tableHandle, Action<IEnumerable<Bankacc>> handler)
 		{
-			AddTableListener(tableHandle, ReadBankaccTable, handler);
+			Process(tableHandle, ReadBankaccTable, handler);
 		}
 
 		/// <summary>
@@ -132,7 +132,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Bankuse, args);
+			return GetTableHandle(Names.Bankuse, args);
 		}
 
 		/// <summary>
@@ -140,7 +140,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Bankuse> ReadBankuseTable(MicexPtrReader tablePtr)
 		{
-			return Read<Bankuse>(tablePtr, TableKeys[Names.Bankuse], BankuseFormat.Parse, _bankuseDispose);
+			return ReadItems<Bankuse>(tablePtr, _nameToTable[Names.Bankuse], _readBankUseList, _readBankUse);
 		}
 
 		/// <summary>
@@ -148,7 +148,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddBankuseTable(int tableHandle, Action<IEnumerable<Bankuse>> handler)
 		{
-			AddTableListener(tableHandle, ReadBankuseTable, handler);
+			Process(tableHandle, ReadBankuseTable, handler);
 		}
 
 		/// <summary>
@@ -158,7 +158,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Bcmessages, args);
+			return GetTableHandle(Names.Bcmessages, args);
 		}
 
 		/// <summary>
@@ -166,7 +166,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Bcmessages> ReadBcmessagesTable(MicexPtrReader tablePtr)
 		{
-			return Read<Bcmessages>(tablePtr, TableKeys[Names.Bcmessages], BcmessagesFormat.Parse, _bcmessagesDispose);
+			return ReadItems<Bcmessages>(tablePtr, _nameToTable[Names.Bcmessages], _readBCMessagesList, _readBCMessages);
 		}
 
 		/// <summary>
@@ -174,7 +174,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddBcmessagesTable(int tableHandle, Action<IEnumerable<Bcmessages>> handler)
 		{
-			AddTableListener(tableHandle, ReadBcmessagesTable, handler);
+			Process(tableHandle, ReadBcmessagesTable, handler);
 		}
 
 		/// <summary>
@@ -184,7 +184,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Boards, args);
+			return GetTableHandle(Names.Boards, args);
 		}
 
 		/// <summary>
@@ -192,7 +192,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Boards> ReadBoardsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Boards>(tablePtr, TableKeys[Names.Boards], BoardsFormat.Parse, _boardsDispose);
+			return ReadItems<Boards>(tablePtr, _nameToTable[Names.Boards], _readBoardsList, _readBoards);
 		}
 
 		/// <summary>
@@ -200,7 +200,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddBoardsTable(int tableHandle, Action<IEnumerable<Boards>> handler)
 		{
-			AddTableListener(tableHandle, ReadBoardsTable, handler);
+			Process(tableHandle, ReadBoardsTable, handler);
 		}
 
 		/// <summary>
@@ -211,7 +211,7 @@ namespace StockSharp.Micex.Native
 			var args = "";
 			// The security code alone fills one 12-character field.
 			args += seccode.FormatNativeString(12);
-			return OpenTable(Names.CcpHold, args);
+			return GetTableHandle(Names.CcpHold, args);
 		}
 
 		/// <summary>
@@ -219,7 +219,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<CcpHold> ReadCcpHoldTable(MicexPtrReader tablePtr)
 		{
-			return Read<CcpHold>(tablePtr, TableKeys[Names.CcpHold], CcpHoldFormat.Parse, _ccpholdDispose);
+			return ReadItems<CcpHold>(tablePtr, _nameToTable[Names.CcpHold], _readCcpHoldList, _readCcpHold);
 		}
 
 		/// <summary>
@@ -227,7 +227,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddCcpHoldTable(int tableHandle, Action<IEnumerable<CcpHold>> handler)
 		{
-			AddTableListener(tableHandle, ReadCcpHoldTable, handler);
+			Process(tableHandle, ReadCcpHoldTable, handler);
 		}
 
 		/// <summary>
@@ -239,7 +239,7 @@ namespace StockSharp.Micex.Native
 			// The security code alone fills one 12-character field, the same layout as the CCP
 			// holding table.
 			args += seccode.FormatNativeString(12);
-			return OpenTable(Names.CcpIndicative, args);
+			return GetTableHandle(Names.CcpIndicative, args);
 		}
 
 		/// <summary>
@@ -247,7 +247,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<CcpIndicative> ReadCcpIndicativeTable(MicexPtrReader tablePtr)
 		{
-			return Read<CcpIndicative>(tablePtr, TableKeys[Names.CcpIndicative], CcpIndicativeFormat.Parse, _ccpindicativeDispose);
+			return ReadItems<CcpIndicative>(tablePtr, _nameToTable[Names.CcpIndicative], _readCcpIndicativeList, _readCcpIndicative);
 		}
 
 		/// <summary>
@@ -255,7 +255,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddCcpIndicativeTable(int tableHandle, Action<IEnumerable<CcpIndicative>> handler)
 		{
-			AddTableListener(tableHandle, ReadCcpIndicativeTable, handler);
+			Process(tableHandle, ReadCcpIndicativeTable, handler);
 		}
 
 		/// <summary>
@@ -265,7 +265,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.CcpPosn, args);
+			return GetTableHandle(Names.CcpPosn, args);
 		}
 
 		/// <summary>
@@ -273,7 +273,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<CcpPosn> ReadCcpPosnTable(MicexPtrReader tablePtr)
 		{
-			return Read<CcpPosn>(tablePtr, TableKeys[Names.CcpPosn], CcpPosnFormat.Parse, _ccpposnDispose);
+			return ReadItems<CcpPosn>(tablePtr, _nameToTable[Names.CcpPosn], _readCcpPosnList, _readCcpPosn);
 		}
 
 		/// <summary>
@@ -281,7 +281,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddCcpPosnTable(int tableHandle, Action<IEnumerable<CcpPosn>> handler)
 		{
-			AddTableListener(tableHandle, ReadCcpPosnTable, handler);
+			Process(tableHandle, ReadCcpPosnTable, handler);
 		}
 
 		/// <summary>
@@ -292,7 +292,7 @@ namespace StockSharp.Micex.Native
 			var args = "";
 			// The security code alone fills one 12-character field.
 			args += seccode.FormatNativeString(12);
-			return OpenTable(Names.CcpPricerange, args);
+			return GetTableHandle(Names.CcpPricerange, args);
 		}
 
 		/// <summary>
@@ -300,7 +300,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<CcpPricerange> ReadCcpPricerangeTable(MicexPtrReader tablePtr)
 		{
-			return Read<CcpPricerange>(tablePtr, TableKeys[Names.CcpPricerange], CcpPricerangeFormat.Parse, _ccppricerangeDispose);
+			return ReadItems<CcpPricerange>(tablePtr, _nameToTable[Names.CcpPricerange], _readCcpPricerangeList, _readCcpPricerange);
 		}
 
 		/// <summary>
@@ -308,7 +308,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddCcpPricerangeTable(int tableHandle, Action<IEnumerable<CcpPricerange>> handler)
 		{
-			AddTableListener(tableHandle, ReadCcpPricerangeTable, handler);
+			Process(tableHandle, ReadCcpPricerangeTable, handler);
 		}
 
 		/// <summary>
@@ -319,7 +319,7 @@ namespace StockSharp.Micex.Native
 			var args = "";
 			// The security code alone fills one 12-character field.
 			args += seccode.FormatNativeString(12);
-			return OpenTable(Names.CcpSec, args);
+			return GetTableHandle(Names.CcpSec, args);
 		}
 
 		/// <summary>
@@ -327,7 +327,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<CcpSec> ReadCcpSecTable(MicexPtrReader tablePtr)
 		{
-			return Read<CcpSec>(tablePtr, TableKeys[Names.CcpSec], CcpSecFormat.Parse, _ccpsecDispose);
+			return ReadItems<CcpSec>(tablePtr, _nameToTable[Names.CcpSec], _readCcpSecList, _readCcpSec);
 		}
 
 		/// <summary>
@@ -335,7 +335,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddCcpSecTable(int tableHandle, Action<IEnumerable<CcpSec>> handler)
 		{
-			AddTableListener(tableHandle, ReadCcpSecTable, handler);
+			Process(tableHandle, ReadCcpSecTable, handler);
 		}
 
 		/// <summary>
@@ -345,7 +345,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Clientcodes, args);
+			return GetTableHandle(Names.Clientcodes, args);
 		}
 
 		/// <summary>
@@ -353,7 +353,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Clientcodes> ReadClientcodesTable(MicexPtrReader tablePtr)
 		{
-			return Read<Clientcodes>(tablePtr, TableKeys[Names.Clientcodes], ClientcodesFormat.Parse, _clientcodesDispose);
+			return ReadItems<Clientcodes>(tablePtr, _nameToTable[Names.Clientcodes], _readClientcodesList, _readClientcodes);
 		}
 
 		/// <summary>
@@ -361,7 +361,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddClientcodesTable(int tableHandle, Action<IEnumerable<Clientcodes>> handler)
 		{
-			AddTableListener(tableHandle, ReadClientcodesTable, handler);
+			Process(tableHandle, ReadClientcodesTable, handler);
 		}
 
 		/// <summary>
@@ -371,7 +371,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Currency, args);
+			return GetTableHandle(Names.Currency, args);
 		}
 
 		/// <summary>
@@ -379,7 +379,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Currency> ReadCurrencyTable(MicexPtrReader tablePtr)
 		{
-			return Read<Currency>(tablePtr, TableKeys[Names.Currency], CurrencyFormat.Parse, _currencyDispose);
+			return ReadItems<Currency>(tablePtr, _nameToTable[Names.Currency], _readCurrencyList, _readCurrency);
 		}
 
 		/// <summary>
@@ -387,7 +387,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddCurrencyTable(int tableHandle, Action<IEnumerable<Currency>> handler)
 		{
-			AddTableListener(tableHandle, ReadCurrencyTable, handler);
+			Process(tableHandle, ReadCurrencyTable, handler);
 		}
 
 		/// <summary>
@@ -397,7 +397,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Dpauctions, args);
+			return GetTableHandle(Names.Dpauctions, args);
 		}
 
 		/// <summary>
@@ -405,7 +405,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Dpauctions> ReadDpauctionsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Dpauctions>(tablePtr, TableKeys[Names.Dpauctions], DpauctionsFormat.Parse, _dpauctionsDispose);
+			return ReadItems<Dpauctions>(tablePtr, _nameToTable[Names.Dpauctions], _readDpauctionsList, _readDpauctions);
 		}
 
 		/// <summary>
@@ -413,7 +413,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddDpauctionsTable(int tableHandle, Action<IEnumerable<Dpauctions>> handler)
 		{
-			AddTableListener(tableHandle, ReadDpauctionsTable, handler);
+			Process(tableHandle, ReadDpauctionsTable, handler);
 		}
 
 		/// <summary>
@@ -430,7 +430,7 @@ namespace StockSharp.Micex.Native
 			// zero-filled. It fills the last 2 characters after the 4-character board and
 			// 12-character code, 18 characters in all.
 			args += depth.FormatNativeInt(2, ' ');
-			return OpenTable(Names.ExtOrderbook, args);
+			return GetTableHandle(Names.ExtOrderbook, args);
 		}
 
 		/// <summary>
@@ -440,7 +440,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The key, the parser and _extorderbookDispose must all be those of the extended order
 			// book. The reader does not check that the pointer came from that table.
-			return Read<ExtOrderbook>(tablePtr, TableKeys[Names.ExtOrderbook], ExtOrderbookFormat.Parse, _extorderbookDispose);
+			return ReadItems<ExtOrderbook>(tablePtr, _nameToTable[Names.ExtOrderbook], _readExtOrderbookList, _readExtOrderbook);
 		}
 
 		/// <summary>
@@ -450,7 +450,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to an extended order book table, because its updates are
 			// parsed with ReadExtOrderbookTable.
-			AddTableListener(tableHandle, ReadExtOrderbookTable, handler);
+			Process(tableHandle, ReadExtOrderbookTable, handler);
 		}
 
 		/// <summary>
@@ -460,7 +460,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.ExtTrades, args);
+			return GetTableHandle(Names.ExtTrades, args);
 		}
 
 		/// <summary>
@@ -468,7 +468,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<ExtTrades> ReadExtTradesTable(MicexPtrReader tablePtr)
 		{
-			return Read<ExtTrades>(tablePtr, TableKeys[Names.ExtTrades], ExtTradesFormat.Parse, _exttradesDispose);
+			return ReadItems<ExtTrades>(tablePtr, _nameToTable[Names.ExtTrades], _readExtTradesList, _readExtTrades);
 		}
 
 		/// <summary>
@@ -476,7 +476,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddExtTradesTable(int tableHandle, Action<IEnumerable<ExtTrades>> handler)
 		{
-			AddTableListener(tableHandle, ReadExtTradesTable, handler);
+			Process(tableHandle, ReadExtTradesTable, handler);
 		}
 
 		/// <summary>
@@ -486,7 +486,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Firms, args);
+			return GetTableHandle(Names.Firms, args);
 		}
 
 		/// <summary>
@@ -494,7 +494,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Firms> ReadFirmsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Firms>(tablePtr, TableKeys[Names.Firms], FirmsFormat.Parse, _firmsDispose);
+			return ReadItems<Firms>(tablePtr, _nameToTable[Names.Firms], _readFirmsList, _readFirms);
 		}
 
 		/// <summary>
@@ -502,7 +502,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddFirmsTable(int tableHandle, Action<IEnumerable<Firms>> handler)
 		{
-			AddTableListener(tableHandle, ReadFirmsTable, handler);
+			Process(tableHandle, ReadFirmsTable, handler);
 		}
 
 		/// <summary>
@@ -513,7 +513,7 @@ namespace StockSharp.Micex.Native
 			var args = "";
 			// The security code alone fills one 12-character field.
 			args += seccode.FormatNativeString(12);
-			return OpenTable(Names.FirmHoldingTotal, args);
+			return GetTableHandle(Names.FirmHoldingTotal, args);
 		}
 
 		/// <summary>
@@ -521,7 +521,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<FirmHoldingTotal> ReadFirmHoldingTotalTable(MicexPtrReader tablePtr)
 		{
-			return Read<FirmHoldingTotal>(tablePtr, TableKeys[Names.FirmHoldingTotal], FirmHoldingTotalFormat.Parse, _firmholdingtotalDispose);
+			return ReadItems<FirmHoldingTotal>(tablePtr, _nameToTable[Names.FirmHoldingTotal], _readFirmHoldingTotalList, _readFirmHoldingTotal);
 		}
 
 		/// <summary>
@@ -529,7 +529,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddFirmHoldingTotalTable(int tableHandle, Action<IEnumerable<FirmHoldingTotal>> handler)
 		{
-			AddTableListener(tableHandle, ReadFirmHoldingTotalTable, handler);
+			Process(tableHandle, ReadFirmHoldingTotalTable, handler);
 		}
 
 		/// <summary>
@@ -539,7 +539,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Indexes, args);
+			return GetTableHandle(Names.Indexes, args);
 		}
 
 		/// <summary>
@@ -547,7 +547,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Indexes> ReadIndexesTable(MicexPtrReader tablePtr)
 		{
-			return Read<Indexes>(tablePtr, TableKeys[Names.Indexes], IndexesFormat.Parse, _indexesDispose);
+			return ReadItems<Indexes>(tablePtr, _nameToTable[Names.Indexes], _readIndexesList, _readIndexes);
 		}
 
 		/// <summary>
@@ -555,7 +555,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddIndexesTable(int tableHandle, Action<IEnumerable<Indexes>> handler)
 		{
-			AddTableListener(tableHandle, ReadIndexesTable, handler);
+			Process(tableHandle, ReadIndexesTable, handler);
 		}
 
 		/// <summary>
@@ -565,7 +565,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Instruments, args);
+			return GetTableHandle(Names.Instruments, args);
 		}
 
 		/// <summary>
@@ -573,7 +573,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Instruments> ReadInstrumentsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Instruments>(tablePtr, TableKeys[Names.Instruments], InstrumentsFormat.Parse, _instrumentsDispose);
+			return ReadItems<Instruments>(tablePtr, _nameToTable[Names.Instruments], _readInstrumentsList, _readInstruments);
 		}
 
 		/// <summary>
@@ -581,7 +581,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddInstrumentsTable(int tableHandle, Action<IEnumerable<Instruments>> handler)
 		{
-			AddTableListener(tableHandle, ReadInstrumentsTable, handler);
+			Process(tableHandle, ReadInstrumentsTable, handler);
 		}
 
 		/// <summary>
@@ -591,7 +591,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Markets, args);
+			return GetTableHandle(Names.Markets, args);
 		}
 
 		/// <summary>
@@ -599,7 +599,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Markets> ReadMarketsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Markets>(tablePtr, TableKeys[Names.Markets], MarketsFormat.Parse, _marketsDispose);
+			return ReadItems<Markets>(tablePtr, _nameToTable[Names.Markets], _readMarketsList, _readMarkets);
 		}
 
 		/// <summary>
@@ -607,7 +607,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddMarketsTable(int tableHandle, Action<IEnumerable<Markets>> handler)
 		{
-			AddTableListener(tableHandle, ReadMarketsTable, handler);
+			Process(tableHandle, ReadMarketsTable, handler);
 		}
 
 		/// <summary>
@@ -617,7 +617,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.MmStats, args);
+			return GetTableHandle(Names.MmStats, args);
 		}
 
 		/// <summary>
@@ -625,7 +625,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<MmStats> ReadMmStatsTable(MicexPtrReader tablePtr)
 		{
-			return Read<MmStats>(tablePtr, TableKeys[Names.MmStats], MmStatsFormat.Parse, _mmstatsDispose);
+			return ReadItems<MmStats>(tablePtr, _nameToTable[Names.MmStats], _readMmStatsList, _readMmStats);
 		}
 
 		/// <summary>
@@ -633,7 +633,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddMmStatsTable(int tableHandle, Action<IEnumerable<MmStats>> handler)
 		{
-			AddTableListener(tableHandle, ReadMmStatsTable, handler);
+			Process(tableHandle, ReadMmStatsTable, handler);
 		}
 
 		/// <summary>
@@ -650,7 +650,7 @@ namespace StockSharp.Micex.Native
 			args += seccode.FormatNativeString(12);
 			args += settlecode.FormatNativeString(12);
 			args += firmid.FormatNativeString(12);
-			return OpenTable(Names.Negdealbook, args);
+			return GetTableHandle(Names.Negdealbook, args);
 		}
 
 		/// <summary>
@@ -660,7 +660,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The key, the parser and _negdealbookDispose must all be those of the negotiated
 			// trade book.
-			return Read<Negdealbook>(tablePtr, TableKeys[Names.Negdealbook], NegdealbookFormat.Parse, _negdealbookDispose);
+			return ReadItems<Negdealbook>(tablePtr, _nameToTable[Names.Negdealbook], _readNegdealbookList, _readNegdealbook);
 		}
 
 		/// <summary>
@@ -670,7 +670,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to a negotiated trade book table, because its updates are
 			// parsed with ReadNegdealbookTable.
-			AddTableListener(tableHandle, ReadNegdealbookTable, handler);
+			Process(tableHandle, ReadNegdealbookTable, handler);
 		}
 
 		/// <summary>
@@ -680,7 +680,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Negdeals, args);
+			return GetTableHandle(Names.Negdeals, args);
 		}
 
 		/// <summary>
@@ -688,7 +688,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Negdeals> ReadNegdealsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Negdeals>(tablePtr, TableKeys[Names.Negdeals], NegdealsFormat.Parse, _negdealsDispose);
+			return ReadItems<Negdeals>(tablePtr, _nameToTable[Names.Negdeals], _readNegdealsList, _readNegdeals);
 		}
 
 		/// <summary>
@@ -696,7 +696,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddNegdealsTable(int tableHandle, Action<IEnumerable<Negdeals>> handler)
 		{
-			AddTableListener(tableHandle, ReadNegdealsTable, handler);
+			Process(tableHandle, ReadNegdealsTable, handler);
 		}
 
 		/// <summary>
@@ -708,7 +708,7 @@ namespace StockSharp.Micex.Native
 			// The deal number is cast to long? so the nullable formatting helper can be called on
 			// it. It is then zero-filled to 12 characters.
 			args += ((long?)dealno).FormatNativeLong(12, '0');
-			return OpenTable(Names.Onenegdeal, args);
+			return GetTableHandle(Names.Onenegdeal, args);
 		}
 
 		/// <summary>
@@ -718,7 +718,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The key, the parser and _onenegdealDispose must all be those of the single
 			// negotiated deal table.
-			return Read<Onenegdeal>(tablePtr, TableKeys[Names.Onenegdeal], OnenegdealFormat.Parse, _onenegdealDispose);
+			return ReadItems<Onenegdeal>(tablePtr, _nameToTable[Names.Onenegdeal], _readOnenegdealList, _readOnenegdeal);
 		}
 
 		/// <summary>
@@ -728,7 +728,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to a single negotiated deal table, because its updates are
 			// parsed with ReadOnenegdealTable.
-			AddTableListener(tableHandle, ReadOnenegdealTable, handler);
+			Process(tableHandle, ReadOnenegdealTable, handler);
 		}
 
 		/// <summary>
@@ -740,7 +740,7 @@ namespace StockSharp.Micex.Native
 			// As in OpenOnenegdealTable, the order number is cast to long? for the nullable helper
 			// and zero-filled to 12 characters.
 			args += ((long?)orderno).FormatNativeLong(12, '0');
-			return OpenTable(Names.Oneorder, args);
+			return GetTableHandle(Names.Oneorder, args);
 		}
 
 		/// <summary>
@@ -750,7 +750,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The key, the parser and _oneorderDispose must all be those of the single order
 			// table.
-			return Read<Oneorder>(tablePtr, TableKeys[Names.Oneorder], OneorderFormat.Parse, _oneorderDispose);
+			return ReadItems<Oneorder>(tablePtr, _nameToTable[Names.Oneorder], _readOneorderList, _readOneorder);
 		}
 
 		/// <summary>
@@ -760,7 +760,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to a single order table, because its updates are parsed with
 			// ReadOneorderTable.
-			AddTableListener(tableHandle, ReadOneorderTable, handler);
+			Process(tableHandle, ReadOneorderTable, handler);
 		}
 
 		/// <summary>
@@ -770,7 +770,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Orders, args);
+			return GetTableHandle(Names.Orders, args);
 		}
 
 		/// <summary>
@@ -778,7 +778,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Orders> ReadOrdersTable(MicexPtrReader tablePtr)
 		{
-			return Read<Orders>(tablePtr, TableKeys[Names.Orders], OrdersFormat.Parse, _ordersDispose);
+			return ReadItems<Orders>(tablePtr, _nameToTable[Names.Orders], _readOrdersList, _readOrders);
 		}
 
 		/// <summary>
@@ -788,7 +788,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to an orders table, because its updates are parsed with
 			// ReadOrdersTable.
-			AddTableListener(tableHandle, ReadOrdersTable, handler);
+			Process(tableHandle, ReadOrdersTable, handler);
 		}
 
 		/// <summary>
@@ -798,7 +798,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Positions, args);
+			return GetTableHandle(Names.Positions, args);
 		}
 
 		/// <summary>
@@ -806,7 +806,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Positions> ReadPositionsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Positions>(tablePtr, TableKeys[Names.Positions], PositionsFormat.Parse, _positionsDispose);
+			return ReadItems<Positions>(tablePtr, _nameToTable[Names.Positions], _readPositionsList, _readPositions);
 		}
 
 		/// <summary>
@@ -816,7 +816,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to a positions table, because its updates are parsed with
 			// ReadPositionsTable.
-			AddTableListener(tableHandle, ReadPositionsTable, handler);
+			Process(tableHandle, ReadPositionsTable, handler);
 		}
 
 		/// <summary>
@@ -829,7 +829,7 @@ namespace StockSharp.Micex.Native
 			args += secboard.FormatNativeString(4);
 			args += seccode.FormatNativeString(12);
 			args += settlecode.FormatNativeString(12);
-			return OpenTable(Names.Pricemovelimit, args);
+			return GetTableHandle(Names.Pricemovelimit, args);
 		}
 
 		/// <summary>
@@ -837,7 +837,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Pricemovelimit> ReadPricemovelimitTable(MicexPtrReader tablePtr)
 		{
-			return Read<Pricemovelimit>(tablePtr, TableKeys[Names.Pricemovelimit], PricemovelimitFormat.Parse, _pricemovelimitDispose);
+			return ReadItems<Pricemovelimit>(tablePtr, _nameToTable[Names.Pricemovelimit], _readPricemovelimitList, _readPricemovelimit);
 		}
 
 		/// <summary>
@@ -847,7 +847,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to a price movement table, because its updates are parsed
 			// with ReadPricemovelimitTable.
-			AddTableListener(tableHandle, ReadPricemovelimitTable, handler);
+			Process(tableHandle, ReadPricemovelimitTable, handler);
 		}
 
 		/// <summary>
@@ -859,7 +859,7 @@ namespace StockSharp.Micex.Native
 			var args = "";
 			args += secboard.FormatNativeString(4);
 			args += seccode.FormatNativeString(12);
-			return OpenTable(Names.Quotebook, args);
+			return GetTableHandle(Names.Quotebook, args);
 		}
 
 		/// <summary>
@@ -867,7 +867,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Quotebook> ReadQuotebookTable(MicexPtrReader tablePtr)
 		{
-			return Read<Quotebook>(tablePtr, TableKeys[Names.Quotebook], QuotebookFormat.Parse, _quotebookDispose);
+			return ReadItems<Quotebook>(tablePtr, _nameToTable[Names.Quotebook], _readQuotebookList, _readQuotebook);
 		}
 
 		/// <summary>
@@ -877,7 +877,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to a quote book table, because its updates are parsed with
 			// ReadQuotebookTable.
-			AddTableListener(tableHandle, ReadQuotebookTable, handler);
+			Process(tableHandle, ReadQuotebookTable, handler);
 		}
 
 		/// <summary>
@@ -887,7 +887,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Quotes, args);
+			return GetTableHandle(Names.Quotes, args);
 		}
 
 		/// <summary>
@@ -895,7 +895,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Quotes> ReadQuotesTable(MicexPtrReader tablePtr)
 		{
-			return Read<Quotes>(tablePtr, TableKeys[Names.Quotes], QuotesFormat.Parse, _quotesDispose);
+			return ReadItems<Quotes>(tablePtr, _nameToTable[Names.Quotes], _readQuotesList, _readQuotes);
 		}
 
 		/// <summary>
@@ -905,7 +905,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle must belong to a quotes table, because its updates are parsed with
 			// ReadQuotesTable.
-			AddTableListener(tableHandle, ReadQuotesTable, handler);
+			Process(tableHandle, ReadQuotesTable, handler);
 		}
 
 		/// <summary>
@@ -915,7 +915,7 @@ namespace StockSharp.Micex.Native
 		{
 			// No filter fields: the argument string stays empty.
 			var args = "";
-			return OpenTable(Names.Reports, args);
+			return GetTableHandle(Names.Reports, args);
 		}
 
 		/// <summary>
@@ -923,7 +923,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<Reports> ReadReportsTable(MicexPtrReader tablePtr)
 		{
-			return Read<Reports>(tablePtr, TableKeys[Names.Reports], ReportsFormat.Parse, _reportsDispose);
+			return ReadItems<Reports>(tablePtr, _nameToTable[Names.Reports], _readReportsList, _readReports);
 		}
 
 		/// <summary>
@@ -931,7 +931,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public void AddReportsTable(int tableHandle, Action<IEnumerable<Reports>> handler)
 		{
-			AddTableListener(tableHandle, ReadReportsTable, handler);
+			Process(tableHandle, ReadReportsTable, handler);
 		}
 
 		/// <summary>
@@ -952,7 +952,7 @@ namespace StockSharp.Micex.Native
 			// (4+4+12+12) and the firm id follows at offset 36.
 			args += ((int?)repoterm).FormatNativeInt(4, '0');
 			args += firmid.FormatNativeString(12);
-			return OpenTable(Names.RepoNegdealbook, args);
+			return GetTableHandle(Names.RepoNegdealbook, args);
 		}
 	}
 }

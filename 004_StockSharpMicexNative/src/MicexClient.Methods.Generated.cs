@@ -20,7 +20,7 @@ namespace StockSharp.Micex.Native
 			// REPO_NEGDEALBOOK and must stay in step. ReadRows gets the size and the factory
 			// together, so a size taken from another table would pair this layout with the wrong
 			// row width.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.REPO_NEGDEALBOOK], MicexRecordInfo.REPO_NEGDEALBOOK_STREAM_SIZE, RepoNegdealbook.CreateMicexRecord);
+			return ReadItems<RepoNegdealbook>(tablePtr, _nameToTable[TYPE_NAMES.REPO_NEGDEALBOOK], _readRepoNegdealbookList, _readRepoNegdealbook);
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace StockSharp.Micex.Native
 			// The handler gets rows decoded by ReadRepoNegdealbookTable, the same path as a direct
 			// read. The handle should therefore come from a REPO_NEGDEALBOOK table, or its batches
 			// would be parsed with this table's layout.
-			AddCallback(tableHandle, ReadRepoNegdealbookTable, handler);
+			Process(tableHandle, ReadRepoNegdealbookTable, handler);
 		}
 		#endregion
 
@@ -70,7 +70,7 @@ namespace StockSharp.Micex.Native
 			// requestBuilder is already a string, so ToString returns it unchanged. By type, the
 			// int in the returned tuple is what AddRepoQuotebookTable takes as tableHandle, and
 			// the reader is what ReadRepoQuotebookTable takes.
-			return OpenTable(TYPE_NAMES.REPO_QUOTEBOOK, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.REPO_QUOTEBOOK, requestBuilder.ToString());
 		}
 		
 		/// <summary>
@@ -83,7 +83,7 @@ namespace StockSharp.Micex.Native
 			// REPO_QUOTEBOOK_STREAM_SIZE and RepoQuotebook.CreateMicexRecord must describe the
 			// same row layout. This is independent of the 46-character request sent when the table
 			// was opened.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.REPO_QUOTEBOOK], MicexRecordInfo.REPO_QUOTEBOOK_STREAM_SIZE, RepoQuotebook.CreateMicexRecord);
+			return ReadItems<RepoQuotebook>(tablePtr, _nameToTable[TYPE_NAMES.REPO_QUOTEBOOK], _readRepoQuotebookList, _readRepoQuotebook);
 		}
 
 		/// <summary>
@@ -95,7 +95,7 @@ namespace StockSharp.Micex.Native
 		{
 			// Callback batches for this handle go through ReadRepoQuotebookTable, so the handle
 			// should be one returned by OpenRepoQuotebookTable.
-			AddCallback(tableHandle, ReadRepoQuotebookTable, handler);
+			Process(tableHandle, ReadRepoQuotebookTable, handler);
 		}
 		#endregion
 
@@ -122,7 +122,7 @@ namespace StockSharp.Micex.Native
 		
 			// The string is handed over unchanged. Changing the order of the concatenation above
 			// changes which field the exchange sees at each offset.
-			return OpenTable(TYPE_NAMES.SECACCINT, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.SECACCINT, requestBuilder.ToString());
 		}
 		
 		/// <summary>
@@ -133,7 +133,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<Secaccint> ReadSecaccintTable(MicexPtrReader tablePtr)
 		{
 			// SECACCINT_STREAM_SIZE must match the layout Secaccint.CreateMicexRecord reads.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.SECACCINT], MicexRecordInfo.SECACCINT_STREAM_SIZE, Secaccint.CreateMicexRecord);
+			return ReadItems<Secaccint>(tablePtr, _nameToTable[TYPE_NAMES.SECACCINT], _readSecaccintList, _readSecaccint);
 		}
 
 		/// <summary>
@@ -145,7 +145,7 @@ namespace StockSharp.Micex.Native
 		{
 			// Rows for this handle are decoded with the SECACCINT layout, so the handle should
 			// come from OpenSecaccintTable.
-			AddCallback(tableHandle, ReadSecaccintTable, handler);
+			Process(tableHandle, ReadSecaccintTable, handler);
 		}
 		#endregion
 
@@ -161,7 +161,7 @@ namespace StockSharp.Micex.Native
 			// returns the same empty string, which means OpenTable receives "" and never null.
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.SECTRANSFERS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.SECTRANSFERS, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace StockSharp.Micex.Native
 		{
 			// SECTRANSFERS_STREAM_SIZE and Sectransfers.CreateMicexRecord must describe one and
 			// the same row.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.SECTRANSFERS], MicexRecordInfo.SECTRANSFERS_STREAM_SIZE, Sectransfers.CreateMicexRecord);
+			return ReadItems<Sectransfers>(tablePtr, _nameToTable[TYPE_NAMES.SECTRANSFERS], _readSectransfersList, _readSectransfers);
 		}
 
 		/// <summary>
@@ -185,7 +185,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle should come from OpenSectransfersTable, since every batch is parsed as
 			// Sectransfers.
-			AddCallback(tableHandle, ReadSectransfersTable, handler);
+			Process(tableHandle, ReadSectransfersTable, handler);
 		}
 		#endregion
 
@@ -207,7 +207,7 @@ namespace StockSharp.Micex.Native
 		
 			// The tuple's int is the handle for AddSecuritiesTable, and its reader is the argument
 			// for ReadSecuritiesTable.
-			return OpenTable(TYPE_NAMES.SECURITIES, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.SECURITIES, requestBuilder.ToString());
 		}
 		
 		/// <summary>
@@ -219,7 +219,7 @@ namespace StockSharp.Micex.Native
 		{
 			// SECURITIES_STREAM_SIZE is the per-row width that pairs with
 			// Securities.CreateMicexRecord.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.SECURITIES], MicexRecordInfo.SECURITIES_STREAM_SIZE, Securities.CreateMicexRecord);
+			return ReadItems<Securities>(tablePtr, _nameToTable[TYPE_NAMES.SECURITIES], _readSecuritiesList, _readSecurities);
 		}
 
 		/// <summary>
@@ -230,7 +230,7 @@ namespace StockSharp.Micex.Native
 		public void AddSecuritiesTable(int tableHandle, Action<IEnumerable<Securities>> handler)
 		{
 			// Batches for this handle are decoded as Securities rows.
-			AddCallback(tableHandle, ReadSecuritiesTable, handler);
+			Process(tableHandle, ReadSecuritiesTable, handler);
 		}
 		#endregion
 
@@ -250,7 +250,7 @@ namespace StockSharp.Micex.Native
 				seccode.Micex().PadRightEx(12);
 		
 			// The 16-character string goes to OpenTable as built.
-			return OpenTable(TYPE_NAMES.SEC_SETTLECODE, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.SEC_SETTLECODE, requestBuilder.ToString());
 		}
 		
 		/// <summary>
@@ -262,7 +262,7 @@ namespace StockSharp.Micex.Native
 		{
 			// SEC_SETTLECODE_STREAM_SIZE must match SecSettlecode.CreateMicexRecord and not the
 			// STATS variant, even though both tables take the same request.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.SEC_SETTLECODE], MicexRecordInfo.SEC_SETTLECODE_STREAM_SIZE, SecSettlecode.CreateMicexRecord);
+			return ReadItems<SecSettlecode>(tablePtr, _nameToTable[TYPE_NAMES.SEC_SETTLECODE], _readSecSettlecodeList, _readSecSettlecode);
 		}
 
 		/// <summary>
@@ -274,7 +274,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle should come from OpenSecSettlecodeTable. A SEC_SETTLECODE_STATS handle
 			// would be parsed with this table's layout.
-			AddCallback(tableHandle, ReadSecSettlecodeTable, handler);
+			Process(tableHandle, ReadSecSettlecodeTable, handler);
 		}
 		#endregion
 
@@ -289,7 +289,7 @@ namespace StockSharp.Micex.Native
 			// No parameters are allowed, so the request stays empty.
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.SETTLECODES, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.SETTLECODES, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -300,7 +300,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<Settlecodes> ReadSettlecodesTable(MicexPtrReader tablePtr)
 		{
 			// SETTLECODES_STREAM_SIZE pairs with Settlecodes.CreateMicexRecord.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.SETTLECODES], MicexRecordInfo.SETTLECODES_STREAM_SIZE, Settlecodes.CreateMicexRecord);
+			return ReadItems<Settlecodes>(tablePtr, _nameToTable[TYPE_NAMES.SETTLECODES], _readSettlecodesList, _readSettlecodes);
 		}
 
 		/// <summary>
@@ -310,7 +310,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddSettlecodesTable(int tableHandle, Action<IEnumerable<Settlecodes>> handler)
 		{
-			AddCallback(tableHandle, ReadSettlecodesTable, handler);
+			Process(tableHandle, ReadSettlecodesTable, handler);
 		}
 		#endregion
 
@@ -325,7 +325,7 @@ namespace StockSharp.Micex.Native
 			// The request is empty because this table is opened without parameters.
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.STATS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.STATS, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -336,7 +336,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<Stats> ReadStatsTable(MicexPtrReader tablePtr)
 		{
 			// STATS_STREAM_SIZE pairs with Stats.CreateMicexRecord.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.STATS], MicexRecordInfo.STATS_STREAM_SIZE, Stats.CreateMicexRecord);
+			return ReadItems<Stats>(tablePtr, _nameToTable[TYPE_NAMES.STATS], _readStatsList, _readStats);
 		}
 
 		/// <summary>
@@ -346,7 +346,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddStatsTable(int tableHandle, Action<IEnumerable<Stats>> handler)
 		{
-			AddCallback(tableHandle, ReadStatsTable, handler);
+			Process(tableHandle, ReadStatsTable, handler);
 		}
 		#endregion
 
@@ -360,7 +360,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.TESYSTIME, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.TESYSTIME, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -371,7 +371,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<Tesystime> ReadTesystimeTable(MicexPtrReader tablePtr)
 		{
 			// TESYSTIME_STREAM_SIZE pairs with Tesystime.CreateMicexRecord.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.TESYSTIME], MicexRecordInfo.TESYSTIME_STREAM_SIZE, Tesystime.CreateMicexRecord);
+			return ReadItems<Tesystime>(tablePtr, _nameToTable[TYPE_NAMES.TESYSTIME], _readTesystimeList, _readTesystime);
 		}
 
 		/// <summary>
@@ -381,7 +381,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddTesystimeTable(int tableHandle, Action<IEnumerable<Tesystime>> handler)
 		{
-			AddCallback(tableHandle, ReadTesystimeTable, handler);
+			Process(tableHandle, ReadTesystimeTable, handler);
 		}
 		#endregion
 
@@ -396,7 +396,7 @@ namespace StockSharp.Micex.Native
 			// TRADES is opened with an empty request, so no filter narrows which rows come back.
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.TRADES, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.TRADES, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -407,7 +407,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<Trades> ReadTradesTable(MicexPtrReader tablePtr)
 		{
 			// TRADES_STREAM_SIZE and Trades.CreateMicexRecord must describe the same row.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.TRADES], MicexRecordInfo.TRADES_STREAM_SIZE, Trades.CreateMicexRecord);
+			return ReadItems<Trades>(tablePtr, _nameToTable[TYPE_NAMES.TRADES], _readTradesList, _readTrades);
 		}
 
 		/// <summary>
@@ -419,7 +419,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle should come from OpenTradesTable. The name USTRADES is similar, but it
 			// uses its own layout and reader.
-			AddCallback(tableHandle, ReadTradesTable, handler);
+			Process(tableHandle, ReadTradesTable, handler);
 		}
 		#endregion
 
@@ -433,7 +433,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.TRADETIME, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.TRADETIME, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -443,7 +443,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Tradetime> ReadTradetimeTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.TRADETIME], MicexRecordInfo.TRADETIME_STREAM_SIZE, Tradetime.CreateMicexRecord);
+			return ReadItems<Tradetime>(tablePtr, _nameToTable[TYPE_NAMES.TRADETIME], _readTradetimeList, _readTradetime);
 		}
 
 		/// <summary>
@@ -453,7 +453,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddTradetimeTable(int tableHandle, Action<IEnumerable<Tradetime>> handler)
 		{
-			AddCallback(tableHandle, ReadTradetimeTable, handler);
+			Process(tableHandle, ReadTradetimeTable, handler);
 		}
 		#endregion
 
@@ -467,7 +467,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.TRDACC, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.TRDACC, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -479,7 +479,7 @@ namespace StockSharp.Micex.Native
 		{
 			// TRDACC_STREAM_SIZE pairs with Trdacc.CreateMicexRecord. USER_TRDACC is a separate
 			// table with its own size.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.TRDACC], MicexRecordInfo.TRDACC_STREAM_SIZE, Trdacc.CreateMicexRecord);
+			return ReadItems<Trdacc>(tablePtr, _nameToTable[TYPE_NAMES.TRDACC], _readTrdaccList, _readTrdacc);
 		}
 
 		/// <summary>
@@ -489,7 +489,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddTrdaccTable(int tableHandle, Action<IEnumerable<Trdacc>> handler)
 		{
-			AddCallback(tableHandle, ReadTrdaccTable, handler);
+			Process(tableHandle, ReadTrdaccTable, handler);
 		}
 		#endregion
 
@@ -503,7 +503,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.TRDTIMETYPES, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.TRDTIMETYPES, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -513,7 +513,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Trdtimetypes> ReadTrdtimetypesTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.TRDTIMETYPES], MicexRecordInfo.TRDTIMETYPES_STREAM_SIZE, Trdtimetypes.CreateMicexRecord);
+			return ReadItems<Trdtimetypes>(tablePtr, _nameToTable[TYPE_NAMES.TRDTIMETYPES], _readTrdtimetypesList, _readTrdtimetypes);
 		}
 
 		/// <summary>
@@ -523,7 +523,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddTrdtimetypesTable(int tableHandle, Action<IEnumerable<Trdtimetypes>> handler)
 		{
-			AddCallback(tableHandle, ReadTrdtimetypesTable, handler);
+			Process(tableHandle, ReadTrdtimetypesTable, handler);
 		}
 		#endregion
 
@@ -537,7 +537,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.USERS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.USERS, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -548,7 +548,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<Users> ReadUsersTable(MicexPtrReader tablePtr)
 		{
 			// USERS_STREAM_SIZE pairs with Users.CreateMicexRecord.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.USERS], MicexRecordInfo.USERS_STREAM_SIZE, Users.CreateMicexRecord);
+			return ReadItems<Users>(tablePtr, _nameToTable[TYPE_NAMES.USERS], _readUsersList, _readUsers);
 		}
 
 		/// <summary>
@@ -558,7 +558,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddUsersTable(int tableHandle, Action<IEnumerable<Users>> handler)
 		{
-			AddCallback(tableHandle, ReadUsersTable, handler);
+			Process(tableHandle, ReadUsersTable, handler);
 		}
 		#endregion
 
@@ -572,7 +572,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.USER_TRDACC, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.USER_TRDACC, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -582,7 +582,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<UserTrdacc> ReadUserTrdaccTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.USER_TRDACC], MicexRecordInfo.USER_TRDACC_STREAM_SIZE, UserTrdacc.CreateMicexRecord);
+			return ReadItems<UserTrdacc>(tablePtr, _nameToTable[TYPE_NAMES.USER_TRDACC], _readUserTrdaccList, _readUserTrdacc);
 		}
 
 		/// <summary>
@@ -592,7 +592,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddUserTrdaccTable(int tableHandle, Action<IEnumerable<UserTrdacc>> handler)
 		{
-			AddCallback(tableHandle, ReadUserTrdaccTable, handler);
+			Process(tableHandle, ReadUserTrdaccTable, handler);
 		}
 		#endregion
 
@@ -606,7 +606,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.USTRADES, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.USTRADES, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -618,7 +618,7 @@ namespace StockSharp.Micex.Native
 		{
 			// USTRADES_STREAM_SIZE pairs with Ustrades.CreateMicexRecord and not with the TRADES
 			// layout.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.USTRADES], MicexRecordInfo.USTRADES_STREAM_SIZE, Ustrades.CreateMicexRecord);
+			return ReadItems<Ustrades>(tablePtr, _nameToTable[TYPE_NAMES.USTRADES], _readUstradesList, _readUstrades);
 		}
 
 		/// <summary>
@@ -628,7 +628,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddUstradesTable(int tableHandle, Action<IEnumerable<Ustrades>> handler)
 		{
-			AddCallback(tableHandle, ReadUstradesTable, handler);
+			Process(tableHandle, ReadUstradesTable, handler);
 		}
 		#endregion
 
@@ -642,7 +642,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.BANK, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.BANK, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -652,7 +652,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Bank> ReadBankTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.BANK], MicexRecordInfo.BANK_STREAM_SIZE, Bank.CreateMicexRecord);
+			return ReadItems<Bank>(tablePtr, _nameToTable[TYPE_NAMES.BANK], _readBankList, _readBank);
 		}
 
 		/// <summary>
@@ -662,7 +662,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddBankTable(int tableHandle, Action<IEnumerable<Bank>> handler)
 		{
-			AddCallback(tableHandle, ReadBankTable, handler);
+			Process(tableHandle, ReadBankTable, handler);
 		}
 		#endregion
 
@@ -676,7 +676,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RMS_PRICERANGE, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RMS_PRICERANGE, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -688,7 +688,7 @@ namespace StockSharp.Micex.Native
 		{
 			// RMS_PRICERANGE is a different table from RM_PRICERANGE, and each has its own name,
 			// size and factory. Mixing them across regions would misread every row.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RMS_PRICERANGE], MicexRecordInfo.RMS_PRICERANGE_STREAM_SIZE, RmsPricerange.CreateMicexRecord);
+			return ReadItems<RmsPricerange>(tablePtr, _nameToTable[TYPE_NAMES.RMS_PRICERANGE], _readRmsPricerangeList, _readRmsPricerange);
 		}
 
 		/// <summary>
@@ -698,7 +698,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmsPricerangeTable(int tableHandle, Action<IEnumerable<RmsPricerange>> handler)
 		{
-			AddCallback(tableHandle, ReadRmsPricerangeTable, handler);
+			Process(tableHandle, ReadRmsPricerangeTable, handler);
 		}
 		#endregion
 
@@ -712,7 +712,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.TRDTIMEGROUPS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.TRDTIMEGROUPS, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -722,7 +722,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Trdtimegroups> ReadTrdtimegroupsTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.TRDTIMEGROUPS], MicexRecordInfo.TRDTIMEGROUPS_STREAM_SIZE, Trdtimegroups.CreateMicexRecord);
+			return ReadItems<Trdtimegroups>(tablePtr, _nameToTable[TYPE_NAMES.TRDTIMEGROUPS], _readTrdtimegroupsList, _readTrdtimegroups);
 		}
 
 		/// <summary>
@@ -732,7 +732,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddTrdtimegroupsTable(int tableHandle, Action<IEnumerable<Trdtimegroups>> handler)
 		{
-			AddCallback(tableHandle, ReadTrdtimegroupsTable, handler);
+			Process(tableHandle, ReadTrdtimegroupsTable, handler);
 		}
 		#endregion
 
@@ -746,7 +746,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.ASSETS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.ASSETS, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -756,7 +756,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Assets> ReadAssetsTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.ASSETS], MicexRecordInfo.ASSETS_STREAM_SIZE, Assets.CreateMicexRecord);
+			return ReadItems<Assets>(tablePtr, _nameToTable[TYPE_NAMES.ASSETS], _readAssetsList, _readAssets);
 		}
 
 		/// <summary>
@@ -766,7 +766,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddAssetsTable(int tableHandle, Action<IEnumerable<Assets>> handler)
 		{
-			AddCallback(tableHandle, ReadAssetsTable, handler);
+			Process(tableHandle, ReadAssetsTable, handler);
 		}
 		#endregion
 
@@ -780,7 +780,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.EXT_MMSTATS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.EXT_MMSTATS, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -790,7 +790,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<ExtMmstats> ReadExtMmstatsTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.EXT_MMSTATS], MicexRecordInfo.EXT_MMSTATS_STREAM_SIZE, ExtMmstats.CreateMicexRecord);
+			return ReadItems<ExtMmstats>(tablePtr, _nameToTable[TYPE_NAMES.EXT_MMSTATS], _readExtMmstatsList, _readExtMmstats);
 		}
 
 		/// <summary>
@@ -800,7 +800,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddExtMmstatsTable(int tableHandle, Action<IEnumerable<ExtMmstats>> handler)
 		{
-			AddCallback(tableHandle, ReadExtMmstatsTable, handler);
+			Process(tableHandle, ReadExtMmstatsTable, handler);
 		}
 		#endregion
 
@@ -814,7 +814,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RM_HOLD, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RM_HOLD, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -824,7 +824,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<RmHold> ReadRmHoldTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RM_HOLD], MicexRecordInfo.RM_HOLD_STREAM_SIZE, RmHold.CreateMicexRecord);
+			return ReadItems<RmHold>(tablePtr, _nameToTable[TYPE_NAMES.RM_HOLD], _readRmHoldList, _readRmHold);
 		}
 
 		/// <summary>
@@ -834,7 +834,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmHoldTable(int tableHandle, Action<IEnumerable<RmHold>> handler)
 		{
-			AddCallback(tableHandle, ReadRmHoldTable, handler);
+			Process(tableHandle, ReadRmHoldTable, handler);
 		}
 		#endregion
 
@@ -848,7 +848,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RM_HOLD_DETL, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RM_HOLD_DETL, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -859,7 +859,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<RmHoldDetl> ReadRmHoldDetlTable(MicexPtrReader tablePtr)
 		{
 			// RM_HOLD_DETL has its own size, distinct from RM_HOLD_STREAM_SIZE.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RM_HOLD_DETL], MicexRecordInfo.RM_HOLD_DETL_STREAM_SIZE, RmHoldDetl.CreateMicexRecord);
+			return ReadItems<RmHoldDetl>(tablePtr, _nameToTable[TYPE_NAMES.RM_HOLD_DETL], _readRmHoldDetlList, _readRmHoldDetl);
 		}
 
 		/// <summary>
@@ -869,7 +869,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmHoldDetlTable(int tableHandle, Action<IEnumerable<RmHoldDetl>> handler)
 		{
-			AddCallback(tableHandle, ReadRmHoldDetlTable, handler);
+			Process(tableHandle, ReadRmHoldDetlTable, handler);
 		}
 		#endregion
 
@@ -883,7 +883,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RM_INDICATIVE, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RM_INDICATIVE, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -893,7 +893,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<RmIndicative> ReadRmIndicativeTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RM_INDICATIVE], MicexRecordInfo.RM_INDICATIVE_STREAM_SIZE, RmIndicative.CreateMicexRecord);
+			return ReadItems<RmIndicative>(tablePtr, _nameToTable[TYPE_NAMES.RM_INDICATIVE], _readRmIndicativeList, _readRmIndicative);
 		}
 
 		/// <summary>
@@ -903,7 +903,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmIndicativeTable(int tableHandle, Action<IEnumerable<RmIndicative>> handler)
 		{
-			AddCallback(tableHandle, ReadRmIndicativeTable, handler);
+			Process(tableHandle, ReadRmIndicativeTable, handler);
 		}
 		#endregion
 
@@ -917,7 +917,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RM_POSN, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RM_POSN, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -927,7 +927,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<RmPosn> ReadRmPosnTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RM_POSN], MicexRecordInfo.RM_POSN_STREAM_SIZE, RmPosn.CreateMicexRecord);
+			return ReadItems<RmPosn>(tablePtr, _nameToTable[TYPE_NAMES.RM_POSN], _readRmPosnList, _readRmPosn);
 		}
 
 		/// <summary>
@@ -937,7 +937,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmPosnTable(int tableHandle, Action<IEnumerable<RmPosn>> handler)
 		{
-			AddCallback(tableHandle, ReadRmPosnTable, handler);
+			Process(tableHandle, ReadRmPosnTable, handler);
 		}
 		#endregion
 
@@ -951,7 +951,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RM_PRICERANGE, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RM_PRICERANGE, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -963,7 +963,7 @@ namespace StockSharp.Micex.Native
 		{
 			// RM_PRICERANGE_STREAM_SIZE pairs with RmPricerange.CreateMicexRecord. The _FIRM and
 			// RMS_ variants use their own sizes.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RM_PRICERANGE], MicexRecordInfo.RM_PRICERANGE_STREAM_SIZE, RmPricerange.CreateMicexRecord);
+			return ReadItems<RmPricerange>(tablePtr, _nameToTable[TYPE_NAMES.RM_PRICERANGE], _readRmPricerangeList, _readRmPricerange);
 		}
 
 		/// <summary>
@@ -973,7 +973,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmPricerangeTable(int tableHandle, Action<IEnumerable<RmPricerange>> handler)
 		{
-			AddCallback(tableHandle, ReadRmPricerangeTable, handler);
+			Process(tableHandle, ReadRmPricerangeTable, handler);
 		}
 		#endregion
 
@@ -987,7 +987,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RM_PRICERANGE_FIRM, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RM_PRICERANGE_FIRM, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -997,7 +997,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<RmPricerangeFirm> ReadRmPricerangeFirmTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RM_PRICERANGE_FIRM], MicexRecordInfo.RM_PRICERANGE_FIRM_STREAM_SIZE, RmPricerangeFirm.CreateMicexRecord);
+			return ReadItems<RmPricerangeFirm>(tablePtr, _nameToTable[TYPE_NAMES.RM_PRICERANGE_FIRM], _readRmPricerangeFirmList, _readRmPricerangeFirm);
 		}
 
 		/// <summary>
@@ -1007,7 +1007,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmPricerangeFirmTable(int tableHandle, Action<IEnumerable<RmPricerangeFirm>> handler)
 		{
-			AddCallback(tableHandle, ReadRmPricerangeFirmTable, handler);
+			Process(tableHandle, ReadRmPricerangeFirmTable, handler);
 		}
 		#endregion
 
@@ -1021,7 +1021,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.CURR, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.CURR, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -1031,7 +1031,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Curr> ReadCurrTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.CURR], MicexRecordInfo.CURR_STREAM_SIZE, Curr.CreateMicexRecord);
+			return ReadItems<Curr>(tablePtr, _nameToTable[TYPE_NAMES.CURR], _readCurrList, _readCurr);
 		}
 
 		/// <summary>
@@ -1041,7 +1041,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddCurrTable(int tableHandle, Action<IEnumerable<Curr>> handler)
 		{
-			AddCallback(tableHandle, ReadCurrTable, handler);
+			Process(tableHandle, ReadCurrTable, handler);
 		}
 		#endregion
 
@@ -1055,7 +1055,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.INSTRS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.INSTRS, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -1065,7 +1065,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Instrs> ReadInstrsTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.INSTRS], MicexRecordInfo.INSTRS_STREAM_SIZE, Instrs.CreateMicexRecord);
+			return ReadItems<Instrs>(tablePtr, _nameToTable[TYPE_NAMES.INSTRS], _readInstrsList, _readInstrs);
 		}
 
 		/// <summary>
@@ -1075,7 +1075,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddInstrsTable(int tableHandle, Action<IEnumerable<Instrs>> handler)
 		{
-			AddCallback(tableHandle, ReadInstrsTable, handler);
+			Process(tableHandle, ReadInstrsTable, handler);
 		}
 		#endregion
 
@@ -1089,7 +1089,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.POSTYPE, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.POSTYPE, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -1099,7 +1099,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<Postype> ReadPostypeTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.POSTYPE], MicexRecordInfo.POSTYPE_STREAM_SIZE, Postype.CreateMicexRecord);
+			return ReadItems<Postype>(tablePtr, _nameToTable[TYPE_NAMES.POSTYPE], _readPostypeList, _readPostype);
 		}
 
 		/// <summary>
@@ -1109,7 +1109,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddPostypeTable(int tableHandle, Action<IEnumerable<Postype>> handler)
 		{
-			AddCallback(tableHandle, ReadPostypeTable, handler);
+			Process(tableHandle, ReadPostypeTable, handler);
 		}
 		#endregion
 
@@ -1123,7 +1123,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RMS_HOLD, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RMS_HOLD, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -1134,7 +1134,7 @@ namespace StockSharp.Micex.Native
 		public IEnumerable<RmsHold> ReadRmsHoldTable(MicexPtrReader tablePtr)
 		{
 			// RMS_HOLD pairs with RmsHold, not with the RM_HOLD layout.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RMS_HOLD], MicexRecordInfo.RMS_HOLD_STREAM_SIZE, RmsHold.CreateMicexRecord);
+			return ReadItems<RmsHold>(tablePtr, _nameToTable[TYPE_NAMES.RMS_HOLD], _readRmsHoldList, _readRmsHold);
 		}
 
 		/// <summary>
@@ -1144,7 +1144,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmsHoldTable(int tableHandle, Action<IEnumerable<RmsHold>> handler)
 		{
-			AddCallback(tableHandle, ReadRmsHoldTable, handler);
+			Process(tableHandle, ReadRmsHoldTable, handler);
 		}
 		#endregion
 
@@ -1158,7 +1158,7 @@ namespace StockSharp.Micex.Native
 		{
 			var requestBuilder = string.Empty;
 		
-			return OpenTable(TYPE_NAMES.RMS_INDICATIVE, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.RMS_INDICATIVE, requestBuilder.ToString());
 		}
 
 		/// <summary>
@@ -1168,7 +1168,7 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<RmsIndicative> ReadRmsIndicativeTable(MicexPtrReader tablePtr)
 		{
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.RMS_INDICATIVE], MicexRecordInfo.RMS_INDICATIVE_STREAM_SIZE, RmsIndicative.CreateMicexRecord);
+			return ReadItems<RmsIndicative>(tablePtr, _nameToTable[TYPE_NAMES.RMS_INDICATIVE], _readRmsIndicativeList, _readRmsIndicative);
 		}
 
 		/// <summary>
@@ -1178,7 +1178,7 @@ namespace StockSharp.Micex.Native
 		/// <param name="handler">Callback.</param>
 		public void AddRmsIndicativeTable(int tableHandle, Action<IEnumerable<RmsIndicative>> handler)
 		{
-			AddCallback(tableHandle, ReadRmsIndicativeTable, handler);
+			Process(tableHandle, ReadRmsIndicativeTable, handler);
 		}
 		#endregion
 
@@ -1197,7 +1197,7 @@ namespace StockSharp.Micex.Native
 				secboard.Micex().PadRightEx(4) + 
 				seccode.Micex().PadRightEx(12);
 		
-			return OpenTable(TYPE_NAMES.SEC_SETTLECODE_STATS, requestBuilder.ToString());
+			return GetTableHandle(TYPE_NAMES.SEC_SETTLECODE_STATS, requestBuilder.ToString());
 		}
 		
 		/// <summary>
@@ -1209,7 +1209,7 @@ namespace StockSharp.Micex.Native
 		{
 			// SEC_SETTLECODE_STATS_STREAM_SIZE pairs with SecSettlecodeStats.CreateMicexRecord,
 			// even though the request matches SEC_SETTLECODE.
-			return ReadRows(tablePtr, TABLE_NAMES[TYPE_NAMES.SEC_SETTLECODE_STATS], MicexRecordInfo.SEC_SETTLECODE_STATS_STREAM_SIZE, SecSettlecodeStats.CreateMicexRecord);
+			return ReadItems<SecSettlecodeStats>(tablePtr, _nameToTable[TYPE_NAMES.SEC_SETTLECODE_STATS], _readSecSettlecodeStatsList, _readSecSettlecodeStats);
 		}
 
 		/// <summary>
@@ -1221,7 +1221,7 @@ namespace StockSharp.Micex.Native
 		{
 			// The handle should come from OpenSecSettlecodeStatsTable, because batches are decoded
 			// as SecSettlecodeStats rows.
-			AddCallback(tableHandle, ReadSecSettlecodeStatsTable, handler);
+			Process(tableHandle, ReadSecSettlecodeStatsTable, handler);
 		}
 		#endregion
 

@@ -430,7 +430,7 @@ namespace StockSharp.Micex.Native
 				IntPtr ptr;
 				IntPtr len;
 
-				ProcessResult(_native.MicexGetServerInfo(_sessionId, out ptr, out len), null);
+				CheckError(_native.MicexGetServerInfo(_sessionId, out ptr, out len), null);
 
 				var reader = new MicexPtrReader(ptr);
 
@@ -445,10 +445,10 @@ namespace StockSharp.Micex.Native
 					BetaVersion = reader.GetInt(1),
 					DebugFlag = reader.GetInt(1),
 					TestFlag = reader.GetInt(1),
-					StartTime = MicexHelper.ToTime(reader.GetInt()),
-					StopTime = MicexHelper.ToTime(ReadTime(reader)),
+					StartTime = StringExtensions.ToTime(reader.GetInt()),
+					StopTime = StringExtensions.ToTime(ReadTime(reader)),
 					NextEvent = reader.GetInt(),
-					EventDate = MicexHelper.ToDate(reader.GetInt()),
+					EventDate = StringExtensions.ToDate(reader.GetInt()),
 					BoardsSelected = Marshaler.ToAnsi(reader.Ptr),
 				};
 
@@ -498,11 +498,11 @@ namespace StockSharp.Micex.Native
 			// gateway's reply text. That text is logged and returned.
 			var errorBuilder = new StringBuilder(1024);
 
-			var transBuilder = BuildTransaction(transaction, decimals);
+			var transBuilder = TransToString(transaction, decimals);
 
 			this.AddDebugLog(LocalizedStrings.Str3374, transaction.Name, transBuilder);
 
-			ProcessResult(_native.MicexMakeTransaction(_sessionId, transaction.Name, transBuilder, errorBuilder), errorBuilder);
+			CheckError(_native.MicexMakeTransaction(_sessionId, transaction.Name, transBuilder, errorBuilder), errorBuilder);
 
 			this.AddDebugLog(LocalizedStrings.Str2616, errorBuilder);
 
@@ -573,7 +573,7 @@ namespace StockSharp.Micex.Native
 			// and as the result code checked by ProcessResult.
 			_sessionId = _native.MicexOpen(Marshal.StringToHGlobalAnsi(builder.ToString()), errorBuilder);
 
-			ProcessResult(_sessionId, errorBuilder);
+			CheckError(_sessionId, errorBuilder);
 
 			// The interface can only be read once a session exists, because it is requested by
 			// _sessionId.
@@ -600,14 +600,14 @@ namespace StockSharp.Micex.Native
 			_openedTables.ToArray().ForEach(CloseTable);
 
 			// Tables are closed before the session itself, because they belong to it.
-			ProcessResult(_native.MicexClose(_sessionId), null);
+			CheckError(_native.MicexClose(_sessionId), null);
 		}
 
 		private void ParseInterface()
 		{
 			IntPtr ptr;
 
-			ProcessResult(_native.MicexGetInterfaceInfo(_sessionId, 3, out ptr), null);
+			CheckError(_native.MicexGetInterfaceInfo(_sessionId, 3, out ptr), null);
 
 			var structure = ReadStructure(new MicexPtrReader(ptr));
 			Structure = structure;

@@ -3,7 +3,7 @@ namespace StockSharp.Micex
 	/// <summary>
 	/// Схемы подключения к торговой системе.
 	/// </summary>
-	public static class MicexInterfaces
+	public static partial class MicexInterfaces
 	{
 		/// <summary>
 		/// Фондовый рынок (торговая сессия с 10-00).

@@ -25,11 +25,12 @@ namespace StockSharp.Micex
 	using StockSharp.Micex.Native.Transactions;
 	using StockSharp.Micex.Xaml;
 	using StockSharp.Algo;
-	using StockSharp.Xaml;
 
 	using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 	using Order = StockSharp.Micex.Native.Transactions.Order;
+	using OrderStates = StockSharp.Messages.OrderStates;
+	using OrderTypes = StockSharp.Messages.OrderTypes;
 
 	/// <summary>
 	/// Message adapter for MICEX (TEAP).
@@ -827,7 +828,7 @@ namespace StockSharp.Micex
 					Multiplier = t.Lotsize,
 					OriginalTransactionId = id,
 					Currency = TraderHelper.FromMicexCurrencyName(t.Currencyid),
-					SecurityType = t.Sectype == null ? (SecurityTypes?)null : t.Sectype.Value.ToType()
+					SecurityType = t.Sectype == null ? (SecurityTypes?)null : t.Sectype.Value.ToStockSharp()
 				});
 
 				if (t.Decimals != null)
@@ -870,7 +871,7 @@ namespace StockSharp.Micex
 					.TryAdd(Level1Fields.TradesCount, t.Numtrades);
 
 				if (t.Origintradingstatus != null)
-					level1Msg.Add(Level1Fields.State, t.Origintradingstatus.Value.ToStateMicex());
+					level1Msg.Add(Level1Fields.State, t.Origintradingstatus.Value.ToStockSharp());
 
 				SendOutMessage(level1Msg);
 			}
@@ -935,7 +936,7 @@ namespace StockSharp.Micex
 				// asks in row order.
 				var pair = books.SafeAdd(id, key => Tuple.Create(new List<QuoteChange>(), new List<QuoteChange>()));
 
-				var quote = new QuoteChange(o.Buysell.Value.ToSide(), ApplyPriceMultiplier(id, o.Price.ThrowIfNull("Price")), o.Quantity.ThrowIfNull("Quantity"));
+				var quote = new QuoteChange(o.Buysell.Value.ToStockSharp(), ApplyPriceMultiplier(id, o.Price.ThrowIfNull("Price")), o.Quantity.ThrowIfNull("Quantity"));
 				(quote.Side == Sides.Buy ? pair.Item1 : pair.Item2).Add(quote);
 			}
 
@@ -964,7 +965,7 @@ namespace StockSharp.Micex
 				SendOutMessage(new ExecutionMessage
 				{
 					SecurityId = secId,
-					OriginSide = trade.Buysell == null ? (Sides?)null : trade.Buysell.Value.ToSide(),
+					OriginSide = trade.Buysell == null ? (Sides?)null : trade.Buysell.Value.ToStockSharp(),
 					TradePrice = ApplyPriceMultiplier(secId, trade.Price.ThrowIfNull("Price")),
 					ServerTime = time,
 					Volume = trade.Quantity.ThrowIfNull("Quantity"),
@@ -1002,7 +1003,7 @@ namespace StockSharp.Micex
 				SendOutMessage(new SessionMessage
 				{
 					BoardCode = placeStatus.Marketid,
-					State = placeStatus.Status == null ? SessionStates.Ended : placeStatus.Status.Value.ToSessionState()
+					State = placeStatus.Status == null ? SessionStates.Ended : placeStatus.Status.Value.ToStockSharp()
 				});
 			}
 		}
@@ -1124,7 +1125,7 @@ namespace StockSharp.Micex
 				Hidden = (long)(message.Volume - (message.VisibleVolume ?? 0)),
 				Clientcode = message.ClientCode ?? ClientCode,
 				// да - Y, нет - N
-				Immcancel = message.TimeInForce.ToJso(),
+				Immcancel = message.TimeInForce.ToMicex(),
 			};
 
 			// The transaction id goes into whichever reference field does not carry the comment.
@@ -1364,11 +1365,11 @@ namespace StockSharp.Micex
 					VisibleVolume = (decimal)(order.Quantity.ThrowIfNull("Quantity") - order.Hidden.ThrowIfNull("Hidden")),
 					Balance = (decimal)order.Balance.ThrowIfNull("Balance"),
 					PortfolioName = order.Account,
-					Side = order.Buysell.ThrowIfNull("Buysell").ToSide(),
+					Side = order.Buysell.ThrowIfNull("Buysell").ToStockSharp(),
 					Comment = commentField,
-					TimeInForce = order.Immcancel.ToTimeInForce(),
-					OrderState = order.Status == null ? (OrderStates?)null : order.Status.Value.ToOrderState(),
-					OrderType = order.Mktlimit.ThrowIfNull("Mktlimit").ToOrderType(),
+					TimeInForce = order.Immcancel.ToStockSharp(),
+					OrderState = order.Status == null ? (OrderStates?)null : order.Status.Value.ToStockSharp(),
+					OrderType = order.Mktlimit.ThrowIfNull("Mktlimit").ToStockSharp(),
 					ExecutionType = ExecutionTypes.Order,
 					Condition = condition
 				});
@@ -1404,7 +1405,7 @@ namespace StockSharp.Micex
 					TradePrice = ApplyPriceMultiplier(secId, trade.Price.ThrowIfNull("Price")),
 					OrderId = trade.Orderno.ThrowIfNull("Orderno"),
 					ServerTime = time == null ? default(DateTimeOffset) : time.Value.ApplyTimeZone(TimeHelper.Moscow),
-					OriginSide = trade.Buysell == null ? (Sides?)null : trade.Buysell.Value.ToSide(),
+					OriginSide = trade.Buysell == null ? (Sides?)null : trade.Buysell.Value.ToStockSharp(),
 					Comment = orderId > 0 ? trade.Extref : trade.Brokerref,
 					PortfolioName = trade.Account,
 					Volume = (decimal)trade.Quantity.ThrowIfNull("Quantity"),

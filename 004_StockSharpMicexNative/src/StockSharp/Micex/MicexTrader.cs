@@ -46,7 +46,7 @@ namespace StockSharp.Micex
 		public MicexClient NativeClient
 		{
 			// Read-only here; the client instance belongs to the adapter.
-			get { return _adapter.NativeClient; }
+			get { return _adapter.GetClient(); }
 		}
 
 		/// <summary>

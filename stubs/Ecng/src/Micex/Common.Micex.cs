@@ -16,6 +16,8 @@ namespace Ecng.Common
 	{
 		public static bool IsEmpty(this string value) => string.IsNullOrEmpty(value);
 
+		public static bool IsEmpty(this SecureString value) => value == null || value.Length == 0;
+
 		public static string Join(this IEnumerable<string> parts, string separator) => string.Join(separator, parts);
 
 		public static string[] Split(this string value, string separator, bool removeEmptyEntries)
