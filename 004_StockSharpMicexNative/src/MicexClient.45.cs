@@ -33,102 +33,102 @@ namespace StockSharp.Micex.Native
                 case MicexNativeConstants.Interface_LIME:
                     // PadRight only pads and never truncates. A value longer than its width
                     // lengthens the record and shifts every later field, so values must fit their
-                    // widths. A null string field throws NullReferenceException here.
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12);
+                    // widths. A null field (no side, no filter) is written as blanks.
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_LIMIT:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_LIMITNC:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_LIMITC_USON:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12)
-                        + tr.Clientcode.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12)
+                        + (tr.Clientcode ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_SM_LIME:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12)
-                        + tr.Clientcode.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12)
+                        + (tr.Clientcode ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_SM_LIMIT:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12)
-                        + tr.Clientcode.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12)
+                        + (tr.Clientcode ?? string.Empty).PadRight(12);
                     break;
                 // SM_LIMIT2 and SM_LIMIT3 use the 65-character layout without Clientcode, unlike
                 // the other SM_ interfaces.
                 case MicexNativeConstants.Interface_SM_LIMIT2:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_SM_LIMIT3:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_SM_LIMITNC:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12)
-                        + tr.Clientcode.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12)
+                        + (tr.Clientcode ?? string.Empty).PadRight(12);
                     break;
                 case MicexNativeConstants.Interface_SM_LIMITC_USON:
-                    result += tr.Buysell.To<string>().PadRight(1)
-                        + tr.Account.PadRight(12)
-                        + tr.Secboard.PadRight(4)
-                        + tr.Seccode.PadRight(12)
-                        + tr.Traderid.PadRight(12)
-                        + tr.Firmid.PadRight(12)
-                        + tr.Extref.PadRight(12)
-                        + tr.Clientcode.PadRight(12);
+                    result += (tr.Buysell.To<string>() ?? string.Empty).PadRight(1)
+                        + (tr.Account ?? string.Empty).PadRight(12)
+                        + (tr.Secboard ?? string.Empty).PadRight(4)
+                        + (tr.Seccode ?? string.Empty).PadRight(12)
+                        + (tr.Traderid ?? string.Empty).PadRight(12)
+                        + (tr.Firmid ?? string.Empty).PadRight(12)
+                        + (tr.Extref ?? string.Empty).PadRight(12)
+                        + (tr.Clientcode ?? string.Empty).PadRight(12);
                     break;
                 // Any interface not listed fails here instead of producing a record in a layout
                 // this method does not define.
