@@ -10,7 +10,7 @@ using StockSharp.BusinessEntities;
 using StockSharp.Logging;
 using StockSharp.Quik;
 
-internal sealed class FixSessionLog : BaseLogReceiver<QuickFix.Log>, QuickFix.Log
+internal sealed class FixSessionLog : BaseLogReceiver<QuickFix.Logger.ILog>, QuickFix.Logger.ILog
 {
 	private readonly SessionID _sessionId;
 
@@ -22,23 +22,27 @@ internal sealed class FixSessionLog : BaseLogReceiver<QuickFix.Log>, QuickFix.Lo
 		_sessionId = sessionId;
 	}
 
-	void QuickFix.Log.Clear()
+	void QuickFix.Logger.ILog.Clear()
 	{
 	}
 
-	void QuickFix.Log.OnIncoming(string value)
+	void QuickFix.Logger.ILog.OnIncoming(string value)
 	{
 		this.AddInfoLog("({0}) {1}", _sessionId, value);
 	}
 
-	void QuickFix.Log.OnOutgoing(string value)
+	void QuickFix.Logger.ILog.OnOutgoing(string value)
 	{
 		this.AddInfoLog("({0}) {1}", _sessionId, value);
 	}
 
-	void QuickFix.Log.OnEvent(string value)
+	void QuickFix.Logger.ILog.OnEvent(string value)
 	{
 		this.AddInfoLog("({0}) {1}", _sessionId, value);
+	}
+
+	void IDisposable.Dispose()
+	{
 	}
 }
 
@@ -54,22 +58,22 @@ internal sealed class TraderMessageRouter : MessageCracker
 		_trader = trader;
 	}
 
-	public void OnMarketDataSnapshot(MarketDataSnapshotFullRefresh message, SessionID sessionId)
+	public void OnMessage(MarketDataSnapshotFullRefresh message, SessionID sessionId)
 	{
 		_trader.ProcessMarketDataSnapshot(message);
 	}
 
-	public void OnMarketDataRequestReject(MarketDataRequestReject message, SessionID sessionId)
+	public void OnMessage(MarketDataRequestReject message, SessionID sessionId)
 	{
 		_trader.ProcessMarketDataReject(message);
 	}
 
-	public void OnOrderCancelReject(OrderCancelReject message, SessionID sessionId)
+	public void OnMessage(OrderCancelReject message, SessionID sessionId)
 	{
 		_trader.ProcessCancelReject(message);
 	}
 
-	public void OnExecutionReport(ExecutionReport message, SessionID sessionId)
+	public void OnMessage(ExecutionReport message, SessionID sessionId)
 	{
 		var executionType = message.ExecType.getValue();
 
@@ -102,7 +106,7 @@ internal sealed class TraderMessageRouter : MessageCracker
 		}
 	}
 
-	public void OnSecurityDefinition(SecurityDefinition message, SessionID sessionId)
+	public void OnMessage(SecurityDefinition message, SessionID sessionId)
 	{
 		var count = message.NoRelatedSym.getValue();
 
@@ -130,10 +134,9 @@ internal static class FixMessageExtensions
 
 	private static long ToId(this object original)
 	{
-		// Drops the first three characters of the field text and parses the rest as a long; an id
-		// shorter than three characters makes Substring throw, and a non-numeric remainder makes
-		// the conversion fail.
-		return original.ToString().Substring(3).To<long>();
+		// Drops the "t_" prefix of the field text and parses the rest as a long; an id shorter than
+		// two characters makes Substring throw, and a non-numeric remainder makes the conversion fail.
+		return original.ToString().Substring(2).To<long>();
 	}
 
 	public static DateTime GetLocalDateTime(this Message message, int field)
@@ -181,7 +184,7 @@ internal static class FixMessageExtensions
 namespace StockSharp.Quik
 {
 	[System.CLSCompliant(false)]
-	public class FixLogFactory : QuickFix.LogFactory
+	public class FixLogFactory : QuickFix.Logger.ILogFactory
 	{
 		public FixLogFactory(LogManager logManager)
 		{
@@ -193,13 +196,18 @@ namespace StockSharp.Quik
 
 		private readonly LogManager _logManager;
 
-		QuickFix.Log QuickFix.LogFactory.Create(SessionID sessionId)
+		QuickFix.Logger.ILog QuickFix.Logger.ILogFactory.Create(SessionID sessionId)
 		{
 			var log = new FixSessionLog(sessionId);
 			// Registering with the log manager is what routes session messages to the application
 			// log.
 			_logManager.Sources.Add(log);
 			return log;
+		}
+
+		QuickFix.Logger.ILog QuickFix.Logger.ILogFactory.CreateNonSessionLog()
+		{
+			return new QuickFix.Logger.NullLog();
 		}
 	}
 }

@@ -9,6 +9,9 @@ namespace StockSharp.Quik
 	using QuickFix.Fields;
 	using QuickFix.FIX42;
 	using QuickFix.Transport;
+	using QuickFix.Store;
+	using Application = QuickFix.IApplication;
+	using LogFactory = QuickFix.Logger.ILogFactory;
 
 	using StockSharp.Algo;
 	using StockSharp.BusinessEntities;
@@ -557,7 +560,7 @@ namespace StockSharp.Quik
 		/// </summary>
 		protected override void OnConnect()
 		{
-			if (!_client.Connected)
+			if (!_client.IsLoggedOn)
 				_client.Start();
 		}
 
