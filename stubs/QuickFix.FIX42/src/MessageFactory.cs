@@ -1,5 +1,5 @@
 // Stand-in for the FIX 4.2 message factory of QuickFIX/n's message package: QuickFIX/n's DefaultMessageFactory finds it
-// in QuickFix.FIX42.dll and makes the typed messages that MessageCracker dispatches on; other types stay plain.
+// in QuickFix.FIX42.dll and makes the typed messages that MessageCracker dispatches on; other types (the session's own) stay plain messages.
 namespace QuickFix.FIX42
 {
 	using System;
@@ -30,7 +30,11 @@ namespace QuickFix.FIX42
 
 		public QuickFix.Message Create(string beginString, string msgType)
 		{
-			return Messages.TryGetValue(msgType, out var create) ? create() : new QuickFix.Message();
+			if (Messages.TryGetValue(msgType, out var create))
+				return create();
+			var message = new QuickFix.Message();
+			message.Header.SetField(new MsgType(msgType));
+			return message;
 		}
 
 		public QuickFix.Message Create(string beginString, ApplVerID applVerId, string msgType)

@@ -12,7 +12,7 @@ namespace QuickFix.FIX42
 			Header.SetField(new MsgType(msgType));
 		}
 
-		public new const string BeginString = "FIX.4.2";
+		public const string BeginString = "FIX.4.2";
 
 		protected T Get<T>(T field) where T : IField
 		{
