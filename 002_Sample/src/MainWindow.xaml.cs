@@ -15,7 +15,6 @@ using Ecng.Common;
 using MoreLinq;
 
 using StockSharp.Algo.Strategies;
-using StockSharp.Algo.Strategies.Protective;
 using StockSharp.Algo.Strategies.Quoting;
 using StockSharp.BusinessEntities;
 using StockSharp.Messages;
