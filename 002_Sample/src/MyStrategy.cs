@@ -29,8 +29,7 @@ namespace Sample
                 CancelActiveOrders();
                 return;
             }
-            // Always buys one lot, whatever the strategy's Volume is.
-            OpenPositionQuoting(Sides.Buy, 1);
+            OpenPositionQuoting(Sides.Buy, Volume);
         }
 
         private void OpenPositionQuoting(Sides side, decimal volume)
