@@ -314,6 +314,7 @@ namespace QuikConnect_1
                     {
                         Trader = new QuikTrader(quikPath.Text);
                         _candleManager = new CandleManager(Trader);
+                        _candleManager.CandlesFinished += DrawCandles;
                         Portfolios.Trader = Trader;
                         _isConnected = true;
 

@@ -1,4 +1,5 @@
-// Stand-in for StockSharp's candle manager (StockSharp.Algo.Candles): keeps the candle tokens registered and the candles finished for them; the stand-in connectors deliver no trades, so no candle is built here.
+// Stand-in for StockSharp's candle manager (StockSharp.Algo.Candles): keeps the candle tokens registered and reads
+// their finished candles; the stand-in connectors deliver no trades, so no candle is built or finished here.
 namespace StockSharp.Algo.Candles
 {
 	using System;
@@ -29,7 +30,7 @@ namespace StockSharp.Algo.Candles
 		public object Arg { get; } = arg;
 
 		/// <summary>The finished candles, oldest first.</summary>
-		public List<Candle> Candles { get; } = new List<Candle>();
+		internal List<Candle> Candles { get; } = new List<Candle>();
 	}
 
 	public class CandleContainer
@@ -92,12 +93,5 @@ namespace StockSharp.Algo.Candles
 
 		/// <summary>The finished candle <paramref name="index"/> steps back from the newest (0 is the newest), or null.</summary>
 		public Candle GetTimeFrameCandle(CandleToken token, int index) => token.Candles.ElementAtOrDefault(token.Candles.Count - 1 - index);
-
-		/// <summary>Adds the candles a source finished to their token and raises CandlesFinished.</summary>
-		public void Finish(CandleToken token, IEnumerable<Candle> candles)
-		{
-			token.Candles.AddRange(candles);
-			CandlesFinished?.Invoke(token, candles);
-		}
 	}
 }
