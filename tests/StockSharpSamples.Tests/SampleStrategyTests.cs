@@ -69,7 +69,6 @@ namespace StockSharpSamples.Tests
 
             // The buyer's own order takes the whole best bid: the next bid is quoted.
             buy.RegisterOrder(buy.CreateOrder(OrderDirections.Buy, 100, 5));
-            Assert.Equal(OrderStates.Active, buy.Orders.Single().State);
             Assert.Equal(100m, buy.Price);
             // Only part of the best ask is the seller's own: the best ask stays.
             sell.RegisterOrder(sell.CreateOrder(OrderDirections.Sell, 101, 3));

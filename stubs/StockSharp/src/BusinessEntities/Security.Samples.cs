@@ -25,12 +25,11 @@ namespace StockSharp.BusinessEntities
 	}
 
 	/// <summary>An exchange (the older API's name for what later became a board's exchange).</summary>
-	public class Exchange
+	public partial class Exchange
 	{
 		public static Exchange Rts { get; } = new Exchange { Name = "RTS" };
 		public static Exchange Test { get; } = new Exchange { Name = "TEST" };
 
-		public string Name { get; set; }
 		public WorkingTime WorkingTime { get; set; } = new WorkingTime();
 	}
 }

@@ -13,7 +13,6 @@ namespace StockSharp.Quik
 	using StockSharp.Algo;
 	using StockSharp.BusinessEntities;
 	using StockSharp.Logging;
-	using StockSharp.Messages;
 
 	public class DdeTable
 	{
@@ -58,7 +57,7 @@ namespace StockSharp.Quik
 		public event Action<LogMessage> Log;
 		public event Action<Exception> ConnectionError;
 		public event Action<Exception> ProcessDataError;
-		public event Action<Security, MarketDataTypes, Exception> MarketDataSubscriptionFailed;
+		public event Action<Security, Messages.MarketDataTypes, Exception> MarketDataSubscriptionFailed;
 		public event Action<IEnumerable<OrderFail>> StopOrdersRegisterFailed;
 		public event Action<IEnumerable<OrderFail>> StopOrdersCancelFailed;
 		public event Action<IEnumerable<Portfolio>> NewPortfolios;
@@ -92,15 +91,6 @@ namespace StockSharp.Quik
 		protected override void OnCancelOrder(Order order) => order.State = OrderStates.Done;
 		protected override void OnRegisterMarketDepth(Security security) => _depths.Add(security);
 		protected override void OnUnRegisterMarketDepth(Security security) => _depths.Remove(security);
-	}
-}
-
-namespace StockSharp.Messages
-{
-	public enum MarketDataTypes
-	{
-		MarketDepth,
-		Trades,
 	}
 }
 
