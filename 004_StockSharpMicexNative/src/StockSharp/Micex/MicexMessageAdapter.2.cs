@@ -25,6 +25,7 @@ namespace StockSharp.Micex
 	using StockSharp.Micex.Native.Transactions;
 	using StockSharp.Micex.Xaml;
 	using StockSharp.Algo;
+	using StockSharp.Xaml;
 
 	using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
