@@ -34,13 +34,6 @@ namespace Ecng.Serialization
 		public T GetValue<T>(string name, T defaultValue = default(T))
 			=> TryGetValue(name, out var value) && value != null ? value.To<T>() : defaultValue;
 	}
-
-	public partial interface IPersistable
-	{
-		void Load(SettingsStorage storage);
-
-		void Save(SettingsStorage storage);
-	}
 }
 
 namespace Ecng.Localization

@@ -18,7 +18,6 @@ namespace StockSharp.Localization
 
 		public static string InterfaceNotSupportTransaction => "Interface {0} does not support this transaction.";
 		public static string UnknownField => "Unknown field {0}.";
-		public static string Str1291 => "Unknown value {0}.";
 		public static string Str1619 => "Already connected.";
 		public static string Str1771 => "MICEX";
 		public static string Str1856 => "Not connected.";

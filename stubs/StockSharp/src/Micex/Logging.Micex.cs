@@ -2,7 +2,6 @@
 namespace StockSharp.Logging
 {
 	using System;
-	using System.Collections.Generic;
 
 	using Ecng.Common;
 
@@ -13,13 +12,10 @@ namespace StockSharp.Logging
 
 		public ILogSource Parent { get; set; }
 
-		public IList<LogMessage> Messages { get; } = new List<LogMessage>();
-
 		public event Action<LogMessage> Log;
 
 		public void RaiseLog(LogMessage message)
 		{
-			Messages.Add(message);
 			Log?.Invoke(message);
 			(Parent as BaseLogReceiver)?.RaiseLog(message);
 		}

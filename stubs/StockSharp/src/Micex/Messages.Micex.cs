@@ -23,27 +23,27 @@ namespace StockSharp.Messages
 
 	public enum OrderTypes { Limit, Market, Conditional }
 
-	public enum OrderStates { None, Pending, Active, Done, Failed }
+	public enum OrderStates { Active, Done, Failed }
 
 	public enum TimeInForce { PutInQueue, MatchOrCancel, CancelBalance }
 
-	public enum SecurityTypes { Stock, Future, Option, Index, Currency, Bond, Warrant, Forward, Swap, Commodity, Cfd, News, Weather, ShareFund, Adr, Cryptocurrency }
+	public enum SecurityTypes { Stock, Index, Currency, Bond, ShareFund, Adr }
 
 	public enum SecurityStates { Trading, Stoped }
 
-	public enum SessionStates { Assigned, Active, Paused, ForceStopped, Ended }
+	public enum SessionStates { Active, Ended }
 
-	public enum MarketDataTypes { Level1, MarketDepth, Trades, OrderLog, News, CandleTimeFrame }
+	public enum MarketDataTypes { Level1, MarketDepth, Trades, OrderLog, News }
 
-	public enum ExecutionTypes { Tick, Trade, Order, OrderLog }
+	public enum ExecutionTypes { Tick, Trade, Order }
 
-	public enum CurrencyTypes { RUB, USD, EUR, GBP, CNY, JPY, CHF }
+	public enum CurrencyTypes { RUB }
 
-	public enum PositionChangeTypes { BeginValue, CurrentValue, BlockedValue, CurrentPrice, AveragePrice }
+	public enum PositionChangeTypes { BeginValue, CurrentValue }
 
 	public enum Level1Fields
 	{
-		OpenPrice, HighPrice, LowPrice, ClosePrice, StepPrice, MinPrice, MaxPrice, State, BestBidPrice, BestBidVolume, BidsVolume, BidsCount,
+		OpenPrice, HighPrice, LowPrice, ClosePrice, MinPrice, MaxPrice, State, BestBidPrice, BestBidVolume, BidsVolume, BidsCount,
 		BestAskPrice, BestAskVolume, AsksVolume, AsksCount, Yield, Volume, HighBidPrice, LowAskPrice, Change, LastTradeTime, LastTradePrice,
 		LastTradeVolume, VWAP, TradesCount,
 	}
@@ -89,19 +89,9 @@ namespace StockSharp.Messages
 
 	public partial class ResetMessage : Message { public ResetMessage() : base(MessageTypes.Reset) { } }
 
-	public partial class ConnectMessage : Message
-	{
-		public ConnectMessage() : base(MessageTypes.Connect) { }
+	public partial class ConnectMessage : Message { public ConnectMessage() : base(MessageTypes.Connect) { } }
 
-		public Exception Error { get; set; }
-	}
-
-	public partial class DisconnectMessage : Message
-	{
-		public DisconnectMessage() : base(MessageTypes.Disconnect) { }
-
-		public Exception Error { get; set; }
-	}
+	public partial class DisconnectMessage : Message { public DisconnectMessage() : base(MessageTypes.Disconnect) { } }
 
 	public partial class TimeMessage : Message { public TimeMessage() : base(MessageTypes.Time) { } }
 
@@ -112,12 +102,7 @@ namespace StockSharp.Messages
 		public Exception Error { get; set; }
 	}
 
-	public partial class OrderStatusMessage : Message
-	{
-		public OrderStatusMessage() : base(MessageTypes.OrderStatus) { }
-
-		public long TransactionId { get; set; }
-	}
+	public partial class OrderStatusMessage : Message { public OrderStatusMessage() : base(MessageTypes.OrderStatus) { } }
 
 	public partial class SecurityMessage : Message
 	{
@@ -345,7 +330,7 @@ namespace StockSharp.Messages
 	/// Takes messages in through SendInMessage (an error thrown while handling one goes out as an ErrorMessage)
 	/// and hands what it sends out to NewOutMessage.
 	/// </summary>
-	public abstract partial class MessageAdapter : BaseLogReceiver, IPersistable
+	public abstract partial class MessageAdapter : BaseLogReceiver
 	{
 		protected MessageAdapter(IdGenerator transactionIdGenerator)
 		{
