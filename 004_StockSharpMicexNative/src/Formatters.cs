@@ -60,7 +60,6 @@ namespace StockSharp.Micex.Native
 		/// <summary>The tag names the field in the layout; only the value is written.</summary>
 		public static string GetTag(this string value, string tag, int length) => FieldFormatter.PutIfLess(value, length);
 		public static string GetTag(this long? value, string tag, int length) => FieldFormatter.Put(value, length);
-		public static string GetTag(this int? value, string tag, int length) => FieldFormatter.Put(value, length);
 		public static string GetTag(this decimal? value, string tag, int length) => FieldFormatter.Put(value, length);
 		public static string GetTag(this decimal? value, string tag, int length, int decimals) => FieldFormatter.Put(value, length, decimals);
 		public static string GetTag(this DateTime? value, string tag, int length) => FieldFormatter.Put(value, length);
@@ -68,9 +67,6 @@ namespace StockSharp.Micex.Native
 		public static string To8601(this string value, int length) => FieldFormatter.PutIfLess(value, length);
 		public static string To8601(this long? value, char pad, int length) => FieldFormatter.Put(value, length, pad);
 		public static string To8601(this int? value, char pad, int length) => FieldFormatter.Put(value, length, pad);
-		public static string To8601(this long? value, int length) => FieldFormatter.Put(value, length);
-		public static string To8601(this int? value, int length) => FieldFormatter.Put(value, length);
-		public static string To8601(this DateTime? value, int length) => FieldFormatter.Put(value, length);
 
 		public static string StringToStr(this string value, int length) => FieldFormatter.PutIfLess(value, length);
 		public static string Int64ToStr(this long? value, int length) => FieldFormatter.Put(value, length);
