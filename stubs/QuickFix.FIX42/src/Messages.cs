@@ -34,14 +34,14 @@ namespace QuickFix.FIX42
 		{
 		}
 
-		public ClOrdID ClOrdID { get => Get(new ClOrdID()); set => SetField(value); }
+		public ClOrdID ClOrdID { set => SetField(value); }
 		public HandlInst HandlInst { set => SetField(value); }
 		public IDSource IDSource { set => SetField(value); }
 		public SecurityID SecurityID { set => SetField(value); }
 		public ExDestination ExDestination { set => SetField(value); }
 		public Side Side { set => SetField(value); }
 		public TransactTime TransactTime { set => SetField(value); }
-		public OrderQty OrderQty { get => Get(new OrderQty()); set => SetField(value); }
+		public OrderQty OrderQty { set => SetField(value); }
 		public Price Price { set => SetField(value); }
 		public Account Account { set => SetField(value); }
 		public ClientID ClientID { set => SetField(value); }
@@ -66,7 +66,7 @@ namespace QuickFix.FIX42
 		{
 		}
 
-		public OrigClOrdID OrigClOrdID { get => Get(new OrigClOrdID()); set => SetField(value); }
+		public OrigClOrdID OrigClOrdID { set => SetField(value); }
 	}
 
 	public class OrderCancelRequest : Fix42Message
@@ -77,13 +77,13 @@ namespace QuickFix.FIX42
 		{
 		}
 
-		public OrigClOrdID OrigClOrdID { get => Get(new OrigClOrdID()); set => SetField(value); }
-		public ClOrdID ClOrdID { get => Get(new ClOrdID()); set => SetField(value); }
+		public OrigClOrdID OrigClOrdID { set => SetField(value); }
+		public ClOrdID ClOrdID { set => SetField(value); }
 		public IDSource IDSource { set => SetField(value); }
 		public SecurityID SecurityID { set => SetField(value); }
 		public Side Side { set => SetField(value); }
 		public TransactTime TransactTime { set => SetField(value); }
-		public OrderQty OrderQty { get => Get(new OrderQty()); set => SetField(value); }
+		public OrderQty OrderQty { set => SetField(value); }
 	}
 
 	public class MarketDataRequest : Fix42Message

@@ -8,14 +8,7 @@ namespace Ecng.Common
 	{
 		public static T To<T>(this object value)
 		{
-			if (value is T t)
-				return t;
-			var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-			if (value == null)
-				return default(T);
-			if (type.IsEnum)
-				return (T)(value is string s ? Enum.Parse(type, s) : Enum.ToObject(type, value));
-			return (T)Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+			return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
 		}
 	}
 }

@@ -3,8 +3,6 @@ namespace Ecng.Interop
 {
 	public enum Platforms
 	{
-		x86,
-		x64,
 		AnyCPU,
 	}
 }

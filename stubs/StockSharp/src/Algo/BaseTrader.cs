@@ -21,12 +21,8 @@ namespace StockSharp.Algo
 
 		protected BaseTrader(Platforms platform, bool isSupportAtomicReRegister)
 		{
-			Platform = platform;
-			IsSupportAtomicReRegister = isSupportAtomicReRegister;
 		}
 
-		public Platforms Platform { get; }
-		public bool IsSupportAtomicReRegister { get; }
 		public virtual string DisplayName => GetType().Name;
 		public IdGenerator TransactionIdGenerator { get; set; } = new IdGenerator();
 		public SecurityIdGenerator SecurityIdGenerator { get; set; } = new SecurityIdGenerator();

@@ -12,7 +12,6 @@ namespace StockSharp.BusinessEntities
 		None,
 		Active,
 		Done,
-		Failed,
 	}
 
 	public enum OrderTypes
@@ -20,8 +19,6 @@ namespace StockSharp.BusinessEntities
 		Limit,
 		Market,
 		Conditional,
-		Repo,
-		Rps,
 	}
 
 	public enum OrderExecutionConditions

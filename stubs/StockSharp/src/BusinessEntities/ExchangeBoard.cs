@@ -3,6 +3,5 @@ namespace StockSharp.BusinessEntities
 {
 	public partial class ExchangeBoard
 	{
-		public string Code { get; set; }
 	}
 }

@@ -15,13 +15,11 @@ namespace StockSharp.BusinessEntities
 		public Security Security { get; }
 		public Quote[] Bids { get; private set; } = new Quote[0];
 		public Quote[] Asks { get; private set; } = new Quote[0];
-		public DateTime LastChangeTime { get; private set; }
 
 		public MarketDepth Update(IEnumerable<Quote> bids, IEnumerable<Quote> asks, bool isSorted, DateTime lastChangeTime)
 		{
 			Bids = (isSorted ? bids : bids.OrderByDescending(q => q.Price)).ToArray();
 			Asks = (isSorted ? asks : asks.OrderBy(q => q.Price)).ToArray();
-			LastChangeTime = lastChangeTime;
 			return this;
 		}
 	}

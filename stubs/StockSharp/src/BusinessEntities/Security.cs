@@ -12,10 +12,5 @@ namespace StockSharp.BusinessEntities
 		public decimal MinStepSize { get; set; }
 		public decimal MinLotSize { get; set; }
 		public IDictionary<object, object> ExtensionInfo { get; set; }
-
-		public override string ToString()
-		{
-			return Id;
-		}
 	}
 }
