@@ -3,6 +3,7 @@ namespace Ecng.Interop
 {
 	public enum Platforms
 	{
+		x86,
 		AnyCPU,
 	}
 }

@@ -3,5 +3,6 @@ namespace StockSharp.BusinessEntities
 {
 	public partial class ExchangeBoard
 	{
+		public string Code { get; set; }
 	}
 }

@@ -5,6 +5,7 @@ namespace StockSharp.BusinessEntities
 
 	public partial class Portfolio : IExtendableEntity
 	{
+		public string Name { get; set; }
 		public IDictionary<object, object> ExtensionInfo { get; set; }
 	}
 }

@@ -32,6 +32,7 @@ namespace StockSharp.Logging
 
 	public partial interface ILogSource
 	{
+		string Name { get; }
 		event Action<LogMessage> Log;
 	}
 
@@ -47,6 +48,8 @@ namespace StockSharp.Logging
 
 	public abstract partial class BaseLogReceiver<T> : ILogReceiver
 	{
+		public virtual string Name => typeof(T).Name;
+
 		public event Action<LogMessage> Log;
 
 		public void AddLog(LogMessage message)
