@@ -5,13 +5,13 @@ using StockSharp.BusinessEntities;
 
 using Xunit;
 
-/// <summary>One test per job of part 021, each against its own server stand-in (ports 19301-19306).</summary>
+/// <summary>One test per job of part 021, each against its own server stand-in.</summary>
 public class FixTraderTests
 {
 	[Fact]
 	public void ConnectLoadsSecuritiesWithPriceStepAndLotSize()
 	{
-		using (var session = new TraderSession(19301))
+		using (var session = new TraderSession())
 		{
 			var alpha = session.Security("AAA@TQBR");
 			Assert.Equal(("AAA", "TQBR", "Alpha", 0.01m, 10m), (alpha.Code, alpha.Class, alpha.Name, alpha.MinStepSize, alpha.MinLotSize));
@@ -23,7 +23,7 @@ public class FixTraderTests
 	[Fact]
 	public void OrdersAreAcceptedFilledOrRejected()
 	{
-		using (var session = new TraderSession(19302))
+		using (var session = new TraderSession())
 		{
 			var alpha = session.Security("AAA@TQBR");
 
@@ -60,7 +60,7 @@ public class FixTraderTests
 	[Fact]
 	public void OrdersAreReplacedAndCancelledAndACancelRejectIsReported()
 	{
-		using (var session = new TraderSession(19303))
+		using (var session = new TraderSession())
 		{
 			var alpha = session.Security("AAA@TQBR");
 			var order = session.Order(alpha, OrderTypes.Limit, OrderDirections.Buy, 1, 249m);
@@ -91,7 +91,7 @@ public class FixTraderTests
 	[Fact]
 	public void OrderBookIsSubscribedUnsubscribedOrRejected()
 	{
-		using (var session = new TraderSession(19304))
+		using (var session = new TraderSession())
 		{
 			var alpha = session.Security("AAA@TQBR");
 			session.Trader.RegisterMarketDepth(alpha);
@@ -119,7 +119,7 @@ public class FixTraderTests
 	[Fact]
 	public void RawFixEventsAndLogCarryTheSessionMessages()
 	{
-		using (var session = new TraderSession(19305))
+		using (var session = new TraderSession())
 		{
 			TraderSession.WaitFor(() => session.FromApp.Any());
 			Assert.Contains(session.ToAdmin, m => m.Contains("\u000135=A\u0001"));
@@ -134,7 +134,7 @@ public class FixTraderTests
 	[Fact]
 	public void DisconnectRaisesDisconnected()
 	{
-		using (var session = new TraderSession(19306))
+		using (var session = new TraderSession())
 		{
 			session.Trader.Disconnect();
 			TraderSession.WaitFor(() => session.Disconnected);

@@ -3,6 +3,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 
 using QuickFix;
@@ -13,7 +15,7 @@ using StockSharp.Quik;
 
 using Xunit;
 
-/// <summary>A server stand-in on its own port and a FixTrader connected to it through a settings file; it records
+/// <summary>A server stand-in on a free port of 19301-19399 and a FixTrader connected to it through a settings file; it records
 /// the trader's events.</summary>
 internal sealed class TraderSession : IDisposable, ILogListener
 {
@@ -31,8 +33,9 @@ internal sealed class TraderSession : IDisposable, ILogListener
 	public readonly ConcurrentQueue<QuotesFail> QuotesFails = new ConcurrentQueue<QuotesFail>();
 	public volatile bool Connected, Disconnected;
 
-	public TraderSession(int port)
+	public TraderSession()
 	{
+		var port = FreePort();
 		_server = new QuikFixServer.Server(port);
 		File.WriteAllText(_settingsFile, string.Join("\n",
 			"[DEFAULT]", "ConnectionType=initiator", "SocketConnectHost=127.0.0.1", "SocketConnectPort=" + port,
@@ -66,6 +69,21 @@ internal sealed class TraderSession : IDisposable, ILogListener
 	{
 		var portfolio = new Portfolio { ExtensionInfo = new Dictionary<object, object> { { FixTrader.KeyAccount, "ACC1" }, { FixTrader.KeyClientID, "CLIENT1" } } };
 		return new Order { Security = security, Portfolio = portfolio, Type = type, Direction = direction, Volume = volume, Price = price };
+	}
+
+	private static int FreePort()
+	{
+		for (var port = 19301; ; port++)
+			try
+			{
+				var listener = new TcpListener(IPAddress.Loopback, port);
+				listener.Start();
+				listener.Stop();
+				return port;
+			}
+			catch (SocketException) when (port < 19399)
+			{
+			}
 	}
 
 	/// <summary>Waits up to 30 s for the condition (the machine may be loaded).</summary>
