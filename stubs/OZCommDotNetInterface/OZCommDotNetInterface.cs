@@ -98,7 +98,11 @@ namespace VALNOLIN.Comm
 
         public static void OZComm_ShutdownRouter(void* in_router) => Get<Router>(in_router).Shutdown = true;
 
-        public static void OZComm_DestroyRouter(void* in_router) => Free(in_router);
+        public static void OZComm_DestroyRouter(void* in_router)
+        {
+            Get<Router>(in_router).Destroy();
+            Free(in_router);
+        }
 
         public static uint OZComm_CreateEndpointImpl(sbyte* in_name, void* in_router, void** out_endpoint)
         {
@@ -108,7 +112,7 @@ namespace VALNOLIN.Comm
 
         public static void OZComm_DestroyEndpointImpl(void* in_endpoint)
         {
-            Get<Endpoint>(in_endpoint).Event.Dispose();
+            Get<Endpoint>(in_endpoint).Destroy();
             Free(in_endpoint);
         }
 
@@ -121,7 +125,14 @@ namespace VALNOLIN.Comm
         public static uint OZComm_Bind(void* in_endpoint, void* in_bindingId, sbyte* in_addressDomain, sbyte* in_addressName, ulong in_filterMin, ulong in_filterMax, void* in_metadata, uint in_metadataCount)
         {
             var endpoint = Get<Endpoint>(in_endpoint);
-            var binding = new Binding { Id = OZCommIdToGuid(in_bindingId), Domain = new string(in_addressDomain), Name = new string(in_addressName), FilterMin = in_filterMin, FilterMax = in_filterMax };
+            var binding = new Binding { Id = OZCommIdToGuid(in_bindingId), Domain = new string(in_addressDomain), Name = new string(in_addressName), FilterMin = in_filterMin, FilterMax = in_filterMax,
+                                        Metadata = new System.Collections.Generic.Dictionary<string, byte[]>() };
+            for (var entry = (MetadataEntry*)in_metadata; entry < (MetadataEntry*)in_metadata + in_metadataCount; ++entry)
+            {
+                var data = new byte[entry->Length];
+                Marshal.Copy(entry->Data, data, 0, data.Length);
+                binding.Metadata[new string((sbyte*)entry->Key)] = data;
+            }
             return Run(() => endpoint.Bind(binding));
         }
 

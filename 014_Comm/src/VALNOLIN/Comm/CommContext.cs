@@ -447,25 +447,21 @@ namespace VALNOLIN.Comm
             // an empty dictionary.
             if (0 < in_bindingMetadataCount)
             {
-                //We already know what the C# representation of the C OZComm_BindingMetadataEntry should be at this point.
-                //  So just iterate through the Map keys, and cast as if they were just well-defined C# structs.
-                bindingMetadataPtr = (OZComm_BindingMetadataEntry*)((Int32)in_bindingMetadata + sizeof(UInt32));
+                // The entries are read through the fields of OZComm_BindingMetadataEntry (key, data
+                // pointer, length), which fits 32-bit and 64-bit pointers alike.
+                bindingMetadataPtr = in_bindingMetadata;
                 metadataCount = in_bindingMetadataCount;
                 do
                 {
-                    // The array is sized from the length slot at cursor + 4; a length of 0 gives
-                    // an empty array.
-                    metadataBytes = new System.Byte[*(Int32*)((Int32)bindingMetadataPtr + sizeof(UInt32))];
-                    // The data pointer slot sits at the cursor itself.
-                    System.IntPtr bufferData = new System.IntPtr(*(Int32*)bindingMetadataPtr);
+                    // A length of 0 gives an empty array.
+                    metadataBytes = new System.Byte[bindingMetadataPtr->length];
+                    System.IntPtr bufferData = new System.IntPtr(bindingMetadataPtr->data);
                     System.Runtime.InteropServices.Marshal.Copy(bufferData, metadataBytes, 0, metadataBytes.Length);
 
-                    // The key is a null-terminated char string read from cursor - 4. A repeated
-                    // key makes Dictionary.Add throw ArgumentException before the callback runs.
-                    bindingMetadataDict.Add(new System.String(*(sbyte**)((Int32)bindingMetadataPtr - sizeof(UInt32))), metadataBytes);
-                    // Steps 12 bytes to the next entry. For example, the second entry's key sits
-                    // at base + 12, its data pointer at base + 16 and its length at base + 20.
-                    bindingMetadataPtr = (OZComm_BindingMetadataEntry*)((Int32)bindingMetadataPtr + 3 * sizeof(UInt32));
+                    // The key is a null-terminated char string. A repeated key makes
+                    // Dictionary.Add throw ArgumentException before the callback runs.
+                    bindingMetadataDict.Add(new System.String(bindingMetadataPtr->key), metadataBytes);
+                    ++bindingMetadataPtr;
                 }
                 while (0 < --metadataCount);
             }
