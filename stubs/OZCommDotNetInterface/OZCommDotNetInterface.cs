@@ -43,7 +43,7 @@ namespace VALNOLIN.Comm
             catch (Exception e)
             {
                 Marshal.FreeHGlobal(t_lastExceptionMessage);
-                t_lastExceptionMessage = Marshal.StringToHGlobalAnsi(e.Message);
+                t_lastExceptionMessage = Marshal.StringToHGlobalAnsi(e.GetBaseException().Message);
                 return StatusException;
             }
         }

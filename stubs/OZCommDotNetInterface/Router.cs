@@ -16,12 +16,6 @@ namespace OZCommDotNetInterface
         public readonly List<Router> Routers = new List<Router>();
     }
 
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] unsafe delegate void RouterNameCallback(sbyte* in_remoteRouterName);
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] unsafe delegate void RouterStateCallback(sbyte* in_remoteRouterName, uint in_state);
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] unsafe delegate void ConnectionAvailableCallback(void* in_endpoint, Guid* in_bindingId, Guid* in_socketId, MetadataEntry* in_metadata, uint in_metadataCount);
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] unsafe delegate void SocketCallback(void* in_endpoint, Guid* in_socketId);
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] unsafe delegate void MessageCallback(void* in_endpoint, Guid* in_socketId, byte* in_data, uint in_length);
-
     /// <summary>
     /// A native OZComm_BindingMetadataEntry.
     /// </summary>
@@ -93,8 +87,8 @@ namespace OZCommDotNetInterface
             IntPtr function = Marshal.ReadIntPtr(StatusCallbacks, in_slot * IntPtr.Size), name = Marshal.StringToHGlobalAnsi(in_remoteRouterName);
             try
             {
-                if (in_state == null) Marshal.GetDelegateForFunctionPointer<RouterNameCallback>(function)((sbyte*)name);
-                else Marshal.GetDelegateForFunctionPointer<RouterStateCallback>(function)((sbyte*)name, in_state.Value);
+                if (in_state == null) ((delegate* unmanaged[Cdecl]<sbyte*, void>)function)((sbyte*)name);
+                else ((delegate* unmanaged[Cdecl]<sbyte*, uint, void>)function)((sbyte*)name, in_state.Value);
             }
             finally
             {
@@ -188,7 +182,7 @@ namespace OZCommDotNetInterface
                     for (int i = 0; i < entries.Length; ++i) entries[i] = new MetadataEntry { Key = keys[i], Data = handles[i].AddrOfPinnedObject(), Length = (uint)metadata[i].Value.Length };
                     Guid bindingId = in_socket.Binding.Id, socketId = in_socket.Id;
                     fixed (MetadataEntry* entry = entries)
-                        Callback<ConnectionAvailableCallback>(callbacks, 0)(null, &bindingId, &socketId, entry, (uint)entries.Length);
+                        ((delegate* unmanaged[Cdecl]<void*, Guid*, Guid*, MetadataEntry*, uint, void>)Callback(callbacks, 0))(null, &bindingId, &socketId, entry, (uint)entries.Length);
                 }
                 finally
                 {
@@ -198,7 +192,10 @@ namespace OZCommDotNetInterface
             });
         }
 
-        static T Callback<T>(IntPtr in_callbacks, int in_slot) => Marshal.GetDelegateForFunctionPointer<T>(Marshal.ReadIntPtr(in_callbacks, in_slot * IntPtr.Size));
+        /// <summary>
+        /// Function number in_slot of a native OZComm_EndpointCallbacks.
+        /// </summary>
+        static IntPtr Callback(IntPtr in_callbacks, int in_slot) => Marshal.ReadIntPtr(in_callbacks, in_slot * IntPtr.Size);
 
         /// <summary>
         /// Queues callback in_slot (1 connection unavailable, 2 peer socket opened, 3 peer socket closed) for the socket.
@@ -206,13 +203,13 @@ namespace OZCommDotNetInterface
         unsafe void Queue(int in_slot, Guid in_socketId) => Queue(callbacks =>
         {
             Guid socketId = in_socketId;
-            Callback<SocketCallback>(callbacks, in_slot)(null, &socketId);
+            ((delegate* unmanaged[Cdecl]<void*, Guid*, void>)Callback(callbacks, in_slot))(null, &socketId);
         });
 
         unsafe void QueueMessage(Guid in_socketId, byte[] in_data) => Queue(callbacks =>
         {
             Guid socketId = in_socketId;
-            fixed (byte* data = in_data) Callback<MessageCallback>(callbacks, 4)(null, &socketId, data, (uint)in_data.Length);
+            fixed (byte* data = in_data) ((delegate* unmanaged[Cdecl]<void*, Guid*, byte*, uint, void>)Callback(callbacks, 4))(null, &socketId, data, (uint)in_data.Length);
         });
 
         Socket GetSocket(Guid in_socketId)

@@ -20,7 +20,9 @@ namespace OZWebClient.Tests
     {
         public readonly OZCredentialsInterface Credentials;
 
-        public InitialisedSite() : base(19220, true)
+        public InitialisedSite() : this(19220) { }
+
+        protected InitialisedSite(int in_port) : base(in_port, true)
         {
             new Browser(this).Json(HttpMethod.Post, "/api/firstrun/AddAdminUser",
                 new { Username = "admin", FullName = "Ada Admin", Email = "admin@example.org", PasswordA = "s3cret", PasswordB = "s3cret" });
