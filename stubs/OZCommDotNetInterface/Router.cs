@@ -1,5 +1,5 @@
 // Stand-in for the native OZComm router: the objects behind the C API's handles. All routers of a process are connected to
-// each other; bindings of different endpoints at one address whose connection filters overlap are joined by a pair of sockets.
+// each other; bindings of different routers at one address whose connection filters overlap are joined by a pair of sockets.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,7 +114,7 @@ namespace OZCommDotNetInterface
         public Dictionary<string, byte[]> Metadata;
         public Endpoint Endpoint;
 
-        public bool Matches(Binding in_other) => in_other.Endpoint != Endpoint && in_other.Domain == Domain && in_other.Name == Name &&
+        public bool Matches(Binding in_other) => in_other.Endpoint.Router != Endpoint.Router && in_other.Domain == Domain && in_other.Name == Name &&
                                                  Math.Max(FilterMin, in_other.FilterMin) <= Math.Min(FilterMax, in_other.FilterMax);
     }
 

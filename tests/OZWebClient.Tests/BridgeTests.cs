@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -58,23 +59,27 @@ namespace OZWebClient.Tests
             m_browser.PostForm("/pc/protocolcontext/send", "connectionId", Id, "data",
                 JsonConvert.SerializeObject(new { message_id = in_messageId, message = new { type = in_type, data = in_data } }));
 
+        readonly List<JToken> m_received = new List<JToken>();
+
         /// <summary>
-        /// Polls until a server message of the given type comes (within 60 s) and returns it.
+        /// The first server message of the given type not yet taken, polled for up to 60 s.
         /// </summary>
         public JToken Receive(int in_type)
         {
-            for (var deadline = DateTime.Now.AddSeconds(60); DateTime.Now < deadline;)
+            for (var deadline = DateTime.Now.AddSeconds(60); DateTime.Now < deadline; m_received.AddRange(Poll()))
             {
-                var message = Poll().FirstOrDefault(m => (int)m["type"] == in_type);
-                if (message != null) return message;
+                var message = m_received.FirstOrDefault(m => (int)m["type"] == in_type);
+                if (message == null) continue;
+                m_received.Remove(message);
+                return message;
             }
-            throw new TimeoutException("No message of type " + in_type + ".");
+            throw new TimeoutException("No message of type " + in_type + " in " + new JArray(m_received).ToString(Formatting.None));
         }
 
         /// <summary>
         /// The messages of the batches that wait, or that come within the transport's 5 s.
         /// </summary>
-        public JToken[] Poll() => JArray.Parse(m_browser.Text("/pc/protocolcontext/poll?connectionId=" + Id)).SelectMany(b => b["messages"]).ToArray();
+        public JToken[] Poll() => JArray.Parse(m_browser.Text("/pc/protocolcontext/poll?connectionId=" + Id)).SelectMany(b => b["messages"] ?? new JArray(b)).ToArray();
 
         public void Disconnect() => m_browser.PostForm("/pc/protocolcontext/abort", "connectionId", Id);
     }
@@ -101,7 +106,7 @@ namespace OZWebClient.Tests
         {
             var user = SignedIn("webuser", "pass-webuser");
             var get = user.Get("/api/rest/echo?x=1");
-            Assert.True(get.StatusCode == HttpStatusCode.OK, get.Content.ReadAsStringAsync().Result);
+            Assert.Equal(HttpStatusCode.OK, get.StatusCode);
             Assert.Equal(JObject.FromObject(new { method = "GET", path = "echo?x=1", body = "" }), JObject.Parse(get.Content.ReadAsStringAsync().Result));
             var post = user.Send(HttpMethod.Post, "/api/rest/echo/orders", new StringContent("{\"side\":\"buy\"}", Encoding.UTF8, "application/json"));
             Assert.Equal(JObject.FromObject(new { method = "POST", path = "echo/orders", body = "{\"side\":\"buy\"}" }), JObject.Parse(post.Content.ReadAsStringAsync().Result));
