@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 using OZCredentials;
 using OZCredentials.Model;
@@ -35,14 +34,9 @@ namespace OZWebClient.Tests
         }
     }
 
-    public class SiteTests : IClassFixture<InitialisedSite>
+    public class SiteTests : SiteTest<InitialisedSite>
     {
-        readonly InitialisedSite m_site;
-
-        public SiteTests(InitialisedSite in_site)
-        {
-            m_site = in_site;
-        }
+        public SiteTests(InitialisedSite in_site) : base(in_site) { }
 
         Browser SignedIn(string in_username, string in_password = null)
         {
@@ -119,6 +113,8 @@ namespace OZWebClient.Tests
 
             Assert.Equal("-> /Account/LogIn", page(new Browser(m_site), "/Status"));
             Assert.Equal("-> /Account/LogIn", page(new Browser(m_site), "/CreditGroup"));
+            // The layout's stylesheet: the bootstrap bundle, its LESS turned into CSS.
+            Assert.Contains("color: #333;", new Browser(m_site).Text("/Lib/bootstrap/source/less/bootstrap-less"));
         }
 
         [Fact]
@@ -141,53 +137,6 @@ namespace OZWebClient.Tests
             Assert.Equal("success", (string)browser.Json(HttpMethod.Delete, "/api/license/site")["status"]);
             Assert.False(File.Exists(file));
             Assert.Empty(browser.Json(HttpMethod.Get, "/api/license"));
-        }
-
-        [Fact]
-        public void ModelInfoAndRestart()
-        {
-            var browser = new Browser(m_site);
-            var user = browser.Json(HttpMethod.Get, "/api/util/ModelInfo/user")["properties"];
-            Assert.True((bool)user.Single(p => (string)p["name"] == "user_name")["validationInfo"]["required"]);
-            Assert.Equal("email", (string)user.Single(p => (string)p["name"] == "email")["validationInfo"]["pattern"]);
-            Assert.NotNull(browser.Json(HttpMethod.Get, "/api/util/ModelInfo")["group"]);
-            var unknown = browser.Get("/api/util/ModelInfo/nothing");
-            Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
-            Assert.Contains("Unknown model", unknown.Content.ReadAsStringAsync().Result);
-
-            var polling = new Browser(m_site, 20);
-            // The routes are made at start, from SiteHasBeenInitialized: a restart takes the changed setting.
-            Action<bool> restartWith = initialised =>
-            {
-                var settings = m_site.Settings;
-                settings["SiteHasBeenInitialized"] = initialised;
-                File.WriteAllText(Path.Combine(m_site.WorkingDirectory, "WebClientSettings.json"), settings.ToString());
-                // On Mono the unload can abort this very request, so its answer may be lost; the new routes show the restart.
-                try { polling.Send(HttpMethod.Post, "/api/util/RestartWebUI", new StringContent("")); }
-                catch (AggregateException) { }
-            };
-            restartWith(false);
-            Assert.True(Eventually(() => polling.Text("/Status").Contains("<h1>First run")));
-            restartWith(true);
-            Assert.True(Eventually(() => polling.Get("/Status").StatusCode == HttpStatusCode.Found));
-        }
-
-        /// <summary>
-        /// A request that reaches the site while it restarts may go unanswered: each try has 20 s.
-        /// </summary>
-        bool Eventually(Func<bool> in_condition)
-        {
-            var deadline = DateTime.Now.AddMinutes(4);
-            while (DateTime.Now < deadline)
-            {
-                try
-                {
-                    if (in_condition()) return true;
-                }
-                catch (AggregateException) { }
-                Thread.Sleep(500);
-            }
-            return false;
         }
     }
 }
