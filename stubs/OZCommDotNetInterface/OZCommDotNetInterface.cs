@@ -7,25 +7,8 @@ using OZCommDotNetInterface;
 namespace VALNOLIN.Comm
 {
     /// <summary>
-    /// A failed OZComm call: the caller's message, the status code and, for code 3, the router's exception text.
-    /// </summary>
-    public class CommException : Exception
-    {
-        public uint ErrorCode { get; private set; }
-
-        public CommException(string in_message, uint in_errorCode) : base(in_message + " (OZComm error " + in_errorCode + ")")
-        {
-            ErrorCode = in_errorCode;
-        }
-
-        public CommException(string in_message, uint in_errorCode, string in_exceptionMessage) : base(in_message + " (OZComm error " + in_errorCode + ": " + in_exceptionMessage + ")")
-        {
-            ErrorCode = in_errorCode;
-        }
-    }
-
-    /// <summary>
-    /// The router's C API. Status 0 is success; 3 means the call failed with the text OZComm_GetLastExceptionMessage returns.
+    /// The router's C API. Status 0 is success; 3 means the call failed with the text OZComm_GetLastExceptionMessage returns
+    /// (VALNOLIN.Comm checks the status and throws its CommException).
     /// </summary>
     public static unsafe class OZCommDotNetInterface
     {
@@ -58,13 +41,6 @@ namespace VALNOLIN.Comm
         }
 
         public static sbyte* OZComm_GetLastExceptionMessage() => (sbyte*)t_lastExceptionMessage;
-
-        public static void processStatus(string in_errorMessage, uint in_status)
-        {
-            if (in_status == StatusOk) return;
-            if (in_status != StatusException) throw new CommException(in_errorMessage, in_status);
-            throw new CommException(in_errorMessage, in_status, new string(OZComm_GetLastExceptionMessage()));
-        }
 
         public static Guid OZCommIdToGuid(void* in_commId)
         {

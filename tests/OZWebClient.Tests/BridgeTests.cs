@@ -84,15 +84,11 @@ namespace OZWebClient.Tests
         public void Disconnect() => m_browser.PostForm("/pc/protocolcontext/abort", "connectionId", Id);
     }
 
-    public class BridgeTests : IClassFixture<BridgeSite>
+    public class BridgeTests : SiteTest<BridgeSite>
     {
-        const int Synchronized = 1, Data = 2, ConnectionAvailable = 3;
-        readonly BridgeSite m_site;
+        const int Error = 0, Synchronized = 1, Data = 2, ConnectionAvailable = 3;
 
-        public BridgeTests(BridgeSite in_site)
-        {
-            m_site = in_site;
-        }
+        public BridgeTests(BridgeSite in_site) : base(in_site) { }
 
         Browser SignedIn(string in_username, string in_password)
         {
@@ -146,6 +142,13 @@ namespace OZWebClient.Tests
             client.Disconnect();
             Assert.Null(connection(client.Id));
 
+            // The router refuses a socket it never offered (status 3): the connection is dropped with an error.
+            var stray = new ProtocolClient(SignedIn("webuser", "pass-webuser"));
+            stray.Send(0, "Initialize", new { bindings = new object[0] });
+            stray.Send(1, "EnableSocket", new { socket_id = Guid.NewGuid().ToString() });
+            Assert.Contains("Internal server error", (string)stray.Receive(Error)["error_message"]);
+            Assert.Null(connection(stray.Id));
+
             // Message 1 never comes: the connection is dropped after the gap time-out.
             var gap = new ProtocolClient(SignedIn("webuser", "pass-webuser"));
             gap.Send(0, "Initialize", new { bindings = new object[0] });
@@ -157,14 +160,9 @@ namespace OZWebClient.Tests
         }
     }
 
-    public class BridgelessTests : IClassFixture<BridgelessSite>
+    public class BridgelessTests : SiteTest<BridgelessSite>
     {
-        readonly BridgelessSite m_site;
-
-        public BridgelessTests(BridgelessSite in_site)
-        {
-            m_site = in_site;
-        }
+        public BridgelessTests(BridgelessSite in_site) : base(in_site) { }
 
         [Fact]
         public void RestRequestTimesOutWithoutABridge()

@@ -55,6 +55,43 @@ namespace VALNOLIN.Comm
         }
     }
 
+    /// <summary>
+    /// A failed OZComm call: the caller's message, the status code and, for code 3, the router's exception text.
+    /// </summary>
+    public class CommException : Exception
+    {
+        public uint ErrorCode { get; private set; }
+
+        public CommException(string in_message, uint in_errorCode) : base(in_message + " (OZComm error " + in_errorCode + ")")
+        {
+            ErrorCode = in_errorCode;
+        }
+
+        public CommException(string in_message, uint in_errorCode, string in_exceptionMessage) : base(in_message + " (OZComm error " + in_errorCode + ": " + in_exceptionMessage + ")")
+        {
+            ErrorCode = in_errorCode;
+        }
+    }
+
+    /// <summary>
+    /// The wrapper's check of a C API status, called as OZCommDotNetInterface.processStatus.
+    /// </summary>
+    static class OZCommStatus
+    {
+        extension(OZCommDotNetInterface)
+        {
+            /// <summary>
+            /// 0 is success; 3 is the only code that carries the router's last exception text.
+            /// </summary>
+            public static unsafe void processStatus(string in_errorMessage, uint in_status)
+            {
+                if (in_status == 0) return;
+                if (in_status != 3) throw new CommException(in_errorMessage, in_status);
+                throw new CommException(in_errorMessage, in_status, new string(OZCommDotNetInterface.OZComm_GetLastExceptionMessage()));
+            }
+        }
+    }
+
     [StructLayout(LayoutKind.Sequential)]
     public unsafe struct OZComm_CommId
     {
