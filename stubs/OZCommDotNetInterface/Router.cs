@@ -56,7 +56,6 @@ namespace OZCommDotNetInterface
             lock (in_context.Routers) in_context.Routers.Add(this);
             lock (Network)
             {
-                if (Network.Any(r => r.RouterId == in_routerId)) throw new ArgumentException("Router '" + in_routerId + "' exists already.");
                 foreach (var other in Network)
                 {
                     other.Notify(0, RouterId, null);
