@@ -7,25 +7,8 @@ using OZCommDotNetInterface;
 namespace VALNOLIN.Comm
 {
     /// <summary>
-    /// A failed OZComm call: the caller's message, the status code and, for code 3, the router's exception text.
-    /// </summary>
-    public class CommException : Exception
-    {
-        public uint ErrorCode { get; private set; }
-
-        public CommException(string in_message, uint in_errorCode) : base(in_message + " (OZComm error " + in_errorCode + ")")
-        {
-            ErrorCode = in_errorCode;
-        }
-
-        public CommException(string in_message, uint in_errorCode, string in_exceptionMessage) : base(in_message + " (OZComm error " + in_errorCode + ": " + in_exceptionMessage + ")")
-        {
-            ErrorCode = in_errorCode;
-        }
-    }
-
-    /// <summary>
-    /// The router's C API. Status 0 is success; 3 means the call failed with the text OZComm_GetLastExceptionMessage returns.
+    /// The router's C API. Status 0 is success; 3 means the call failed with the text OZComm_GetLastExceptionMessage returns
+    /// (VALNOLIN.Comm checks the status and throws its CommException).
     /// </summary>
     public static unsafe class OZCommDotNetInterface
     {
@@ -43,7 +26,7 @@ namespace VALNOLIN.Comm
             catch (Exception e)
             {
                 Marshal.FreeHGlobal(t_lastExceptionMessage);
-                t_lastExceptionMessage = Marshal.StringToHGlobalAnsi(e.Message);
+                t_lastExceptionMessage = Marshal.StringToHGlobalAnsi(e.GetBaseException().Message);
                 return StatusException;
             }
         }
@@ -58,13 +41,6 @@ namespace VALNOLIN.Comm
         }
 
         public static sbyte* OZComm_GetLastExceptionMessage() => (sbyte*)t_lastExceptionMessage;
-
-        public static void processStatus(string in_errorMessage, uint in_status)
-        {
-            if (in_status == StatusOk) return;
-            if (in_status != StatusException) throw new CommException(in_errorMessage, in_status);
-            throw new CommException(in_errorMessage, in_status, new string(OZComm_GetLastExceptionMessage()));
-        }
 
         public static Guid OZCommIdToGuid(void* in_commId)
         {
@@ -98,7 +74,11 @@ namespace VALNOLIN.Comm
 
         public static void OZComm_ShutdownRouter(void* in_router) => Get<Router>(in_router).Shutdown = true;
 
-        public static void OZComm_DestroyRouter(void* in_router) => Free(in_router);
+        public static void OZComm_DestroyRouter(void* in_router)
+        {
+            Get<Router>(in_router).Destroy();
+            Free(in_router);
+        }
 
         public static uint OZComm_CreateEndpointImpl(sbyte* in_name, void* in_router, void** out_endpoint)
         {
@@ -108,7 +88,7 @@ namespace VALNOLIN.Comm
 
         public static void OZComm_DestroyEndpointImpl(void* in_endpoint)
         {
-            Get<Endpoint>(in_endpoint).Event.Dispose();
+            Get<Endpoint>(in_endpoint).Destroy();
             Free(in_endpoint);
         }
 
@@ -121,7 +101,14 @@ namespace VALNOLIN.Comm
         public static uint OZComm_Bind(void* in_endpoint, void* in_bindingId, sbyte* in_addressDomain, sbyte* in_addressName, ulong in_filterMin, ulong in_filterMax, void* in_metadata, uint in_metadataCount)
         {
             var endpoint = Get<Endpoint>(in_endpoint);
-            var binding = new Binding { Id = OZCommIdToGuid(in_bindingId), Domain = new string(in_addressDomain), Name = new string(in_addressName), FilterMin = in_filterMin, FilterMax = in_filterMax };
+            var binding = new Binding { Id = OZCommIdToGuid(in_bindingId), Domain = new string(in_addressDomain), Name = new string(in_addressName), FilterMin = in_filterMin, FilterMax = in_filterMax,
+                                        Metadata = new System.Collections.Generic.Dictionary<string, byte[]>() };
+            for (var entry = (MetadataEntry*)in_metadata; entry < (MetadataEntry*)in_metadata + in_metadataCount; ++entry)
+            {
+                var data = new byte[entry->Length];
+                Marshal.Copy(entry->Data, data, 0, data.Length);
+                binding.Metadata[new string((sbyte*)entry->Key)] = data;
+            }
             return Run(() => endpoint.Bind(binding));
         }
 
