@@ -1,0 +1,6 @@
+namespace PELDALIX.App_Code
+{
+    public class EE_FixProtocal
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PELDALIX.EE_Data
+{
+    static class EE_TmpFile
+    {
+    }
+}

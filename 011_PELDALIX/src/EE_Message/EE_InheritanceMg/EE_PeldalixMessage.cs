@@ -1,0 +1,8 @@
+using QuickFix;
+
+namespace PELDALIX.EE_Message.EE_InheritanceMg
+{
+    public class EE_PeldalixMessage : Message
+    {
+    }
+}
