@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace PELDALIX.formC1.basic
+{
+    public partial class EE_NetStatus : Form
+    {
+        public EE_NetStatus()
+        {
+            InitializeComponent();
+        }
+    }
+}
