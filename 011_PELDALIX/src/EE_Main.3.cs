@@ -408,7 +408,7 @@ namespace PELDALIX
                     //公告
                     DataTable DT_030 = new EE_DT().DT030();
                     //設定 Marquee顯示公告字串
-                    string Marquee = EE_bulletin.EE_SetDatatableAndGetMarqueeStrign(DT_030);
+                    string Marquee = FormC1.Bulletin.EE_bulletin.EE_SetDatatableAndGetMarqueeStrign(DT_030);
                     if (!string.IsNullOrEmpty(Marquee))
                     {
                         EE_MarqueeRun(Marquee);
@@ -723,7 +723,7 @@ namespace PELDALIX
                     //公告
                     DataTable DT_030 = new EE_DT().DT030();
                     //設定 Marquee顯示公告字串
-                    string Marquee = EE_bulletin.EE_SetDatatableAndGetMarqueeStrign(DT_030);
+                    string Marquee = FormC1.Bulletin.EE_bulletin.EE_SetDatatableAndGetMarqueeStrign(DT_030);
                     if (!string.IsNullOrEmpty(Marquee))
                     {
                         EE_MarqueeRun(Marquee);

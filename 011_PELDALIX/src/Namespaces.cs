@@ -24,4 +24,3 @@ namespace PELDALIX.Properties { }
 namespace Microsoft.Reporting.WinForms { }
 namespace QuickFix.FIX42 { }
 namespace QuickFix.FIX44 { }
-namespace QuickFix.Transport { }

@@ -215,13 +215,13 @@ namespace PELDALIX.App_Code
         /// <returns></returns>
         public static Image EE_SetImage(string ImageName )
         {
-            return Image.FromFile(EE_GetPath("image", ImageName));
+            return Image.FromFile(EE_GetPath("image", ImageName).Replace('\\', Path.DirectorySeparatorChar));
 
         }
 
         public static Image EE_SetImage(string ImageName, string Tag)
         {
-            string temp = EE_GetPath("image", ImageName);
+            string temp = EE_GetPath("image", ImageName).Replace('\\', Path.DirectorySeparatorChar);
             Image img = Image.FromFile(temp);
             img.Tag = Tag;
             return img;

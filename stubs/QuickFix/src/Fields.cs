@@ -30,6 +30,22 @@ namespace QuickFix.Fields
         public const int SendingTime = 52;
         public const int Symbol = 55;
         public const int TargetCompID = 56;
+        public const int Account = 1;
+        public const int ClOrdID = 11;
+        public const int OrderID = 37;
+        public const int OrderQty = 38;
+        public const int Price = 44;
+        public const int PossResend = 97;
+        public const int Side = 54;
+        public const int Text = 58;
+        public const int ExecBroker = 76;
+        public const int RawDataLength = 95;
+        public const int RawData = 96;
+        public const int ClientID = 109;
+        public const int QuoteID = 117;
+        public const int ContraBroker = 375;
+        public const int ContraTrader = 337;
+        public const int TradeReportID = 571;
     }
 
     public abstract class FieldBase<T> : IField

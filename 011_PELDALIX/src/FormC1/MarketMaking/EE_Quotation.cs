@@ -76,7 +76,7 @@ namespace PELDALIX.FormC1.MarketMaking
                         }
                         else
                         {
-                            EE_SetU02Row("1", DT_U02, row);
+                            EE_Set_U02Row("1", DT_U02, row);
                         }
                     }
                     if (sellVolume > 0)
@@ -87,7 +87,7 @@ namespace PELDALIX.FormC1.MarketMaking
                         }
                         else
                         {
-                            EE_SetU02Row("2", DT_U02, row);
+                            EE_Set_U02Row("2", DT_U02, row);
                         }
                     }
                 }
@@ -120,14 +120,14 @@ namespace PELDALIX.FormC1.MarketMaking
                             // zero, so this test always holds here.
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_SetU02Row("1", DT_U02, row);
+                                EE_Set_U02Row("1", DT_U02, row);
                             }
                         }
                         if (sellVolume > 0)
                         {
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_SetU02Row("2", DT_U02, row);
+                                EE_Set_U02Row("2", DT_U02, row);
                             }
                         }
                     }
@@ -157,14 +157,14 @@ namespace PELDALIX.FormC1.MarketMaking
                         {
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_SetU02Row("1", DT_U02, row);
+                                EE_Set_U02Row("1", DT_U02, row);
                             }
                         }
                         if (sellVolume > 0)
                         {
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_SetU02Row("2", DT_U02, row);
+                                EE_Set_U02Row("2", DT_U02, row);
                             }
                         }
                     }
@@ -189,11 +189,11 @@ namespace PELDALIX.FormC1.MarketMaking
                         int rowState = Convert.ToInt32(rowStateText);
                         if (buyVolume > 0 && rowState > 0)
                         {
-                            EE_SetU02Row("1", DT_U02, row);
+                            EE_Set_U02Row("1", DT_U02, row);
                         }
                         if (sellVolume > 0 && rowState > 0)
                         {
-                            EE_SetU02Row("2", DT_U02, row);
+                            EE_Set_U02Row("2", DT_U02, row);
                         }
                     }
                 }
