@@ -86,6 +86,18 @@ namespace PELDALIX.FormC1.MarketMaking
         }
 
         /// <summary>
+        /// 沒有狀態圖(DBNull)的列不顯示圖(Mono 不會把 DBNull 轉成空白圖)
+        /// </summary>
+        private void EE_StateImageFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value == DBNull.Value && dataGridView1.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+            {
+                e.Value = null;
+                e.FormattingApplied = true;
+            }
+        }
+
+        /// <summary>
         /// 顯示訊息(不移動欄位)
         /// </summary>
         private void EE_Info4Alert(string Info)

@@ -80,6 +80,7 @@ namespace PELDALIX.FormC1.MarketMaking
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.Stock_ID, this.Buy_Price, this.Buy_Price_1, this.Buy_Volume, this.Buy_Volume_1, this.Buy_Volume_All, this.Buy_clOrdID, this.Sell_Price, this.Sell_Price_1, this.Sell_Volume, this.Sell_Volume_1, this.Sell_Volume_All, this.QuoteTag, this.QuoteTag_1, this.Sell_clOrdID, this.BuySell_State, this.BuySell_State_1, this.Error_msg });
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView1_CellFormatting);
+            this.dataGridView1.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.EE_StateImageFormatting);
             this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             this.dataGridView1.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dataGridView1_EditingControlShowing);
             this.dataGridView1.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridView1_CellBeginEdit);

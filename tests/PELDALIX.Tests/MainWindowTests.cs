@@ -1,0 +1,89 @@
+using System.Linq;
+using System.Windows.Forms;
+using PELDALIX.FormC1.MarketMaking;
+using PELDALIX.FormC1.Trust;
+using PELDALIX.FormC1.WindowsF;
+using PELDALIX.App_Code;
+using Xunit;
+
+namespace PELDALIX.Tests
+{
+    public class MainWindowTests : UiTest
+    {
+        [Fact]
+        public void Start_OpensTheMainWindowWithTheLoginScreen_AndOnlyTheFileAndVersionMenus()
+        {
+            if (Outside()) return;
+            Assert.True(Main.IsMdiContainer);
+            Assert.Contains(Main.MdiChildren, f => f.Name == "EE_Login");
+            Assert.True(Item("FileS").Available);
+            Assert.True(Item("Versions").Available);
+            Assert.False(Item("TrustS").Available);
+            Assert.False(Item("MarketMakingS").Available);
+        }
+
+        [Fact]
+        public void Login_ShowsTheEntriesOfThePermissionBits_WithTheirHotKeys()
+        {
+            if (Outside()) return;
+            Login(1 + 8, "1");
+
+            Assert.True(Item("TrustS").Available);
+            Assert.True(Item("EE_Order").Available);
+            Assert.Equal(Keys.Control | Keys.Z, Item("EE_Order").ShortcutKeys);
+            Assert.Equal(Keys.Control | Keys.M, Item("EE_Market").ShortcutKeys);
+            Assert.False(Item("MarketMakingS").Available);
+            Assert.False(Item("EE_Quotation").Available);
+            Assert.Equal(Keys.None, Item("EE_Quotation").ShortcutKeys);
+        }
+
+        [Fact]
+        public void Login_WithoutTheTradeBit_HidesTheOrderEntry()
+        {
+            if (Outside()) return;
+            Login(1, "1");
+
+            Assert.True(Item("EE_OrderH").Available);
+            Assert.False(Item("EE_Order").Available);
+        }
+
+        [Fact]
+        public void Login_AsMarketMaker_ShowsTheQuoteMenus_AndOpensTheQuotationGrid()
+        {
+            if (Outside()) return;
+            Login(2, "2");
+
+            Assert.True(Item("MarketMakingS").Available);
+            Assert.True(Item("EE_Quotation").Available);
+            Assert.True(Get<Button>(Main, "Btn_Quotation").Enabled);
+            Open<EE_Quotation>();
+        }
+
+        [Fact]
+        public void Marquee_ScrollsTheBulletinTextInTheStatusBar()
+        {
+            if (Outside()) return;
+            Main.EE_MarqueeRun("最新公告：測試");
+            var label = Get<Label>(Main, "lb_Msg");
+            Pump(() => label.Text.Contains("測試"));
+            Pump(() => label.Text.StartsWith("新公告"));
+        }
+
+        [Fact]
+        public void MenuEntries_OpenTheirScreens()
+        {
+            if (Outside()) return;
+            Login(1 + 2 + 8, "2");
+            Item("EE_ReleasePermit").PerformClick();
+            Assert.Same(Main, Open<EE_ReleasePermit>().MdiParent);
+            Item("EE_OrderH").PerformClick();
+            Assert.Same(Main, Open<EE_OrderH>().MdiParent);
+            Item("EE_Quotation").PerformClick();
+            Assert.Single(Application.OpenForms.OfType<EE_Quotation>());
+
+            EE_CommonFunction.EE_MessageBoxShow("測試訊息", false, "E");
+            Assert.Contains("測試訊息", Messages);
+            Assert.Empty(Errors);
+        }
+    }
+}
