@@ -37,7 +37,7 @@ namespace PELDALIX.EE_Data
         public static int MINQ;
         public static double OPriceRange;
         public static bool Internet;
-        public static bool IsSaveForm;
+        public static bool IsSaveForm = true;
         public static bool msg;
         public static bool usermain;
         public static string Language_System = "zh-TW";
