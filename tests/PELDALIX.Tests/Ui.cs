@@ -50,6 +50,12 @@ namespace PELDALIX.Tests
                     Messages.Add(Get<Label>(box, "lb_Msg").Text);
                     Get<Button>(box, AnswerYes ? "btn_YesNo" : "btn_Ok").PerformClick();
                 }
+                foreach (var alert in Application.OpenForms.OfType<PELDALIX.FormC1.MarketMaking.EE_Quotation_Massage>().Where(f => f.Visible).ToArray())
+                {
+                    Messages.Add("alert");
+                    alert.MyProperty = AnswerYes;
+                    alert.Close();
+                }
             };
             answer.Start();
             Main = new EE_Main();
@@ -140,6 +146,7 @@ namespace PELDALIX.Tests
             user["QuotePricePercent"] = "0.1";
             EE_TmpFile.UsersInfo.Rows.Add(user);
             EE_TmpFile.F008 = EE_CommonFunction.EE_Get008("9A00", "T0011");
+            Main.limituser = ",01,"; // as the login reply leaves it for the equity bit (2)
             Main.EE_SettingItem("Login");
         }
     }
