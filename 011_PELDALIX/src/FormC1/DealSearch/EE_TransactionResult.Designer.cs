@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.DealSearch
             // 
             // EE_TransactionResult
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_TransactionResult";
             this.Text = "成交回報";
+            this.Load += new System.EventHandler(this.EE_TransactionResult_Load);
             this.ResumeLayout(false);
         }
 

@@ -23,16 +23,26 @@ namespace PELDALIX.FormC1.FileF
 
         private void InitializeComponent()
         {
+            this.listBox1 = new System.Windows.Forms.ListBox();
             this.SuspendLayout();
+            // 
+            // listBox1
+            // 
+            this.listBox1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listBox1.HorizontalScrollbar = true;
+            this.listBox1.Name = "listBox1";
             // 
             // EE_SystemInfo
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(600, 200);
+            this.Controls.Add(this.listBox1);
             this.Name = "EE_SystemInfo";
             this.Text = "系統訊息";
             this.ResumeLayout(false);
         }
 
         #endregion
+
+        private System.Windows.Forms.ListBox listBox1;
     }
 }

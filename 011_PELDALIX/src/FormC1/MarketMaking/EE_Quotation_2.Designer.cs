@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.MarketMaking
             // 
             // EE_Quotation_2
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_Quotation_2";
             this.Text = "報價檢查";
+            this.Load += new System.EventHandler(this.EE_Quotation_2_Load);
             this.ResumeLayout(false);
         }
 

@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.Quotations
             // 
             // EE_Market
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_Market";
             this.Text = "市場交易概況";
+            this.Load += new System.EventHandler(this.EE_Market_Load);
             this.ResumeLayout(false);
         }
 

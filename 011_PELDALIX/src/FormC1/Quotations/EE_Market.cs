@@ -1,17 +1,37 @@
 using System;
-using System.Windows.Forms;
+using PELDALIX.App_Code;
+using PELDALIX.EE_Data;
 
 namespace PELDALIX.FormC1.Quotations
 {
-    public partial class EE_Market : Form
+    /// <summary>
+    /// EE_Market
+    /// 功能說明:市場交易概況, 列出 EE_TmpFile.DT_Market (EE_Main 依 UC33/UC34/UC35 更新)
+    /// </summary>
+    public partial class EE_Market : EE_GridForm
     {
         public EE_Market()
         {
             InitializeComponent();
         }
 
+        private void EE_Market_Load(object sender, EventArgs e)
+        {
+            // 尚無行情時由已下載的 036 檔載入
+            if (EE_TmpFile.DT_Market.Rows.Count == 0 && EE_CommonFunction.EE_FileExists("DownLoad", "036"))
+            {
+                EE_CommonFunction.EE_GetDT036(EE_TmpFile.DT_Market);
+            }
+            EE_SetGrid(EE_TmpFile.DT_Market, "Stock_ID=代號", "Stock_Name=名稱", "Dollar=幣別", "Y_Ave_Price=昨均價", "MB_Price=最佳買價", "MB_Volume=買量",
+                "MS_Price=最佳賣價", "MS_Volume=賣量", "High_Price=最高", "Low_Price=最低", "Ave_Price=均價", "Trade_Price=成交價", "Trade_Volume=成交量", "Trade_Time=成交時間");
+        }
+
+        /// <summary>
+        /// 狀態列顯示行情異動通知
+        /// </summary>
         public void EE_lb_Info4(string Msg)
         {
+            lb_Info1.Text = Msg;
         }
     }
 }

@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.Quotations
             // 
             // EE_QuoteAlarm
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_QuoteAlarm";
             this.Text = "訊息警示區";
+            this.Load += new System.EventHandler(this.EE_QuoteAlarm_Load);
             this.ResumeLayout(false);
         }
 

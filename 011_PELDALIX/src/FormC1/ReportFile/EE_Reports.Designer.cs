@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.ReportFile
             // 
             // EE_Reports
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_Reports";
             this.Text = "營業日備查報告書";
+            this.Load += new System.EventHandler(this.EE_Reports_Load);
             this.ResumeLayout(false);
         }
 

@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.SyatemMaintain
             // 
             // EE_BrokerContact
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_BrokerContact";
             this.Text = "自營商聯絡人";
+            this.Load += new System.EventHandler(this.EE_BrokerContact_Load);
             this.ResumeLayout(false);
         }
 

@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.SyatemMaintain
             // 
             // EE_StockContact
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_StockContact";
             this.Text = "證券商聯絡人";
+            this.Load += new System.EventHandler(this.EE_StockContact_Load);
             this.ResumeLayout(false);
         }
 

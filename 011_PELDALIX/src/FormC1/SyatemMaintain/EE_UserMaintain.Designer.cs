@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.SyatemMaintain
             // 
             // EE_UserMaintain
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_UserMaintain";
             this.Text = "使用者維護";
+            this.Load += new System.EventHandler(this.EE_UserMaintain_Load);
             this.ResumeLayout(false);
         }
 

@@ -27,9 +27,10 @@ namespace PELDALIX.FormC1.Trust
             // 
             // EE_OrderH_Report
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_OrderH_Report";
             this.Text = "委託查詢報表";
+            this.Load += new System.EventHandler(this.EE_OrderH_Report_Load);
             this.ResumeLayout(false);
         }
 

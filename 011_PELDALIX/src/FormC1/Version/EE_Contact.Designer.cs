@@ -23,16 +23,29 @@ namespace PELDALIX.FormC1.Version
 
         private void InitializeComponent()
         {
+            this.lb_Version = new System.Windows.Forms.Label();
             this.SuspendLayout();
+            // 
+            // lb_Version
+            // 
+            this.lb_Version.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lb_Version.Name = "lb_Version";
+            this.lb_Version.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // EE_Contact
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(320, 90);
+            this.Controls.Add(this.lb_Version);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
             this.Name = "EE_Contact";
             this.Text = "版本";
+            this.Load += new System.EventHandler(this.EE_Contact_Load);
             this.ResumeLayout(false);
         }
 
         #endregion
+
+        private System.Windows.Forms.Label lb_Version;
     }
 }

@@ -27,9 +27,10 @@ namespace PELDALIX.formC1.trustee
             // 
             // EE_TradeDeclare
             // 
-            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.ClientSize = new System.Drawing.Size(800, 400);
             this.Name = "EE_TradeDeclare";
             this.Text = "委託回報";
+            this.Load += new System.EventHandler(this.EE_TradeDeclare_Load);
             this.ResumeLayout(false);
         }
 
