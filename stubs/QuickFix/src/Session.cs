@@ -22,7 +22,7 @@ namespace QuickFix
         public override int GetHashCode() { return ToString().GetHashCode(); }
     }
 
-    public class Session
+    public partial class Session
     {
         private static readonly Dictionary<SessionID, Session> g_sessions = new Dictionary<SessionID, Session>();
 
