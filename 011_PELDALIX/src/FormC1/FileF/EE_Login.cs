@@ -41,6 +41,14 @@ namespace PELDALIX.FormC1.FileF
         }
 
         /// <summary>
+        /// 換版後以同一組帳號密碼重新登入
+        /// </summary>
+        public void EE_AutoLogin()
+        {
+            Btn_Login_Click(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// 開啟/關閉登入按鈕
         /// </summary>
         public void EE_ButtonCtrl(bool Enabled)
