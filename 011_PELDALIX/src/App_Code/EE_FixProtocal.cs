@@ -43,7 +43,7 @@ namespace PELDALIX.App_Code
             SessionSettings settings = new SessionSettings(new StringReader(cfg));
             MsgSession = settings.GetSessions().First();
             string fileSender = settings.Get(MsgSession).GetString("FileSenderCompID");
-            settings = new SessionSettings(new StringReader(cfg + Environment.NewLine + "[SESSION]" + Environment.NewLine + "SenderCompID=" + fileSender + Environment.NewLine));
+            settings = new SessionSettings(new StringReader(cfg + Environment.NewLine + "[SESSION]" + Environment.NewLine + "BeginString=" + MsgSession.BeginString + Environment.NewLine + "SenderCompID=" + fileSender + Environment.NewLine));
             FileSession = new SessionID(MsgSession.BeginString, fileSender, MsgSession.TargetCompID);
             initiator = new SocketInitiator(this, new FileStoreFactory(settings), settings, new FileLogFactory(settings));
             EE_TmpFile.EE_MainFormName.initiator = initiator;
