@@ -13,7 +13,7 @@ using QuickFix.Store;
 /// <summary>
 /// Usage: dotnet PeldalixMarketServer.dll &lt;client's EE_config.cfg&gt;. Listens on 127.0.0.1:SocketConnectPort for the
 /// message session (SenderCompID) and the file session (FileSenderCompID). Commands on standard input:
-/// "version &lt;file code&gt;" announces a newer program (logons from another version are sent to it),
+/// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update),
 /// "push &lt;MsgType&gt; tag=value ..." sends a market notice (UC04, UC07, UC33/34/35, UC67, UC72, ...) to every logged-on
 /// message session, "quit" stops.
 /// </summary>
@@ -26,14 +26,17 @@ internal class MarketServer : IApplication
 
     private readonly Dictionary<string, User> Users = new() { ["A1001"] = new("pass1234", "TRADER ONE", "2047", "2") };
     private readonly List<Stock> Stocks = new() { new("6001  ", "ALPHA", "00010.0000"), new("6002  ", "BETA", "00020.0000") };
-    private const string Broker = "9A01";
+    /// <summary>The client's broker: the first four characters of its SenderCompID.</summary>
+    private readonly string Broker;
     /// <summary>stock + side (B/S) → price(10) and volume(8) of the last quote.</summary>
     private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new();
     /// <summary>stock → buy and sell price of the release permit (P91).</summary>
     private readonly SortedDictionary<string, (string Buy, string Sell, string Tag, string Memo)> Releases = new();
     private readonly HashSet<SessionID> LoggedOn = new();
     private readonly object Sync = new();
-    private string NewVersionCode;
+    private string NewVersion, NewVersionCode;
+
+    private MarketServer(string broker) { Broker = broker; }
 
     private static void Main(string[] args)
     {
@@ -44,7 +47,7 @@ internal class MarketServer : IApplication
             "StartTime=00:00:00\nEndTime=00:00:00\nUseDataDictionary=N\nResetOnLogon=Y\n" +
             $"BeginString={cfg["BeginString"]}\nSenderCompID={cfg["TargetCompID"]}\n" +
             $"[SESSION]\nTargetCompID={cfg["SenderCompID"]}\n[SESSION]\nTargetCompID={cfg["FileSenderCompID"]}\n";
-        var server = new MarketServer();
+        var server = new MarketServer(cfg["SenderCompID"].Substring(0, 4));
         var acceptor = new ThreadedSocketAcceptor(server, new MemoryStoreFactory(), new SessionSettings(new StringReader(settings)), (QuickFix.Logger.ILogFactory)null, new DefaultMessageFactory());
         acceptor.Start();
         Console.WriteLine("listening on 127.0.0.1:" + cfg["SocketConnectPort"]);
@@ -61,8 +64,8 @@ internal class MarketServer : IApplication
 
     private void Command(string[] words)
     {
-        if (words.Length == 2 && words[0] == "version")
-            NewVersionCode = words[1];
+        if (words.Length == 3 && words[0] == "version")
+            (NewVersion, NewVersionCode) = (words[1], words[2]);
         else if (words.Length >= 2 && words[0] == "push")
             Push(words[1], words.Skip(2).Select(w => (int.Parse(w.Substring(0, w.IndexOf('='))), w.Substring(w.IndexOf('=') + 1))).ToArray());
         else
@@ -122,7 +125,11 @@ internal class MarketServer : IApplication
             Session.SendToTarget(reply, sessionID);
     }
 
-    /// <summary>UL02: 1000 logged on (with the server time and the user's numbers), 0003 wrong password, 1003 unknown user, 0000 with the update's file code for another version.</summary>
+    /// <summary>
+    /// UL02 0000 (the gateway's partial login, with the user type) and then 1000 (logged on to the trading host, with the
+    /// server time and the user's numbers); 0003 wrong password, 1003 unknown user; for another program version only
+    /// 0000 with the update's file code.
+    /// </summary>
     private Message Logon(string id, string password, string version, SessionID sessionID)
     {
         if (!Users.TryGetValue(id, out User user))
@@ -130,9 +137,10 @@ internal class MarketServer : IApplication
         if (user.Password != password)
             return Reply("UL02", "0003");
         LoggedOn.Add(sessionID);
-        if (NewVersionCode != null && version != NewVersionCode)
+        if (NewVersion != null && version != NewVersion)
             return Reply("UL02", "0000", (FileCode, NewVersionCode), (80031, user.UserType));
-        return Reply("UL02", "1000", (80011, "BROKER " + Broker), (81024, user.BrokerType), (553, user.Name), (80031, user.UserType),
+        Session.SendToTarget(Reply("UL02", "0000", (80031, user.UserType)), sessionID);
+        return Reply("UL02", "1000", (80011, "BROKER " + Broker), (81024, user.BrokerType), (553, user.Name),
             (117, "A000001"), (37, "0000001"), (571, "0000001"), (81014, "00000001"), (81015, "00000001"), (81016, "00000001"));
     }
 

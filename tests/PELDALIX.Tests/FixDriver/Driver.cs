@@ -1,0 +1,103 @@
+// Test helper, copied next to OTC.exe (so Application.StartupPath is the same): runs OTC's own Main in this process and
+// takes commands on standard input, run on the UI thread by reflection ("set Form.control text", "click Form.control",
+// "get Form.member.member", "static Type.member", "call Form.method arg..."; a form is named by its Name or type name).
+// It prints each EE_MessageBox's text as "MSG <text>" and answers it with OK, and each form that opens as "FORM <Name>".
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+static class Driver
+{
+    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+    static Assembly otc;
+
+    [STAThread]
+    static void Main(string[] args)
+    {
+        Console.SetOut(new StreamWriter(Console.OpenStandardOutput(), new UTF8Encoding(false)) { AutoFlush = true });
+        otc = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(Driver).Assembly.Location), "OTC.exe"));
+        var seen = new HashSet<Form>();
+        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (seen.Add(form))
+                    Console.WriteLine("FORM " + form.Name);
+                if (form.GetType().Name == "EE_MessageBox" && form.Visible)
+                {
+                    Console.WriteLine("MSG " + Member(form, "lb_Msg").GetType().GetProperty("Text").GetValue(Member(form, "lb_Msg")));
+                    ((Button)Member(form, "btn_Ok")).PerformClick();
+                }
+            }
+        };
+        timer.Start();
+        new Thread(Commands) { IsBackground = true }.Start();
+        otc.EntryPoint.Invoke(null, new object[0]);
+    }
+
+    static void Commands()
+    {
+        for (string line = Console.ReadLine(); line != null; line = Console.ReadLine())
+        {
+            while (Application.OpenForms.Count == 0)
+                Thread.Sleep(50);
+            string[] words = line.Split(new[] { ' ' }, 3);
+            Form main = Application.OpenForms[0];
+            main.Invoke(new Action(() =>
+            {
+                try { Console.WriteLine("VAL " + Run(words)); }
+                catch (Exception e) { Console.WriteLine("ERR " + line + ": " + (e.InnerException ?? e).Message); }
+            }));
+        }
+    }
+
+    static object Run(string[] words)
+    {
+        string[] path = words[1].Split('.');
+        if (words[0] == "static")
+        {
+            object value = otc.GetTypes().First(t => t.Name == path[0]);
+            return path.Skip(1).Aggregate(value, Member);
+        }
+        object target = Application.OpenForms.Cast<Form>().First(f => f.Name == path[0] || f.GetType().Name == path[0]);
+        for (int i = 1; i < path.Length - 1; ++i)
+            target = Member(target, path[i]);
+        string name = path.Last();
+        switch (words[0])
+        {
+            case "set":
+                Member(target, name).GetType().GetProperty("Text").SetValue(Member(target, name), words.Length > 2 ? words[2] : "");
+                return null;
+            case "click":
+                return Member(target, name).GetType().GetMethod("PerformClick").Invoke(Member(target, name), null);
+            case "call":
+                object[] args = words.Length > 2 ? words[2].Split(' ') : new object[0];
+                return target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+            default:
+                return Member(target, name);
+        }
+    }
+
+    /// <summary>A field or property of an object, or of a type (static).</summary>
+    static object Member(object target, string name)
+    {
+        Type type = target as Type ?? target.GetType();
+        object instance = target is Type ? null : target;
+        for (; type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, Any);
+            if (field != null)
+                return field.GetValue(instance);
+            PropertyInfo property = type.GetProperty(name, Any);
+            if (property != null)
+                return property.GetValue(instance);
+        }
+        throw new MissingMemberException(name);
+    }
+}
