@@ -84,9 +84,14 @@ static class Driver
         }
     }
 
-    /// <summary>A field or property of an object, or of a type (static).</summary>
+    /// <summary>A field or property of an object or of a type (static), an item of a list by number or a DataRow's column.</summary>
     static object Member(object target, string name)
     {
+        int index;
+        if (target is System.Collections.IList && int.TryParse(name, out index))
+            return ((System.Collections.IList)target)[index];
+        if (target is System.Data.DataRow)
+            return ((System.Data.DataRow)target)[name];
         Type type = target as Type ?? target.GetType();
         object instance = target is Type ? null : target;
         for (; type != null; type = type.BaseType)

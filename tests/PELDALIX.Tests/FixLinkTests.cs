@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Xunit;
+
+namespace PELDALIX.Tests
+{
+    // Issue 12's jobs from the program's start: each test lays out an install <temp>/ESTOCK (Prg/OTC.exe, EE_config.cfg,
+    // SystemData, image), starts the market server stand-in on a free port of 19100-19199 and runs OTC.exe under Mono
+    // (DISPLAY, MONO_IOMAP=all) through PeldalixFixDriver.exe, which takes commands on its standard input and prints
+    // values, message boxes ("MSG ...") and opened forms ("FORM ...").
+    public class FixLinkTests : IDisposable
+    {
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string Repo = Path.GetFullPath(Path.Combine(Bin, "../../../../.."));
+        static readonly TimeSpan Wait = TimeSpan.FromSeconds(90);
+        readonly string estock = Path.Combine(Path.GetTempPath(), "peldalix-" + Guid.NewGuid().ToString("N"), "ESTOCK");
+        readonly string prg;
+        readonly Process server, client;
+        readonly BlockingCollection<string> values = new BlockingCollection<string>();
+        readonly List<string> lines = new List<string>();
+
+        public FixLinkTests()
+        {
+            prg = Path.Combine(estock, "Prg");
+            Directory.CreateDirectory(prg);
+            foreach (string file in Directory.GetFiles(Bin).Where(f => Path.GetFileName(f).StartsWith("OTC.") || Path.GetFileName(f).StartsWith("PeldalixFixDriver.") || f.EndsWith(".dll")))
+                File.Copy(file, Path.Combine(prg, Path.GetFileName(file)));
+            File.Copy(Path.Combine(prg, "OTC.exe.config"), Path.Combine(prg, "PeldalixFixDriver.exe.config"), true);
+            string data = Path.Combine(Repo, "011_PELDALIX", "data");
+            foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(estock, file.Substring(data.Length).TrimStart('/'));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            string cfg = Path.Combine(estock, "EE_config.cfg");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("SocketConnectPort=19101", "SocketConnectPort=" + FreePort()));
+
+            string serverDll = Path.Combine(Repo, "stubs/PeldalixMarketServer/bin/Debug/net10.0/PeldalixMarketServer.dll");
+            server = Start("dotnet", "\"" + serverDll + "\" \"" + cfg + "\"", estock);
+            Expect(l => l.StartsWith("listening"));
+            client = Start("mono", "PeldalixFixDriver.exe", prg);
+        }
+
+        public void Dispose()
+        {
+            foreach (Process process in new[] { client, server })
+                try { if (process != null && !process.HasExited) process.Kill(); } catch (InvalidOperationException) { }
+            try { Directory.Delete(Path.GetDirectoryName(estock), true); } catch (IOException) { }
+        }
+
+        static int FreePort()
+        {
+            for (int port = 19100 + new Random().Next(100); ; port = 19100 + (port - 19099) % 100)
+            {
+                var listener = new TcpListener(IPAddress.Loopback, port);
+                try { listener.Start(); listener.Stop(); return port; } catch (SocketException) { }
+            }
+        }
+
+        Process Start(string program, string arguments, string folder)
+        {
+            var info = new ProcessStartInfo(program, arguments)
+            {
+                WorkingDirectory = folder, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
+                StandardOutputEncoding = Encoding.UTF8
+            };
+            info.EnvironmentVariables["DISPLAY"] = Environment.GetEnvironmentVariable("DISPLAY") ?? ":99";
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            var process = Process.Start(info);
+            process.OutputDataReceived += (s, e) =>
+            {
+                if (e.Data != null && (e.Data.StartsWith("VAL ") || e.Data.StartsWith("ERR ")))
+                    values.Add(e.Data);
+                else if (e.Data != null)
+                    lock (lines) lines.Add(e.Data);
+            };
+            process.BeginOutputReadLine();
+            return process;
+        }
+
+        /// <summary>Takes the first line of either program's output (values aside) that matches; fails after a generous time.</summary>
+        string Expect(Func<string, bool> match)
+        {
+            for (var until = DateTime.Now + Wait; DateTime.Now < until; System.Threading.Thread.Sleep(100))
+                lock (lines)
+                {
+                    string line = lines.FirstOrDefault(match);
+                    if (line != null && lines.Remove(line))
+                        return line;
+                }
+            throw new TimeoutException("no matching output");
+        }
+
+        /// <summary>Runs a driver command: "VAL value" or "ERR message".</summary>
+        string Result(string command)
+        {
+            client.StandardInput.WriteLine(command);
+            string line;
+            Assert.True(values.TryTake(out line, Wait), "no answer to " + command);
+            return line;
+        }
+
+        string Run(string command)
+        {
+            string line = Result(command);
+            Assert.StartsWith("VAL ", line);
+            return line.Substring(4);
+        }
+
+        /// <summary>Polls a driver value (which may not exist yet) until it is the one expected.</summary>
+        void Until(string command, string expected)
+        {
+            var until = DateTime.Now + Wait;
+            while (Result(command) != "VAL " + expected)
+            {
+                Assert.True(DateTime.Now < until, command + " never became " + expected);
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        void ServerCommand(string command)
+        {
+            server.StandardInput.WriteLine(command);
+            Expect(l => l == "ok " + command);
+        }
+
+        void Login(string id, string password)
+        {
+            Until("get EE_Login.Visible", "True");
+            Run("set EE_Login.txt_ID " + id);
+            Run("set EE_Login.txt_Pwd " + password);
+            Run("click EE_Login.Btn_Login");
+        }
+
+        void LoggedIn()
+        {
+            Login("A1001", "pass1234");
+            Until("static EE_TmpFile.ConnectState", "2");
+            Until("get EE_Main.Text", "範例交易所 證券商： T001 使用者：TRADER ONE");
+        }
+
+        [Fact]
+        public void Login_DownloadsTheFilesAndShowsTheUsersMenus()
+        {
+            LoggedIn();
+            foreach (string file in new[] { "SystemData/002", "SystemData/008", "SystemData/017", "DownLoad/036", "DownLoad/Users.dat" })
+                Assert.True(File.Exists(Path.Combine(estock, file)), file);
+            Until("static EE_TmpFile.F017.Rows.Count", "2");
+            Assert.Equal("True", Run("get EE_Main.EE_Quotation.Enabled"));
+        }
+
+        [Fact]
+        public void Login_WithAWrongPassword_ShowsTheServersRefusal()
+        {
+            Login("A1001", "wrong");
+            Expect(l => l == "MSG 密碼錯誤,重試?");
+            Until("static EE_TmpFile.ConnectState", "0");
+        }
+    }
+}
