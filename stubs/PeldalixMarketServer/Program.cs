@@ -14,7 +14,7 @@ using QuickFix.Store;
 /// Usage: dotnet PeldalixMarketServer.dll &lt;client's EE_config.cfg&gt;. Listens on 127.0.0.1:SocketConnectPort for the
 /// message session (SenderCompID) and the file session (FileSenderCompID). Commands on standard input:
 /// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update),
-/// "push &lt;MsgType&gt; tag=value ..." sends a market notice (UC04, UC07, UC33/34/35, UC67, UC72, ...) to every logged-on
+/// "push &lt;MsgType&gt; tag=value|tag=value..." sends a market notice (UC04, UC07, UC33/34/35, UC67, UC72, ...) to every logged-on
 /// message session, "quit" stops.
 /// </summary>
 internal class MarketServer : IApplication
@@ -57,7 +57,7 @@ internal class MarketServer : IApplication
                 Thread.Sleep(Timeout.Infinite);
             if (line == "quit")
                 break;
-            server.Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            server.Command(line.Split(' ', 3));
         }
         acceptor.Stop();
     }
@@ -66,8 +66,8 @@ internal class MarketServer : IApplication
     {
         if (words.Length == 3 && words[0] == "version")
             (NewVersion, NewVersionCode) = (words[1], words[2]);
-        else if (words.Length >= 2 && words[0] == "push")
-            Push(words[1], words.Skip(2).Select(w => (int.Parse(w.Substring(0, w.IndexOf('='))), w.Substring(w.IndexOf('=') + 1))).ToArray());
+        else if (words.Length == 3 && words[0] == "push")
+            Push(words[1], words[2].Split('|').Select(w => (int.Parse(w.Substring(0, w.IndexOf('='))), w.Substring(w.IndexOf('=') + 1))).ToArray());
         else
             return;
         Console.WriteLine("ok " + string.Join(' ', words));

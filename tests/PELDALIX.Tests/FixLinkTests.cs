@@ -135,8 +135,8 @@ namespace PELDALIX.Tests
         void Login(string id, string password)
         {
             Until("get EE_Login.Visible", "True");
-            Run("set EE_Login.txt_ID " + id);
-            Run("set EE_Login.txt_Pwd " + password);
+            Run("set EE_Login.txt_ID.Text " + id);
+            Run("set EE_Login.txt_Pwd.Text " + password);
             Run("click EE_Login.Btn_Login");
         }
 
@@ -163,6 +163,35 @@ namespace PELDALIX.Tests
             Login("A1001", "wrong");
             Expect(l => l == "MSG 密碼錯誤,重試?");
             Until("static EE_TmpFile.ConnectState", "0");
+        }
+    
+        [Fact]
+        public void ReleasePermit_QueriesWithC70_AndReleasesWithP91()
+        {
+            LoggedIn();
+            Run("click EE_Main.EE_ReleasePermit");
+            Until("get EE_ReleasePermit.btn_Msg.Text", "檔案下載完成"); // UC71, its file downloaded
+            Assert.Equal("0", Run("get EE_ReleasePermit.DT_Release.Rows.Count"));
+            Run("set EE_ReleasePermit.txtStock.Text 6001");
+            Run("set EE_ReleasePermit.txtBuyPrice.Text 10.5");
+            Run("set EE_ReleasePermit.txtSellPrice.Text 11");
+            Run("set EE_ReleasePermit.txtMemo.SelectedIndex 0");
+            Run("click EE_ReleasePermit.btn_ruleSearch");
+            Expect(l => l == "MSG 放行成功!"); // UP92
+            Until("get EE_ReleasePermit.DT_Release.Rows.Count", "1"); // the C70 that follows lists the release
+            Assert.Equal("10.5000", Run("get EE_ReleasePermit.DT_Release.Rows.0.buyPrice"));
+        }
+
+        [Fact]
+        public void ServerPushes_ReachThePriceControlAndMarketTables()
+        {
+            LoggedIn();
+            Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
+            ServerCommand("push UC67 55=6001  |44=00012.0000|81035=1");
+            Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
+            Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
+            ServerCommand("push UC33 55=6001  |54=1|44=00010.5000|38=00001000");
+            Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
         }
     }
 }

@@ -35,6 +35,8 @@ namespace PELDALIX.App_Code
         private readonly object FileLock = new object();
         private readonly AutoResetEvent FileArrived = new AutoResetEvent(false);
         private Message FileReply;
+        /// <summary>L01 已為這次連線送出</summary>
+        private bool LoginSent;
 
         public EE_FixProtocal()
         {
@@ -142,8 +144,12 @@ namespace PELDALIX.App_Code
         public void OnLogon(SessionID sessionID)
         {
             TmpFileLog("FIX Logon " + sessionID);
-            if (!EE_CheckLoggedOn() || !Session.LookupSession(FileSession).IsLoggedOn)
-                return;
+            lock (WaitingForms)
+            {
+                if (LoginSent || !EE_CheckLoggedOn() || !Session.LookupSession(FileSession).IsLoggedOn)
+                    return;
+                LoginSent = true;
+            }
             EE_L01 login = new EE_L01(EE_TmpFile.UsersInfo.Rows[0]["ID"].ToString(), EE_TmpFile.UsersInfo.Rows[0]["Pwd"].ToString());
             // 主機依程式版本決定是否換版
             login.SetField(new StringField(login.Parameter, Application.ProductVersion));
@@ -157,6 +163,7 @@ namespace PELDALIX.App_Code
             TmpFileLog("FIX Logout " + sessionID);
             if (!sessionID.Equals(MsgSession))
                 return;
+            LoginSent = false;
             EE_Main main = EE_TmpFile.EE_MainFormName;
             if (EE_TmpFile.ConnectState == 3)
                 main.BeginInvoke(new Action(() => { main.setFixSessionLogut(false); main.EE_LogoutActing(); }));

@@ -1,7 +1,8 @@
 // Test helper, copied next to OTC.exe (so Application.StartupPath is the same): runs OTC's own Main in this process and
-// takes commands on standard input, run on the UI thread by reflection ("set Form.control text", "click Form.control",
+// takes commands on standard input, run on the UI thread by reflection ("set Form.control.Property value", "click Form.control",
 // "get Form.member.member", "static Type.member", "call Form.method arg..."; a form is named by its Name or type name).
-// It prints each EE_MessageBox's text as "MSG <text>" and answers it with OK, and each form that opens as "FORM <Name>".
+// It prints each EE_MessageBox's text as "MSG <text>" and answers it with OK, each form that opens as "FORM <Name> <type>
+// <text>", and each exception that reaches the message loop as "EXC <message>" (Mono's default there is to exit).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +29,7 @@ static class Driver
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (seen.Add(form))
-                    Console.WriteLine("FORM " + form.Name);
+                    Console.WriteLine("FORM " + form.Name + " " + form.GetType().Name + " " + form.Text);
                 if (form.GetType().Name == "EE_MessageBox" && form.Visible)
                 {
                     Console.WriteLine("MSG " + Member(form, "lb_Msg").GetType().GetProperty("Text").GetValue(Member(form, "lb_Msg")));
@@ -37,6 +38,7 @@ static class Driver
             }
         };
         timer.Start();
+        Application.ThreadException += (s, e) => Console.WriteLine("EXC " + e.Exception.Message);
         new Thread(Commands) { IsBackground = true }.Start();
         otc.EntryPoint.Invoke(null, new object[0]);
     }
@@ -72,10 +74,13 @@ static class Driver
         switch (words[0])
         {
             case "set":
-                Member(target, name).GetType().GetProperty("Text").SetValue(Member(target, name), words.Length > 2 ? words[2] : "");
+                PropertyInfo property = target.GetType().GetProperty(name);
+                property.SetValue(target, Convert.ChangeType(words.Length > 2 ? words[2] : "", property.PropertyType));
                 return null;
             case "click":
-                return Member(target, name).GetType().GetMethod("PerformClick").Invoke(Member(target, name), null);
+                // A control's Click handlers run even where Mono finds it not selectable (PerformClick would skip them).
+                object item = Member(target, name);
+                return item is Control ? item.GetType().GetMethod("OnClick", Any).Invoke(item, new object[] { EventArgs.Empty }) : item.GetType().GetMethod("PerformClick").Invoke(item, null);
             case "call":
                 object[] args = words.Length > 2 ? words[2].Split(' ') : new object[0];
                 return target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
@@ -84,14 +89,13 @@ static class Driver
         }
     }
 
-    /// <summary>A field or property of an object or of a type (static), an item of a list by number or a DataRow's column.</summary>
+    /// <summary>A field or property of an object or of a type (static), or an item by number or name (rows, columns).</summary>
     static object Member(object target, string name)
     {
         int index;
-        if (target is System.Collections.IList && int.TryParse(name, out index))
-            return ((System.Collections.IList)target)[index];
-        if (target is System.Data.DataRow)
-            return ((System.Data.DataRow)target)[name];
+        MethodInfo item = target.GetType().GetMethod("get_Item", new[] { int.TryParse(name, out index) ? typeof(int) : typeof(string) });
+        if (item != null)
+            return item.Invoke(target, new object[] { int.TryParse(name, out index) ? (object)index : name });
         Type type = target as Type ?? target.GetType();
         object instance = target is Type ? null : target;
         for (; type != null; type = type.BaseType)
