@@ -31,6 +31,13 @@ namespace VelraRel.Tests
             update = Path.Combine(estock, "Update");
             Directory.CreateDirectory(update);
             Directory.CreateDirectory(Path.Combine(estock, "log"));
+            string data = Path.Combine(Bin, "PeldalixData");
+            foreach (var file in Directory.GetFiles(data, "*", SearchOption.AllDirectories).Where(f => !f.Contains("/image/")))
+            {
+                var target = Path.Combine(estock, file.Substring(data.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
             foreach (var file in new[] { "VelraRel.exe", "IWshRuntimeLibrary.dll", "VelraRelDriver.exe", "cmd.exe" })
                 File.Copy(Path.Combine(Bin, file), Path.Combine(update, file));
 
@@ -79,6 +86,16 @@ namespace VelraRel.Tests
                 "<p>下載 zip 檔：<a href=\"" + host + zip + "\" class=\"file\">" + zip + "</a></p>")) + "</body></html>");
         }
 
+
+        // OTC.exe's images go to its "image" folder, which on Linux is a folder apart from the updater's "Image" (and
+        // MONO_IOMAP takes whichever exists first for the other name).
+        static void CopyImages(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            foreach (var image in Directory.GetFiles(Path.Combine(Bin, "PeldalixData", "image")))
+                File.Copy(image, Path.Combine(folder, Path.GetFileName(image)));
+        }
+
         static byte[] Package(string prg)
         {
             var zip = new MemoryStream();
@@ -86,6 +103,9 @@ namespace VelraRel.Tests
             {
                 foreach (var entry in new Dictionary<string, byte[]> {
                     { "PELDALIX/ESTOCK/" + prg + "/OTC.exe", File.ReadAllBytes(Path.Combine(Bin, "OTC.exe")) },
+                    { "PELDALIX/ESTOCK/" + prg + "/OTC.exe.config", File.ReadAllBytes(Path.Combine(Bin, "OTC.exe.config")) },
+                    { "PELDALIX/ESTOCK/" + prg + "/QuickFix.dll", File.ReadAllBytes(Path.Combine(Bin, "QuickFix.dll")) },
+                    { "PELDALIX/ESTOCK/" + prg + "/Infralution.Localization.dll", File.ReadAllBytes(Path.Combine(Bin, "Infralution.Localization.dll")) },
                     { "PELDALIX/ESTOCK/Image/PeldaLix.ico", new byte[] { 0, 0, 1, 0 } } })
                     using (var stream = archive.CreateEntry(entry.Key).Open())
                         stream.Write(entry.Value, 0, entry.Value.Length);
@@ -113,6 +133,8 @@ namespace VelraRel.Tests
                     process.Kill();
                     throw new TimeoutException("VelraRel did not end: " + (output.Wait(2000) ? output.Result : ""));
                 }
+                if (!output.Wait(3000))
+                    EndOtc();
                 Assert.True(output.Wait(10000) && errors.Wait(10000));
                 Assert.DoesNotContain("Unhandled Exception", errors.Result);
                 Assert.Equal(0, process.ExitCode);
@@ -120,12 +142,33 @@ namespace VelraRel.Tests
             }
         }
 
-        // OTC.exe is started by VelraRel and may still be writing when VelraRel has ended.
-        static bool Started(string prgFolder)
+        // VelraRel starts OTC.exe and ends; OTC.exe shows its window (and keeps the output pipes open). Once VelraRel has
+        // ended, each OTC.exe of this install (found by its path on the command line) is given time to write its day's
+        // log in ESTOCK\log, as it does at start, and is then ended.
+        readonly List<string> started = new List<string>();
+
+        void EndOtc()
         {
-            var marker = Path.Combine(prgFolder, "OTC.started");
-            for (int i = 0; i < 100 && !File.Exists(marker); i++) Thread.Sleep(100);
-            return File.Exists(marker);
+            var log = Path.Combine(estock, "log", DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            for (int wait = 0; wait < 100 && started.Count == 0; wait++, Thread.Sleep(100))
+            foreach (var proc in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+            {
+                string exe;
+                try { exe = File.ReadAllText(Path.Combine(proc, "cmdline")).Replace('\\', '/').Split('\0').FirstOrDefault(a => a.StartsWith(root) && a.EndsWith("OTC.exe")); }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { continue; }
+                if (exe == null)
+                    continue;
+                for (int i = 0; i < 600 && !File.Exists(log); i++) Thread.Sleep(100);
+                started.Add(exe);
+                try { Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill(); } catch (ArgumentException) { }
+            }
+        }
+
+        bool Started(string prgFolder)
+        {
+            if (started.Count == 0)
+                EndOtc();
+            return started.Contains(Path.Combine(prgFolder, "OTC.exe"));
         }
 
         [Theory]
@@ -138,13 +181,15 @@ namespace VelraRel.Tests
             served["InstallEStock090FVPN.zip"] = Package("Prg090F");
             ServePage("InstallEStock090FVPN.zip", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip");
             if (lastStarted != null) File.WriteAllText(Path.Combine(update, "ReadStartPG"), lastStarted);
+            CopyImages(Path.Combine(estock, "image"));
 
             Assert.Equal(new[] { "MSG 完成下載" }, Run());
 
             Assert.True(Started(Path.Combine(estock, startedPrg)));
             Assert.True(File.Exists(Path.Combine(estock, "Prg100F", "OTC.exe")));
             Assert.True(File.Exists(Path.Combine(estock, "PrgInternet100F", "OTC.exe")));
-            Assert.True(File.Exists(Path.Combine(estock, "Image", "PeldaLix.ico")));
+            // MONO_IOMAP may unzip the updater's Image folder into OTC.exe's "image" (two folders on Linux, one on Windows).
+            Assert.True(new[] { "Image", "image" }.Any(folder => File.Exists(Path.Combine(estock, folder, "PeldaLix.ico"))));
             Assert.Equal(new[] { "page", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip" }, requested);
             Assert.False(Directory.Exists(Path.Combine(update, "DownLoad")));
         }
@@ -156,8 +201,10 @@ namespace VelraRel.Tests
             File.WriteAllText(Path.Combine(estock, "Image", "old.png"), "old");
             File.WriteAllText(Path.Combine(estock, "fix", "old.cfg"), "old");
             var download = Path.Combine(update, "DownLoad", "PELDALIX", "ESTOCK");
+            CopyImages(Path.Combine(download, "image"));
             foreach (var folder in new[] { "Prg091", "Image", "fix" }) Directory.CreateDirectory(Path.Combine(download, folder));
-            File.Copy(Path.Combine(Bin, "OTC.exe"), Path.Combine(download, "Prg091", "OTC.exe"));
+            foreach (var file in new[] { "OTC.exe", "OTC.exe.config", "QuickFix.dll", "Infralution.Localization.dll" })
+                File.Copy(Path.Combine(Bin, file), Path.Combine(download, "Prg091", file));
             File.WriteAllText(Path.Combine(download, "Image", "PeldaLix.ico"), "icon");
             File.WriteAllText(Path.Combine(download, "fix", "new.cfg"), "new");
             Process.Start("chmod", "+x \"" + Path.Combine(update, "cmd.exe") + "\"").WaitForExit(); // Mono runs "cmd.exe" from the folder if executable
@@ -167,7 +214,7 @@ namespace VelraRel.Tests
             Assert.True(Started(Path.Combine(estock, "Prg091")));
             Assert.False(File.Exists(Path.Combine(estock, "Image", "old.png")));
             Assert.False(File.Exists(Path.Combine(estock, "fix", "old.cfg")));
-            Assert.True(File.Exists(Path.Combine(estock, "Image", "PeldaLix.ico")));
+            Assert.True(new[] { "Image", "image" }.Any(folder => File.Exists(Path.Combine(estock, folder, "PeldaLix.ico"))));
             Assert.True(File.Exists(Path.Combine(estock, "fix", "new.cfg")));
             var shortcut = File.ReadAllText(Path.Combine(root, "home", "Desktop", "興櫃專屬網路091版.lnk"));
             Assert.Contains("Exec=" + Path.Combine(estock, "Prg091", "OTC.exe").Replace('/', '\\'), shortcut);

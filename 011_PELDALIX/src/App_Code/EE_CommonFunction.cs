@@ -215,14 +215,14 @@ namespace PELDALIX.App_Code
         /// <returns></returns>
         public static Image EE_SetImage(string ImageName )
         {
-            return Image.FromFile(EE_GetPath("image", ImageName).Replace('\\', Path.DirectorySeparatorChar));
+            return Image.FromStream(new MemoryStream(File.ReadAllBytes(EE_GetPath("image", ImageName))));
 
         }
 
         public static Image EE_SetImage(string ImageName, string Tag)
         {
-            string temp = EE_GetPath("image", ImageName).Replace('\\', Path.DirectorySeparatorChar);
-            Image img = Image.FromFile(temp);
+            string temp = EE_GetPath("image", ImageName);
+            Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(temp)));
             img.Tag = Tag;
             return img;
 
