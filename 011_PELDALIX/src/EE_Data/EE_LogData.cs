@@ -29,9 +29,13 @@ namespace PELDALIX.EE_Data
         /// <summary>logs 寫入 LOG; msg 不為空時顯示於系統訊息</summary>
         public void EE_AddMsg(string logs, string msg)
         {
-            if (!Queue.IsAddingCompleted)
+            try
             {
                 Queue.Add(new[] { logs, msg });
+            }
+            catch (InvalidOperationException)
+            {
+                // 程式關閉中: 執行緒已停止
             }
         }
 
