@@ -81,6 +81,26 @@ namespace PELDALIX.Tests
             Item("EE_Quotation").PerformClick();
             Assert.Single(Application.OpenForms.OfType<EE_Quotation>());
 
+            // order export: the rows of the order screen go to DownLoad\U09 through EE_OrderB_1
+            Item("EE_OrderB").PerformClick();
+            var orders = Open<EE_OrderB>();
+            var order = Get<System.Data.DataTable>(orders, "DT_OrderB").NewRow();
+            order["Stock_ID"] = "6001  ";
+            order["Inverstor_ID"] = "A123456";
+            order["BuyOrSell"] = "買";
+            order["Price"] = "12.5";
+            order["Volume"] = "2000";
+            Get<System.Data.DataTable>(orders, "DT_OrderB").Rows.Add(order);
+            InDialog = export =>
+            {
+                Get<RadioButton>(export, "radioButton1").Checked = true;
+                Get<CheckBox>(export, "checkBox4").Checked = true;
+                Get<Button>(export, "btn_Save").PerformClick();
+            };
+            Get<Button>(orders, "Btn_Export").PerformClick();
+            Assert.Null(InDialog);
+            Assert.Contains("A123456", System.IO.File.ReadAllText(EE_CommonFunction.EE_GetPath("DownLoad", "U09")));
+
             EE_CommonFunction.EE_MessageBoxShow("測試訊息", false, "E");
             Assert.Contains("測試訊息", Messages);
             Assert.Empty(Errors);

@@ -23,6 +23,8 @@ namespace PELDALIX.Tests
         /// <summary>The texts of the message boxes shown, in order; each is answered (Yes while AnswerYes is set).</summary>
         protected readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
         protected bool AnswerYes;
+        /// <summary>Run once on the next other modal dialog that shows (the test's hand in it).</summary>
+        protected Action<Form> InDialog;
         readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
         // An exception in a handler would otherwise open Mono's modal exception dialog and stall the run.
         protected static readonly System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
@@ -49,6 +51,13 @@ namespace PELDALIX.Tests
                 {
                     Messages.Add(Get<Label>(box, "lb_Msg").Text);
                     Get<Button>(box, AnswerYes ? "btn_YesNo" : "btn_Ok").PerformClick();
+                }
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && InDialog != null);
+                if (dialog != null)
+                {
+                    var act = InDialog;
+                    InDialog = null;
+                    act(dialog);
                 }
                 foreach (var alert in Application.OpenForms.OfType<PELDALIX.FormC1.MarketMaking.EE_Quotation_Massage>().Where(f => f.Visible).ToArray())
                 {
