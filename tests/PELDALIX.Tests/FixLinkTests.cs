@@ -151,9 +151,10 @@ namespace PELDALIX.Tests
         public void Login_DownloadsTheFilesAndShowsTheUsersMenus()
         {
             LoggedIn();
-            foreach (string file in new[] { "SystemData/002", "SystemData/008", "SystemData/017", "DownLoad/036", "DownLoad/Users.dat" })
-                Assert.True(File.Exists(Path.Combine(estock, file)), file);
             Until("static EE_TmpFile.F017.Rows.Count", "2");
+            Until("static EE_TmpFile.DT_036.Rows.Count", "2");
+            foreach (string file in new[] { "SystemData/002", "SystemData/008", "SystemData/017", "DownLoad/036" })
+                Assert.True(File.Exists(Path.Combine(estock, file)), file);
             Assert.Equal("True", Run("get EE_Main.EE_Quotation.Enabled"));
         }
 
@@ -192,6 +193,37 @@ namespace PELDALIX.Tests
             Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
             ServerCommand("push UC33 55=6001  |54=1|44=00010.5000|38=00001000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
+        }
+    
+        [Fact]
+        public void OrderQuery_ListsTheTradersWithC20_AndTheOrdersWithC10()
+        {
+            LoggedIn();
+            Run("click EE_Main.EE_OrderH");
+            Until("get EE_OrderH.dtUserData.Rows.Count", "1"); // UC21: Users.dat
+            Run("set EE_OrderH.cbbUser.SelectedIndex 0");
+            Run("set EE_OrderH.cbbBroker.SelectedIndex 0");
+            Run("click EE_OrderH.Btn_Search");
+            Until("get EE_OrderH.lb_Info1.Text", "查詢委託明細資料完成 !"); // UC11, its file downloaded
+            Assert.Equal("2", Run("get EE_OrderH.dtOrderH.Rows.Count"));
+            Assert.Equal(new[] { "6001", "6002" }, new[] { 0, 1 }.Select(i => Run("get EE_OrderH.dtOrderH.Rows." + i + ".StockID").Trim()).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void LogoutAndLoginAgain_TheNetworkStatusShowsTheSessionState()
+        {
+            LoggedIn();
+            Run("click EE_Main.EE_NetStatus");
+            Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
+            Run("click EE_Main.EE_Login");
+            Expect(l => l == "MSG 確定登出？");
+            Until("static EE_TmpFile.ConnectState", "0");
+            Assert.Equal("True", Run("get EE_Main.initiator.IsStopped"));
+            Run("click EE_Main.EE_NetStatus");
+            Until("get EE_NetStatus.lb_State.Text", "連線狀態：未連線");
+            LoggedIn();
+            Run("click EE_Main.EE_NetStatus");
+            Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
         }
     }
 }

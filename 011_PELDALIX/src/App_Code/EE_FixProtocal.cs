@@ -165,8 +165,9 @@ namespace PELDALIX.App_Code
                 return;
             LoginSent = false;
             EE_Main main = EE_TmpFile.EE_MainFormName;
+            // 收尾前再看一次: 主畫面自己收尾(EE_LogoutActing)時已設為 0
             if (EE_TmpFile.ConnectState == 3)
-                main.BeginInvoke(new Action(() => { main.setFixSessionLogut(false); main.EE_LogoutActing(); }));
+                main.BeginInvoke(new Action(() => { if (EE_TmpFile.ConnectState == 3) { main.setFixSessionLogut(false); main.EE_LogoutActing(); } }));
             else if (EE_TmpFile.ConnectState == 2)
                 EE_TmpFile.ConnectState = 1;
         }

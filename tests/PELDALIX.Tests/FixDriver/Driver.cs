@@ -1,7 +1,7 @@
 // Test helper, copied next to OTC.exe (so Application.StartupPath is the same): runs OTC's own Main in this process and
 // takes commands on standard input, run on the UI thread by reflection ("set Form.control.Property value", "click Form.control",
 // "get Form.member.member", "static Type.member", "call Form.method arg..."; a form is named by its Name or type name).
-// It prints each EE_MessageBox's text as "MSG <text>" and answers it with OK, each form that opens as "FORM <Name> <type>
+// It prints each EE_MessageBox's text as "MSG <text>" and answers it (yes where it asks), each form that opens as "FORM <Name> <type>
 // <text>", and each exception that reaches the message loop as "EXC <message>" (Mono's default there is to exit).
 using System;
 using System.Collections.Generic;
@@ -33,7 +33,8 @@ static class Driver
                 if (form.GetType().Name == "EE_MessageBox" && form.Visible)
                 {
                     Console.WriteLine("MSG " + Member(form, "lb_Msg").GetType().GetProperty("Text").GetValue(Member(form, "lb_Msg")));
-                    ((Button)Member(form, "btn_Ok")).PerformClick();
+                    var yes = (Button)Member(form, "btn_YesNo");
+                    yes.GetType().GetMethod("OnClick", Any).Invoke(yes.Visible ? yes : Member(form, "btn_Ok"), new object[] { EventArgs.Empty });
                 }
             }
         };
