@@ -225,5 +225,22 @@ namespace PELDALIX.Tests
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
         }
+    
+        [Fact]
+        public void VersionChange_DownloadsTheUpdateThroughFix_UnzipsIt_AndStartsTheUpdater()
+        {
+            // The updater is a script here: Mono starts an executable file as it is.
+            string update = Path.Combine(estock, "Update");
+            Directory.CreateDirectory(update);
+            File.WriteAllText(Path.Combine(update, "VelraRel.exe"), "#!/bin/sh\necho \"$@\" > \"$(dirname \"$0\")/started\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(update, "VelraRel.exe")).WaitForExit();
+            ServerCommand("version 9.9 091");
+            Login("A1001", "pass1234");
+            Expect(l => l.StartsWith("FORM EE_DownloadState"));
+            for (var until = DateTime.Now + Wait; !File.Exists(Path.Combine(update, "started")); System.Threading.Thread.Sleep(200))
+                Assert.True(DateTime.Now < until, "the updater was not started");
+            Assert.Equal("091", File.ReadAllText(Path.Combine(update, "started")).Trim());
+            Assert.Equal("update 091", File.ReadAllText(Path.Combine(update, "DownLoad", "PELDALIX", "Update.txt")));
+        }
     }
 }
