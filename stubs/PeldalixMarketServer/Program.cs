@@ -117,7 +117,8 @@ internal class MarketServer : IApplication
                 "UC31" => Reply("UC32", "0000", (FileCode, "036")),
                 "UC68" => Reply("UC69", "0000", (FileCode, "169")),
                 "UC70" => Reply("UC71", "0000", (FileCode, "170")),
-                "UP01" or "UP02" => Quote(msgType, Get),
+                "UP01" => Quote(Get),
+                "UP02" => DeleteQuote(Get),
                 "UP91" => Release(Get),
                 _ => null
             };
@@ -141,21 +142,34 @@ internal class MarketServer : IApplication
             return Reply("UL02", "0000", (FileCode, NewVersionCode), (80031, user.UserType));
         Session.SendToTarget(Reply("UL02", "0000", (80031, user.UserType)), sessionID);
         return Reply("UL02", "1000", (80011, "BROKER " + Broker), (81024, user.BrokerType), (553, user.Name),
-            (117, "A000001"), (37, "0000001"), (571, "0000001"), (81014, "00000001"), (81015, "00000001"), (81016, "00000001"));
+            (117, "A000001"), (37, "0000001"), (571, "0000001"), (81014, "00001"), (81015, "00001"), (81016, "00001"));
     }
 
-    /// <summary>UP01 quotes both sides, UP02 one side: each side is kept, acknowledged with UP10 and shown to every session as UC34.</summary>
-    private Message Quote(string msgType, Func<int, string> get)
+    /// <summary>UP01 quotes both sides of a stock: each is kept, acknowledged with UP10 and shown to every session as UC34.</summary>
+    private Message Quote(Func<int, string> get)
     {
         string stock = get(55);
-        var sides = msgType == "UP01" ? new[] { ("B", get(132), get(134)), ("S", get(133), get(135)) } : new[] { (get(54) == "2" ? "S" : "B", get(44), get(38)) };
-        foreach (var (side, price, volume) in sides)
+        foreach (var (side, price, volume) in new[] { ("B", get(132), get(134)), ("S", get(133), get(135)) })
         {
             Quotes[stock + side] = (price, volume);
             ThreadPool.QueueUserWorkItem(_ => Push("UC34", (55, stock), (54, side == "B" ? "1" : "2"), (44, price), (38, volume), (81023, Broker)));
         }
+        return QuoteAck(get(11), stock);
+    }
+
+    /// <summary>UP02 deletes a stock's quotes; UP10 acknowledges it.</summary>
+    private Message DeleteQuote(Func<int, string> get)
+    {
+        Quotes.Remove(get(55) + "B");
+        Quotes.Remove(get(55) + "S");
+        return QuoteAck(get(11), get(55));
+    }
+
+    /// <summary>UP10: the quote's ClOrdID with the price and volume now standing on each side (none filled at once).</summary>
+    private Message QuoteAck(string clOrdID, string stock)
+    {
         (string Price, string Volume) Side(string s) => Quotes.TryGetValue(stock + s, out var q) ? q : ("00000.0000", "00000000");
-        return Reply("UP10", "0000", (11, get(11)), (55, stock), (81029, "0000000"), (81041, Side("B").Price), (81028, Side("B").Volume),
+        return Reply("UP10", "0000", (11, clOrdID), (55, stock), (81029, "0000000"), (81041, Side("B").Price), (81028, Side("B").Volume),
             (81032, "0000000"), (81044, Side("S").Price), (81031, Side("S").Volume));
     }
 

@@ -242,5 +242,20 @@ namespace PELDALIX.Tests
             Assert.Equal("091", File.ReadAllText(Path.Combine(update, "started")).Trim());
             Assert.Equal("update 091", File.ReadAllText(Path.Combine(update, "DownLoad", "PELDALIX", "Update.txt")));
         }
+    
+        [Fact]
+        public void Quotation_SendsATwoSidedQuoteWithP01_AndTheAcknowledgementConfirmsTheRow()
+        {
+            LoggedIn();
+            Until("get EE_Quotation.Visible", "True"); // opened at login for a market maker
+            File.WriteAllText(Path.Combine(estock, "DownLoad", "quotes"), "6001  B00010.5000  00001000\r\n6001  S00011.0000  00002000\r\n");
+            Run("call EE_Quotation.EE_SetData quotes"); // the grid as a C15 answer fills it
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 10.6");
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01"); // changed, to be sent
+            Run("click EE_Quotation.Btn_Declare");
+            Expect(l => l == "received UP01 from T0011");
+            Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
+            Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
+        }
     }
 }

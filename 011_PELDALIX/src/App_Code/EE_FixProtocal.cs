@@ -55,13 +55,23 @@ namespace PELDALIX.App_Code
         /// <summary>依 MsgType 建立 EE_Message 訊息(EE_xxx(Value))並送出; 回覆交給 FormName 的視窗</summary>
         public void EE_SendFixMessage(string FormName, string Action, string MsgType, string Value)
         {
+            TmpFileLog("Sent " + MsgType + " " + Value);
             Type type = typeof(EE_PeldalixMessage).Assembly.GetType("PELDALIX.EE_Message.EE_" + MsgType);
-            Message message = (Message)Activator.CreateInstance(type, Value);
+            Message message;
+            try
+            {
+                message = (Message)Activator.CreateInstance(type, Value);
+            }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                // 呼叫端看到訊息建構本身的錯誤
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
             // 報價(P01/P02)回 UP10, 其餘回覆的代號加一, 例如 C70 → UC71
             string number = MsgType.Substring(MsgType.Length - 2);
             string reply = MsgType == "P01" || MsgType == "P02" ? "UP10" : "U" + MsgType.Substring(0, MsgType.Length - 2) + (int.Parse(number) + 1).ToString("00");
             WaitingForms[reply] = FormName;
-            TmpFileLog("Sent " + MsgType + " " + Value);
             Session.SendToTarget(message, MsgSession);
         }
 

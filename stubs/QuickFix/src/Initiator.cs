@@ -32,7 +32,7 @@ namespace QuickFix
         // The wire text is UTF-8, as the real QuickFIX/n writes it; BodyLength and CheckSum count its bytes.
         private static readonly Encoding g_encoding = Encoding.UTF8;
         private static readonly HashSet<string> g_adminTypes = new HashSet<string> { "0", "1", "2", "3", "4", "5", "A" };
-        private static readonly int[] g_headerOrder = { 35, 49, 56, 34, 52, 43, 122 };
+        private static readonly int[] g_headerOrder = { 35, 49, 56, 34, 52, 43, 97, 122, 115, 128, 50, 57, 116, 129, 142, 143, 144, 145, 369 };
 
         private readonly object m_sync = new object();
         private readonly SortedDictionary<int, Message> m_queued = new SortedDictionary<int, Message>();
