@@ -41,7 +41,7 @@ namespace PELDALIX.FormC1.FileF
         }
 
         /// <summary>
-        /// 換版後以同一組帳號密碼重新登入
+        /// 換版後以同一組代號密碼重新登入
         /// </summary>
         public void EE_AutoLogin()
         {
