@@ -23,27 +23,18 @@ namespace PELDALIX.FormC1
         }
 
         /// <summary>
-        /// 表格顯示 DT(DataTable 或 DataView); Columns 為 "欄位=標題", 只顯示列出的欄位
+        /// 表格顯示 DT(DataTable 或 DataView) 的欄位; Columns 為 "欄位=標題"
         /// </summary>
         protected void EE_SetGrid(object DT, params string[] Columns)
         {
+            dataGridView1.AutoGenerateColumns = false;
+            dataGridView1.Columns.Clear();
+            foreach (string Column in Columns)
+            {
+                string[] Part = Column.Split('=');
+                dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = Part[0], DataPropertyName = Part[0], HeaderText = Part[1] });
+            }
             dataGridView1.DataSource = DT;
-            foreach (DataGridViewColumn Column in dataGridView1.Columns)
-            {
-                Column.Visible = false;
-            }
-            for (int i = 0; i < Columns.Length; i++)
-            {
-                string[] Part = Columns[i].Split('=');
-                // 尚未下載的檔案其表格還沒有欄位
-                if (dataGridView1.Columns[Part[0]] == null)
-                {
-                    continue;
-                }
-                dataGridView1.Columns[Part[0]].HeaderText = Part[1];
-                dataGridView1.Columns[Part[0]].DisplayIndex = i;
-                dataGridView1.Columns[Part[0]].Visible = true;
-            }
         }
 
         /// <summary>

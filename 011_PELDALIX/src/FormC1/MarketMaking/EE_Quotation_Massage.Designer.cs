@@ -61,8 +61,6 @@ namespace PELDALIX.FormC1.MarketMaking
             // 
             // EE_Quotation_Massage
             // 
-            this.AcceptButton = this.Btn_Yes;
-            this.CancelButton = this.Btn_No;
             this.ClientSize = new System.Drawing.Size(384, 165);
             this.Controls.Add(this.lb_StockName);
             this.Controls.Add(this.lb_Msg);
@@ -73,7 +71,6 @@ namespace PELDALIX.FormC1.MarketMaking
             this.MinimizeBox = false;
             this.Name = "EE_Quotation_Massage";
             this.Text = "警告訊息";
-            this.TopMost = true;
             this.ResumeLayout(false);
         }
 
