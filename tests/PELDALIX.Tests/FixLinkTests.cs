@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Xunit;
+
+namespace PELDALIX.Tests
+{
+    // Issue 12's jobs from the program's start: each test lays out an install <temp>/ESTOCK (Prg/OTC.exe, EE_config.cfg,
+    // SystemData, image), starts the market server stand-in on a free port of 19100-19199 and runs OTC.exe under Mono
+    // (DISPLAY, MONO_IOMAP=all) through PeldalixFixDriver.exe, which takes commands on its standard input and prints
+    // values, message boxes ("MSG ...") and opened forms ("FORM ...").
+    public class FixLinkTests : IDisposable
+    {
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string Repo = Path.GetFullPath(Path.Combine(Bin, "../../../../.."));
+        static readonly TimeSpan Wait = TimeSpan.FromSeconds(90);
+        readonly string estock = Path.Combine(Path.GetTempPath(), "peldalix-" + Guid.NewGuid().ToString("N"), "ESTOCK");
+        readonly string prg;
+        readonly Process server, client;
+        readonly BlockingCollection<string> values = new BlockingCollection<string>();
+        readonly List<string> lines = new List<string>();
+
+        public FixLinkTests()
+        {
+            prg = Path.Combine(estock, "Prg");
+            Directory.CreateDirectory(prg);
+            foreach (string file in Directory.GetFiles(Bin).Where(f => Path.GetFileName(f).StartsWith("OTC.") || Path.GetFileName(f).StartsWith("PeldalixFixDriver.") || f.EndsWith(".dll")))
+                File.Copy(file, Path.Combine(prg, Path.GetFileName(file)));
+            File.Copy(Path.Combine(prg, "OTC.exe.config"), Path.Combine(prg, "PeldalixFixDriver.exe.config"), true);
+            string data = Path.Combine(Repo, "011_PELDALIX", "data");
+            foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(estock, file.Substring(data.Length).TrimStart('/'));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            string cfg = Path.Combine(estock, "EE_config.cfg");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("SocketConnectPort=19101", "SocketConnectPort=" + FreePort()));
+
+            string serverDll = Path.Combine(Repo, "stubs/PeldalixMarketServer/bin/Debug/net10.0/PeldalixMarketServer.dll");
+            server = Start("dotnet", "\"" + serverDll + "\" \"" + cfg + "\"", estock);
+            Expect(l => l.StartsWith("listening"));
+            client = Start("mono", "PeldalixFixDriver.exe", prg);
+        }
+
+        public void Dispose()
+        {
+            foreach (Process process in new[] { client, server })
+                try { if (process != null && !process.HasExited) process.Kill(); } catch (InvalidOperationException) { }
+            try { Directory.Delete(Path.GetDirectoryName(estock), true); } catch (IOException) { }
+        }
+
+        static int FreePort()
+        {
+            for (int port = 19100 + new Random().Next(100); ; port = 19100 + (port - 19099) % 100)
+            {
+                var listener = new TcpListener(IPAddress.Loopback, port);
+                try { listener.Start(); listener.Stop(); return port; } catch (SocketException) { }
+            }
+        }
+
+        Process Start(string program, string arguments, string folder)
+        {
+            var info = new ProcessStartInfo(program, arguments)
+            {
+                WorkingDirectory = folder, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
+                StandardOutputEncoding = Encoding.UTF8
+            };
+            info.EnvironmentVariables["DISPLAY"] = Environment.GetEnvironmentVariable("DISPLAY") ?? ":99";
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            var process = Process.Start(info);
+            process.OutputDataReceived += (s, e) =>
+            {
+                if (e.Data != null && (e.Data.StartsWith("VAL ") || e.Data.StartsWith("ERR ")))
+                    values.Add(e.Data);
+                else if (e.Data != null)
+                    lock (lines) lines.Add(e.Data);
+            };
+            process.BeginOutputReadLine();
+            return process;
+        }
+
+        /// <summary>Takes the first line of either program's output (values aside) that matches; fails after a generous time.</summary>
+        string Expect(Func<string, bool> match)
+        {
+            for (var until = DateTime.Now + Wait; DateTime.Now < until; System.Threading.Thread.Sleep(100))
+                lock (lines)
+                {
+                    string line = lines.FirstOrDefault(match);
+                    if (line != null && lines.Remove(line))
+                        return line;
+                }
+            throw new TimeoutException("no matching output");
+        }
+
+        /// <summary>Runs a driver command: "VAL value" or "ERR message".</summary>
+        string Result(string command)
+        {
+            client.StandardInput.WriteLine(command);
+            string line;
+            Assert.True(values.TryTake(out line, Wait), "no answer to " + command);
+            return line;
+        }
+
+        string Run(string command)
+        {
+            string line = Result(command);
+            Assert.StartsWith("VAL ", line);
+            return line.Substring(4);
+        }
+
+        /// <summary>Polls a driver value (which may not exist yet) until it is the one expected.</summary>
+        void Until(string command, string expected)
+        {
+            var until = DateTime.Now + Wait;
+            while (Result(command) != "VAL " + expected)
+            {
+                Assert.True(DateTime.Now < until, command + " never became " + expected);
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        void ServerCommand(string command)
+        {
+            server.StandardInput.WriteLine(command);
+            Expect(l => l == "ok " + command);
+        }
+
+        void Login(string id, string password)
+        {
+            Until("get EE_Login.Visible", "True");
+            Run("set EE_Login.txt_ID.Text " + id);
+            Run("set EE_Login.txt_Pwd.Text " + password);
+            Run("click EE_Login.Btn_Login");
+        }
+
+        void LoggedIn()
+        {
+            Login("A1001", "pass1234");
+            Until("static EE_TmpFile.ConnectState", "2");
+            Until("get EE_Main.Text", "範例交易所 證券商： T001 使用者：TRADER ONE");
+        }
+
+        [Fact]
+        public void Login_DownloadsTheFilesAndShowsTheUsersMenus()
+        {
+            LoggedIn();
+            Until("static EE_TmpFile.F017.Rows.Count", "2");
+            Until("static EE_TmpFile.DT_036.Rows.Count", "2");
+            foreach (string file in new[] { "SystemData/002", "SystemData/008", "SystemData/017", "DownLoad/036" })
+                Assert.True(File.Exists(Path.Combine(estock, file)), file);
+            Assert.Equal("True", Run("get EE_Main.EE_Quotation.Enabled"));
+        }
+
+        [Fact]
+        public void Login_WithAWrongPassword_ShowsTheServersRefusal()
+        {
+            Login("A1001", "wrong");
+            Expect(l => l == "MSG 密碼錯誤,重試?");
+            Until("static EE_TmpFile.ConnectState", "0");
+        }
+    
+        [Fact]
+        public void ReleasePermit_QueriesWithC70_AndReleasesWithP91()
+        {
+            LoggedIn();
+            Run("click EE_Main.EE_ReleasePermit");
+            Until("get EE_ReleasePermit.btn_Msg.Text", "檔案下載完成"); // UC71, its file downloaded
+            Assert.Equal("0", Run("get EE_ReleasePermit.DT_Release.Rows.Count"));
+            Run("set EE_ReleasePermit.txtStock.Text 6001");
+            Run("set EE_ReleasePermit.txtBuyPrice.Text 10.5");
+            Run("set EE_ReleasePermit.txtSellPrice.Text 11");
+            Run("set EE_ReleasePermit.txtMemo.SelectedIndex 0");
+            Run("click EE_ReleasePermit.btn_ruleSearch");
+            Expect(l => l == "MSG 放行成功!"); // UP92
+            Until("get EE_ReleasePermit.DT_Release.Rows.Count", "1"); // the C70 that follows lists the release
+            Assert.Equal("10.5000", Run("get EE_ReleasePermit.DT_Release.Rows.0.buyPrice"));
+        }
+
+        [Fact]
+        public void ServerPushes_ReachThePriceControlAndMarketTables()
+        {
+            LoggedIn();
+            Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
+            ServerCommand("push UC67 55=6001  |44=00012.0000|81035=1");
+            Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
+            Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
+            ServerCommand("push UC33 55=6001  |54=1|44=00010.5000|38=00001000");
+            Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
+        }
+    
+        [Fact]
+        public void OrderQuery_ListsTheTradersWithC20_AndTheOrdersWithC10()
+        {
+            LoggedIn();
+            Run("click EE_Main.EE_OrderH");
+            Until("get EE_OrderH.dtUserData.Rows.Count", "1"); // UC21: Users.dat
+            Run("set EE_OrderH.cbbUser.SelectedIndex 0");
+            Run("set EE_OrderH.cbbBroker.SelectedIndex 0");
+            Run("click EE_OrderH.Btn_Search");
+            Until("get EE_OrderH.lb_Info1.Text", "查詢委託明細資料完成 !"); // UC11, its file downloaded
+            Assert.Equal("2", Run("get EE_OrderH.dtOrderH.Rows.Count"));
+            Assert.Equal(new[] { "6001", "6002" }, new[] { 0, 1 }.Select(i => Run("get EE_OrderH.dtOrderH.Rows." + i + ".StockID").Trim()).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void LogoutAndLoginAgain_TheNetworkStatusShowsTheSessionState()
+        {
+            LoggedIn();
+            Run("click EE_Main.EE_NetStatus");
+            Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
+            Run("click EE_Main.EE_Login");
+            Expect(l => l == "MSG 確定登出？");
+            Until("static EE_TmpFile.ConnectState", "0");
+            Assert.Equal("True", Run("get EE_Main.initiator.IsStopped"));
+            Run("click EE_Main.EE_NetStatus");
+            Until("get EE_NetStatus.lb_State.Text", "連線狀態：未連線");
+            LoggedIn();
+            Run("click EE_Main.EE_NetStatus");
+            Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
+        }
+    
+        [Fact]
+        public void VersionChange_DownloadsTheUpdateThroughFix_UnzipsIt_AndStartsTheUpdater()
+        {
+            // The updater is a script here: Mono starts an executable file as it is.
+            string update = Path.Combine(estock, "Update");
+            Directory.CreateDirectory(update);
+            File.WriteAllText(Path.Combine(update, "VelraRel.exe"), "#!/bin/sh\necho \"$@\" > \"$(dirname \"$0\")/started\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(update, "VelraRel.exe")).WaitForExit();
+            ServerCommand("version 9.9 091");
+            Login("A1001", "pass1234");
+            Expect(l => l.StartsWith("FORM EE_DownloadState"));
+            for (var until = DateTime.Now + Wait; !File.Exists(Path.Combine(update, "started")); System.Threading.Thread.Sleep(200))
+                Assert.True(DateTime.Now < until, "the updater was not started");
+            Assert.Equal("091", File.ReadAllText(Path.Combine(update, "started")).Trim());
+            Assert.Equal("update 091", File.ReadAllText(Path.Combine(update, "DownLoad", "PELDALIX", "Update.txt")));
+        }
+    
+        [Fact]
+        public void Quotation_SendsATwoSidedQuoteWithP01_AndTheAcknowledgementConfirmsTheRow()
+        {
+            LoggedIn();
+            Until("get EE_Quotation.Visible", "True"); // opened at login for a market maker
+            File.WriteAllText(Path.Combine(estock, "DownLoad", "quotes"), "6001  B00010.5000  00001000\r\n6001  S00011.0000  00002000\r\n");
+            Run("call EE_Quotation.EE_SetData quotes"); // the grid as a C15 answer fills it
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 10.6");
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01"); // changed, to be sent
+            Run("click EE_Quotation.Btn_Declare");
+            Expect(l => l == "received UP01 from T0011");
+            Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
+            Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
+        }
+    }
+}
