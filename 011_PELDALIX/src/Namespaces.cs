@@ -6,15 +6,6 @@ namespace PELDALIX.FormB.IBMatch { }
 namespace PELDALIX.FormB.IBTrade { }
 namespace PELDALIX.FormB.Ring { }
 namespace PELDALIX.FormD { }
-namespace PELDALIX.formC1.basic { }
-namespace PELDALIX.formC1.trustee { }
-namespace PELDALIX.FormC1.Bulletin { }
-namespace PELDALIX.FormC1.DealSearch { }
-namespace PELDALIX.FormC1.FileF { }
-namespace PELDALIX.FormC1.Quotations { }
-namespace PELDALIX.FormC1.ReportFile { }
-namespace PELDALIX.FormC1.SyatemMaintain { }
-namespace PELDALIX.FormC1.Version { }
 namespace PELDALIX.ManagementUI { }
 namespace PELDALIX.Nornerex { }
 namespace PELDALIX.EE_Logs { }
