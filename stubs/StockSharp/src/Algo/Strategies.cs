@@ -55,15 +55,15 @@ namespace StockSharp.Algo.Strategies
 		public event Action<Order> OrderRegistered;
 		public event Action<Order> OrderChanged;
 
-		/// <summary>Starting: OnStarting, then Started: OnStarted (whose base starts the child strategies).</summary>
+		/// <summary>Starting: OnStarting and OnStarted (whose base starts the child strategies), then Started.</summary>
 		public void Start()
 		{
 			Trader.NewMyTrades += OnTraderMyTrades;
 			Trader.OrdersChanged += OnTraderOrdersChanged;
 			SetState(ProcessStates.Starting);
 			OnStarting();
-			SetState(ProcessStates.Started);
 			OnStarted();
+			SetState(ProcessStates.Started);
 		}
 
 		public void Stop()
