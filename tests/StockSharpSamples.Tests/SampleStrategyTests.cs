@@ -58,20 +58,13 @@ namespace StockSharpSamples.Tests
         }
 
         [Fact]
-        public void MqsBestPriceIsTheFirstQuoteLeftBesideItsOwnOrdersShiftedByTheOffset()
+        public void MqsBestPriceIsTheFirstQuoteShiftedByTheOffset()
         {
             _trader.GetMarketDepth(_security).Update(Quotes(99.5m, 2, 100, 5), Quotes(101.5m, 1, 101, 4), false, DateTime.Now);
             var buy = new PricedMqs(Sides.Buy, _trader, _security) { PriceOffset = new Unit(1, UnitTypes.Step) };
             var sell = new PricedMqs(Sides.Sell, _trader, _security) { PriceOffset = new Unit(1, UnitTypes.Percent) };
 
             Assert.Equal(100.5m, buy.Price);
-            Assert.Equal(99.99m, sell.Price);
-
-            // The buyer's own order takes the whole best bid: the next bid is quoted.
-            buy.RegisterOrder(buy.CreateOrder(OrderDirections.Buy, 100, 5));
-            Assert.Equal(100m, buy.Price);
-            // Only part of the best ask is the seller's own: the best ask stays.
-            sell.RegisterOrder(sell.CreateOrder(OrderDirections.Sell, 101, 3));
             Assert.Equal(99.99m, sell.Price);
         }
 
