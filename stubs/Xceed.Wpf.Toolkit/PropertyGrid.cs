@@ -20,15 +20,6 @@ namespace Xceed.Wpf.Toolkit.PropertyGrid.Editors
 	{
 		protected DependencyProperty ValueProperty { get; set; }
 
-		protected T Editor { get; private set; }
-
-		public FrameworkElement ResolveEditor()
-		{
-			Editor = new T();
-			SetValueDependencyProperty();
-			return Editor;
-		}
-
 		protected abstract void SetValueDependencyProperty();
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for StockSharp.Algo's BaseTrader: keeps the securities, orders, trades and depths a connector hands it and
+// Stand-in for StockSharp.Algo's BaseTrader: keeps the securities, orders and depths a connector hands it and
 // raises the events; the connector does the talking in its On* overrides.
 namespace StockSharp.Algo
 {
@@ -16,7 +16,6 @@ namespace StockSharp.Algo
 		private readonly Dictionary<string, Security> _securities = new Dictionary<string, Security>();
 		private readonly Dictionary<long, Order> _ordersByTransactionId = new Dictionary<long, Order>();
 		private readonly Dictionary<long, Order> _ordersById = new Dictionary<long, Order>();
-		private readonly List<MyTrade> _myTrades = new List<MyTrade>();
 		private readonly Dictionary<Security, MarketDepth> _depths = new Dictionary<Security, MarketDepth>();
 
 		protected BaseTrader(Platforms platform, bool isSupportAtomicReRegister)
@@ -29,13 +28,11 @@ namespace StockSharp.Algo
 
 		public IEnumerable<Security> Securities { get { lock (_sync) return _securities.Values.ToArray(); } }
 		public IEnumerable<Order> Orders { get { lock (_sync) return _ordersByTransactionId.Values.ToArray(); } }
-		public IEnumerable<MyTrade> MyTrades { get { lock (_sync) return _myTrades.ToArray(); } }
 
 		public event Action Connected;
 		public event Action Disconnected;
 		public event Action<IEnumerable<Security>> NewSecurities;
 		public event Action<IEnumerable<Security>> SecuritiesChanged;
-		public event Action<IEnumerable<Order>> NewOrders;
 		public event Action<IEnumerable<Order>> OrdersChanged;
 		public event Action<IEnumerable<OrderFail>> OrdersRegisterFailed;
 		public event Action<IEnumerable<OrderFail>> OrdersCancelFailed;
@@ -132,9 +129,7 @@ namespace StockSharp.Algo
 					_ordersById.Add(orderId, order = createOrder(orderId));
 			}
 			var changed = changeOrder(order);
-			if (isNew)
-				NewOrders?.Invoke(new[] { order });
-			else if (changed)
+			if (!isNew && changed)
 				OrdersChanged?.Invoke(new[] { order });
 			return order;
 		}
@@ -147,10 +142,7 @@ namespace StockSharp.Algo
 
 		protected void AddMyTrade(Security security, long orderId, long transactionId, Trade trade)
 		{
-			var myTrade = new MyTrade { Order = GetOrderByTransactionId(transactionId), Trade = trade };
-			lock (_sync)
-				_myTrades.Add(myTrade);
-			NewMyTrades?.Invoke(new[] { myTrade });
+			NewMyTrades?.Invoke(new[] { new MyTrade { Order = GetOrderByTransactionId(transactionId), Trade = trade } });
 		}
 
 		protected void RaiseOrderFailed(Order order, Exception error, bool isCancel)

@@ -18,9 +18,10 @@ namespace StockSharp.Algo.Testing
 		Started,
 	}
 
-	public class TrendMarketDepthGenerator(Security security)
+	public class TrendMarketDepthGenerator
 	{
-		public Security Security { get; } = security;
+		public TrendMarketDepthGenerator(Security security) { }
+
 		public TimeSpan Interval { get; set; }
 	}
 
@@ -89,9 +90,10 @@ namespace StockSharp.Algo.Storages
 	}
 
 	/// <summary>Market data history under BasePath; the stand-in reads none.</summary>
-	public class TradingStorage(InMemoryStorage storage)
+	public class TradingStorage
 	{
-		public InMemoryStorage Storage { get; } = storage;
+		public TradingStorage(InMemoryStorage storage) { }
+
 		public string BasePath { get; set; }
 	}
 }

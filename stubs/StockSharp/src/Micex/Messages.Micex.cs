@@ -443,16 +443,12 @@ namespace StockSharp.Messages
 	[AttributeUsage(AttributeTargets.Class)]
 	public partial class TargetPlatformAttribute : Attribute
 	{
-		public TargetPlatformAttribute(Languages preferLanguage) { PreferLanguage = preferLanguage; }
-
-		public Languages PreferLanguage { get; }
+		public TargetPlatformAttribute(Languages preferLanguage) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public partial class DocAttribute : Attribute
 	{
-		public DocAttribute(string docUrl) { DocUrl = docUrl; }
-
-		public string DocUrl { get; }
+		public DocAttribute(string docUrl) { }
 	}
 }
