@@ -29,9 +29,9 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public IEnumerable<AccountBalance> ReadAccountBalanceTable(MicexPtrReader tablePtr)
 		{
-			// Read gets this table's key columns, the parser for its record layout and
-			// _accountbalanceDispose. Pairing the key or parser of one table with another table's
-			// pointer would misread its records.
+			// ReadItems gets this table's description and the readers for its record layout.
+			// Pairing the description or readers of one table with another table's pointer would
+			// misread its records.
 			return ReadItems<AccountBalance>(tablePtr, _nameToTable[Names.AccountBalance], _readAccountBalanceList, _readAccountBalance);
 		}
 
@@ -50,7 +50,7 @@ namespace StockSharp.Micex.Native
 		/// </summary>
 		public Tuple<int, MicexPtrReader> OpenAllTradesTable()
 		{
-			// This table takes no filter, so OpenTable receives an empty argument string.
+			// This table takes no filter, so GetTableHandle receives an empty argument string.
 			var args = "";
 			return GetTableHandle(Names.AllTrades, args);
 		}

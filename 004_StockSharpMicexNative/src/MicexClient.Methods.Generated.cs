@@ -16,10 +16,9 @@ namespace StockSharp.Micex.Native
 		/// <returns>Rows.</returns>
 		public IEnumerable<RepoNegdealbook> ReadRepoNegdealbookTable(MicexPtrReader tablePtr)
 		{
-			// The table name, the stream size and the record factory all belong to
-			// REPO_NEGDEALBOOK and must stay in step. ReadRows gets the size and the factory
-			// together, so a size taken from another table would pair this layout with the wrong
-			// row width.
+			// The table description and the record readers all belong to REPO_NEGDEALBOOK and
+			// must stay in step. ReadItems gets them together, so a description taken from another
+			// table would pair this layout with the wrong fields.
 			return ReadItems<RepoNegdealbook>(tablePtr, _nameToTable[TYPE_NAMES.REPO_NEGDEALBOOK], _readRepoNegdealbookList, _readRepoNegdealbook);
 		}
 
@@ -158,7 +157,7 @@ namespace StockSharp.Micex.Native
 		public Tuple<int, MicexPtrReader> OpenSectransfersTable()
 		{
 			// This table takes no parameters, so the request is empty. string.Empty.ToString()
-			// returns the same empty string, which means OpenTable receives "" and never null.
+			// returns the same empty string, which means GetTableHandle receives "" and never null.
 			var requestBuilder = string.Empty;
 		
 			return GetTableHandle(TYPE_NAMES.SECTRANSFERS, requestBuilder.ToString());
@@ -249,7 +248,7 @@ namespace StockSharp.Micex.Native
 				secboard.Micex().PadRightEx(4) + 
 				seccode.Micex().PadRightEx(12);
 		
-			// The 16-character string goes to OpenTable as built.
+			// The 16-character string goes to GetTableHandle as built.
 			return GetTableHandle(TYPE_NAMES.SEC_SETTLECODE, requestBuilder.ToString());
 		}
 		

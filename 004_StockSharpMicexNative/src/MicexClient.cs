@@ -570,7 +570,7 @@ namespace StockSharp.Micex.Native
 			this.AddDebugLog(LocalizedStrings.Str3375, logText);
 
 			// The handle returned by MicexOpen serves both as the session id for every later call
-			// and as the result code checked by ProcessResult.
+			// and as the result code checked by CheckError.
 			_sessionId = _native.MicexOpen(Marshal.StringToHGlobalAnsi(builder.ToString()), errorBuilder);
 
 			CheckError(_sessionId, errorBuilder);
