@@ -29,6 +29,7 @@ namespace StockSharpMicex.Tests
 		[Fact]
 		public void ConnectReadsServerInfoVersionAndStructure()
 		{
+			var today = DateTime.Today;
 			var client = Connect(nameof(ConnectReadsServerInfoVersionAndStructure), "SMA");
 
 			Assert.True(client.IsConnected);
@@ -37,7 +38,7 @@ namespace StockSharpMicex.Tests
 			Assert.Equal(new Version(1, 0, 0), info.Version);
 			Assert.Equal(new TimeSpan(10, 0, 0), info.StartTime);
 			Assert.Equal(new TimeSpan(18, 45, 0), info.StopTime);
-			Assert.Equal(DateTime.Today, info.EventDate);
+			Assert.Contains(info.EventDate, new[] { today, today.AddDays(1) });
 			Assert.Equal("TQBR", info.BoardsSelected);
 			Assert.Equal("trader", info.UserId);
 			Assert.Equal(IPAddress.Loopback, info.ServerIp);
