@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -35,8 +34,16 @@ internal sealed class TraderSession : IDisposable, ILogListener
 
 	public TraderSession()
 	{
-		var port = FreePort();
-		_server = new QuikFixServer.Server(port);
+		var port = 19301;
+		for (; ; port++)
+			try
+			{
+				_server = new QuikFixServer.Server(port);
+				break;
+			}
+			catch (SocketException) when (port < 19399)
+			{
+			}
 		File.WriteAllText(_settingsFile, string.Join("\n",
 			"[DEFAULT]", "ConnectionType=initiator", "SocketConnectHost=127.0.0.1", "SocketConnectPort=" + port,
 			"StartTime=00:00:00", "EndTime=00:00:00", "HeartBtInt=30", "ReconnectInterval=1", "ResetOnLogon=Y",
@@ -69,21 +76,6 @@ internal sealed class TraderSession : IDisposable, ILogListener
 	{
 		var portfolio = new Portfolio { ExtensionInfo = new Dictionary<object, object> { { FixTrader.KeyAccount, "ACC1" }, { FixTrader.KeyClientID, "CLIENT1" } } };
 		return new Order { Security = security, Portfolio = portfolio, Type = type, Direction = direction, Volume = volume, Price = price };
-	}
-
-	private static int FreePort()
-	{
-		for (var port = 19301; ; port++)
-			try
-			{
-				var listener = new TcpListener(IPAddress.Loopback, port);
-				listener.Start();
-				listener.Stop();
-				return port;
-			}
-			catch (SocketException) when (port < 19399)
-			{
-			}
 	}
 
 	/// <summary>Waits up to 30 s for the condition (the machine may be loaded).</summary>
