@@ -89,7 +89,7 @@ namespace MicexGateway
 						_layouts.Add(new Layout { Name = parts[1], IsTransaction = parts[0] == "TRANSACTION" });
 					else if (parts[0] == "ROW")
 						_initialRows.Add(line.Substring(4));
-					else if (line.Length > 0)
+					else if (line.Length > 0 && line[0] != '#')
 						_layouts.Last().Fields.Add(new Field { Name = parts[0], Size = int.Parse(parts[1]), Kind = parts[2][0] });
 				}
 			}
