@@ -140,7 +140,8 @@ namespace StockSharp.Micex.Native
 			_readRmsHold = FillRmsHold;
 			_readRmsIndicative = FillRmsIndicative;
 			_readSecSettlecodeStatsList = OnFieldRead;
-			_readSecSettlecodeStats = OnFieldRead;		}
+			_readSecSettlecodeStats = OnFieldRead;
+		}
 
 		/// <summary>
 		/// Reads the interface description in its order: name, description, title, then the enums (which the
