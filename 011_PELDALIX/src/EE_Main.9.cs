@@ -57,7 +57,7 @@ namespace PELDALIX
         private int intListMarqueedWordLength;
 
         // 點選成交
-        public DataTable DT_BestClickDeal = new EE_DT().DTClickDeal();
+        public DataTable DT_BestClickDeal = new EE_DT().DTShowClickDeal();
         public DataTable DT_ShowClickDeal_B = new EE_DT().DTShowClickDeal();
         public DataTable DT_ShowClickDeal_S = new EE_DT().DTShowClickDeal();
         public List<DataTable> MyTable = new List<DataTable>();

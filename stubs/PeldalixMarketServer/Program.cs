@@ -28,8 +28,8 @@ internal class MarketServer : IApplication
     private readonly List<Stock> Stocks = new() { new("6001  ", "ALPHA", "00010.0000"), new("6002  ", "BETA", "00020.0000") };
     /// <summary>The client's broker: the first four characters of its SenderCompID.</summary>
     private readonly string Broker;
-    /// <summary>stock + side (B/S) → price(10) and volume(8) of the last quote.</summary>
-    private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new();
+    /// <summary>stock + side (B/S) → price(10) and volume(8) of the last quote; one stands from the start.</summary>
+    private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new() { ["6001  B"] = ("00010.0000", "00005000") };
     /// <summary>stock → buy and sell price of the release permit (P91).</summary>
     private readonly SortedDictionary<string, (string Buy, string Sell, string Tag, string Memo)> Releases = new();
     private readonly HashSet<SessionID> LoggedOn = new();
@@ -204,7 +204,9 @@ internal class MarketServer : IApplication
             "002" => Lines(new[] { "00001" + Broker + "BROKER".PadRight(10) }),
             "008" => Lines(Stocks.Select(s => s.ID + Broker + s.Name.PadRight(10))),
             "017" => Lines(Stocks.Select(s => (s.ID + "01" + s.Name.PadRight(16) + "".PadRight(10) + "20200101" + "1").PadRight(80) + "NTD" + "".PadRight(16) + s.Name.PadRight(20) + "01")),
-            "019" or "021" or "030" or "104" => "",
+            "019" or "021" or "030" => "",
+            "104" => Lines(Quotes.Select((q, i) => q.Key.Substring(0, 6) + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1"
+                                                   + (q.Key[6] == 'B' ? "1" : "2") + q.Value.Price + q.Value.Volume + today)),
             "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today + "".PadLeft(72, '0') + "000000000000 ")),
             "108" => Lines(Quotes.Select(q => q.Key + q.Value.Price + q.Value.Volume)),
             "110" => Lines(Stocks.Select((s, i) => s.ID + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1234567" + " " + "1" + s.Price + "00001000" + "00001" + "1" + "093015123")),

@@ -184,9 +184,11 @@ namespace PELDALIX.Tests
         }
 
         [Fact]
-        public void ServerPushes_ReachThePriceControlAndMarketTables()
+        public void ServerPushes_ReachThePriceControlAndMarketTables_AndTheClickDealBookShowsTheStandingQuote()
         {
             LoggedIn();
+            Until("get EE_Main.DT_ShowClickDeal_B.Rows.Count", "1"); // UC04 answers C03 with the book's file
+            Assert.Equal("10", Run("get EE_Main.DT_ShowClickDeal_B.Rows.0.Buy_Price"));
             Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
             ServerCommand("push UC67 55=6001  |44=00012.0000|81035=1");
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
