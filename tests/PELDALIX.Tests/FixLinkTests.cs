@@ -22,7 +22,8 @@ namespace PELDALIX.Tests
         static readonly TimeSpan Wait = TimeSpan.FromSeconds(90);
         readonly string estock = Path.Combine(Path.GetTempPath(), "peldalix-" + Guid.NewGuid().ToString("N"), "ESTOCK");
         readonly string prg;
-        readonly Process server, client;
+        readonly Process client;
+        Process server;
         readonly BlockingCollection<string> values = new BlockingCollection<string>();
         readonly List<string> lines = new List<string>();
 
@@ -43,10 +44,15 @@ namespace PELDALIX.Tests
             string cfg = Path.Combine(estock, "EE_config.cfg");
             File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("SocketConnectPort=19101", "SocketConnectPort=" + FreePort()));
 
-            string serverDll = Path.Combine(Repo, "stubs/PeldalixMarketServer/bin/Debug/net10.0/PeldalixMarketServer.dll");
-            server = Start("dotnet", "\"" + serverDll + "\" \"" + cfg + "\"", estock);
-            Expect(l => l.StartsWith("listening"));
+            StartServer();
             client = Start("mono", "PeldalixFixDriver.exe", prg);
+        }
+
+        void StartServer()
+        {
+            string serverDll = Path.Combine(Repo, "stubs/PeldalixMarketServer/bin/Debug/net10.0/PeldalixMarketServer.dll");
+            server = Start("dotnet", "\"" + serverDll + "\" \"" + Path.Combine(estock, "EE_config.cfg") + "\"", estock);
+            Expect(l => l.StartsWith("listening"));
         }
 
         public void Dispose()
@@ -258,6 +264,17 @@ namespace PELDALIX.Tests
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
             Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
+        }
+    
+        [Fact]
+        public void ServerRestart_TheSessionsReconnectAndLogInAgain()
+        {
+            LoggedIn();
+            server.Kill();
+            Until("static EE_TmpFile.ConnectState", "1");
+            StartServer();
+            Expect(l => l == "received UL01 from T0011");
+            Until("static EE_TmpFile.ConnectState", "2");
         }
     }
 }
