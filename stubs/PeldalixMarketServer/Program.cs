@@ -28,8 +28,8 @@ internal class MarketServer : IApplication
     private readonly List<Stock> Stocks = new() { new("6001  ", "ALPHA", "00010.0000"), new("6002  ", "BETA", "00020.0000") };
     /// <summary>The client's broker: the first four characters of its SenderCompID.</summary>
     private readonly string Broker;
-    /// <summary>stock + side (B/S) → price(10) and volume(8) of the last quote; one stands from the start.</summary>
-    private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new() { ["6001  B"] = ("00010.0000", "00005000") };
+    /// <summary>stock + side (B/S) + quoting party → price(10) and volume(8) of its quote; another market maker's offer stands from the start.</summary>
+    private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new() { ["6001  SMM01"] = ("00011.0000", "00005000") };
     /// <summary>stock → buy and sell price of the release permit (P91).</summary>
     private readonly SortedDictionary<string, (string Buy, string Sell, string Tag, string Memo)> Releases = new();
     private readonly HashSet<SessionID> LoggedOn = new();
@@ -117,8 +117,8 @@ internal class MarketServer : IApplication
                 "UC31" => Reply("UC32", "0000", (FileCode, "036")),
                 "UC68" => Reply("UC69", "0000", (FileCode, "169")),
                 "UC70" => Reply("UC71", "0000", (FileCode, "170")),
-                "UP01" => Quote(Get),
-                "UP02" => DeleteQuote(Get),
+                "UP01" => Quote(Get, sessionID.TargetCompID),
+                "UP02" => DeleteQuote(Get, sessionID.TargetCompID),
                 "UP91" => Release(Get),
                 _ => null
             };
@@ -145,32 +145,50 @@ internal class MarketServer : IApplication
             (117, "A000001"), (37, "0000001"), (571, "0000001"), (81014, "00001"), (81015, "00001"), (81016, "00001"));
     }
 
-    /// <summary>UP01 quotes both sides of a stock: each is kept, acknowledged with UP10 and shown to every session as UC34.</summary>
-    private Message Quote(Func<int, string> get)
+    /// <summary>
+    /// UP01 quotes both sides of a stock (each a price and a volume, or a change of the volume at the same price). A side that reaches the standing opposite quote fills at its price at once (that
+    /// quote is taken); any other side is kept and shown to every session as UC34. UP10 acknowledges each side's price,
+    /// the volume left standing and the fill price.
+    /// </summary>
+    private Message Quote(Func<int, string> get, string party)
     {
         string stock = get(55);
-        foreach (var (side, price, volume) in new[] { ("B", get(132), get(134)), ("S", get(133), get(135)) })
+        var ack = new List<(int, string)> { (11, get(11)), (55, stock) };
+        foreach (var (side, price, sent, delta, valueTag, leftTag, fillTag) in new[] { ("B", get(132), get(134), get(80040), 81041, 81028, 81029), ("S", get(133), get(135), get(80041), 81044, 81031, 81032) })
         {
-            Quotes[stock + side] = (price, volume);
+            // At the price already quoted the volume is a change (+/-), at a new price the whole volume.
+            long quantity = long.Parse(sent);
+            if (Quotes.TryGetValue(stock + side + party, out var quoted) && quoted.Price == price)
+                quantity = long.Parse(quoted.Volume) + (delta == "-" ? -quantity : quantity);
+            string volume = quantity.ToString("00000000");
+            if (quantity == 0)
+            {
+                ack.AddRange(new[] { (valueTag, "00000.0000"), (leftTag, volume), (fillTag, "0000000") }); // no quote on this side
+                continue;
+            }
+            decimal own = decimal.Parse(price);
+            var (opposite, standing) = Quotes.FirstOrDefault(q => q.Key.StartsWith(stock + (side == "B" ? "S" : "B")) && !q.Key.EndsWith(party)
+                && (side == "B" ? own >= decimal.Parse(q.Value.Price) : own <= decimal.Parse(q.Value.Price)));
+            if (opposite != null)
+            {
+                Quotes.Remove(opposite);
+                ack.AddRange(new[] { (valueTag, price), (leftTag, "00000000"), (fillTag, (decimal.Parse(standing.Price) * 100).ToString("0000000")) });
+                continue;
+            }
+            Quotes[stock + side + party] = (price, volume);
             ThreadPool.QueueUserWorkItem(_ => Push("UC34", (55, stock), (54, side == "B" ? "1" : "2"), (44, price), (38, volume), (81023, Broker)));
+            ack.AddRange(new[] { (valueTag, price), (leftTag, volume), (fillTag, "0000000") });
         }
-        return QuoteAck(get(11), stock);
+        return Reply("UP10", "0000", ack.ToArray());
     }
 
-    /// <summary>UP02 deletes a stock's quotes; UP10 acknowledges it.</summary>
-    private Message DeleteQuote(Func<int, string> get)
+    /// <summary>UP02 deletes a stock's quotes; UP10 acknowledges it with nothing left standing.</summary>
+    private Message DeleteQuote(Func<int, string> get, string party)
     {
-        Quotes.Remove(get(55) + "B");
-        Quotes.Remove(get(55) + "S");
-        return QuoteAck(get(11), get(55));
-    }
-
-    /// <summary>UP10: the quote's ClOrdID with the price and volume now standing on each side (none filled at once).</summary>
-    private Message QuoteAck(string clOrdID, string stock)
-    {
-        (string Price, string Volume) Side(string s) => Quotes.TryGetValue(stock + s, out var q) ? q : ("00000.0000", "00000000");
-        return Reply("UP10", "0000", (11, clOrdID), (55, stock), (81029, "0000000"), (81041, Side("B").Price), (81028, Side("B").Volume),
-            (81032, "0000000"), (81044, Side("S").Price), (81031, Side("S").Volume));
+        Quotes.Remove(get(55) + "B" + party);
+        Quotes.Remove(get(55) + "S" + party);
+        return Reply("UP10", "0000", (11, get(11)), (55, get(55)), (81041, "00000.0000"), (81028, "00000000"), (81029, "0000000"),
+            (81044, "00000.0000"), (81031, "00000000"), (81032, "0000000"));
     }
 
     /// <summary>UP91 sets (or, with both prices zero, deletes) a stock's release permit; UP92 acknowledges it.</summary>
@@ -208,11 +226,11 @@ internal class MarketServer : IApplication
             "104" => Lines(Quotes.Select((q, i) => q.Key.Substring(0, 6) + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1"
                                                    + (q.Key[6] == 'B' ? "1" : "2") + q.Value.Price + q.Value.Volume + today)),
             "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today + "".PadLeft(72, '0') + "000000000000 ")),
-            "108" => Lines(Quotes.Select(q => q.Key + q.Value.Price + q.Value.Volume)),
+            "108" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + q.Value.Volume)),
             "110" => Lines(Stocks.Select((s, i) => s.ID + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1234567" + " " + "1" + s.Price + "00001000" + "00001" + "1" + "093015123")),
-            "115" => Lines(Quotes.Select(q => q.Key + q.Value.Price + "  " + q.Value.Volume)),
+            "115" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + "  " + q.Value.Volume)),
             "120" => Lines(Users.Select(u => (Broker + u.Value.Name.PadRight(16)).PadRight(118) + "00001")),
-            "128" => Lines(Quotes.Select(q => q.Key + q.Value.Price + q.Value.Volume + today)),
+            "128" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + q.Value.Volume + today)),
             "169" => Lines(Stocks.Select(s => s.ID + s.Price + today)),
             "170" => Lines(Releases.Select(r => ("00001" + Broker + "TRADER ONE" + today + r.Key + "1" + "00000.0000" + Price(r.Value.Buy) + "00000.0000" + Price(r.Value.Sell)
                                                  + r.Value.Tag.PadRight(1) + r.Value.Memo.PadRight(100)).PadRight(173) + "A")),

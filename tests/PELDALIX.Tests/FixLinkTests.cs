@@ -193,8 +193,8 @@ namespace PELDALIX.Tests
         public void ServerPushes_ReachThePriceControlAndMarketTables_AndTheClickDealBookShowsTheStandingQuote()
         {
             LoggedIn();
-            Until("get EE_Main.DT_ShowClickDeal_B.Rows.Count", "1"); // UC04 answers C03 with the book's file
-            Assert.Equal("10", Run("get EE_Main.DT_ShowClickDeal_B.Rows.0.Buy_Price"));
+            Until("get EE_Main.DT_ShowClickDeal_S.Rows.Count", "1"); // UC04 answers C03 with the book's file
+            Assert.Equal("11", Run("get EE_Main.DT_ShowClickDeal_S.Rows.0.Sell_Price"));
             Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
             ServerCommand("push UC67 55=6001  |44=00012.0000|81035=1");
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
@@ -252,20 +252,29 @@ namespace PELDALIX.Tests
         }
     
         [Fact]
-        public void Quotation_SendsATwoSidedQuoteWithP01_AndTheAcknowledgementConfirmsTheRow()
+        public void Quotation_SendsATwoSidedQuoteWithP01_TheAcknowledgementConfirmsTheRow_AndAlertsAnImmediateFill()
         {
             LoggedIn();
             Until("get EE_Quotation.Visible", "True"); // opened at login for a market maker
-            File.WriteAllText(Path.Combine(estock, "DownLoad", "quotes"), "6001  B00010.5000  00001000\r\n6001  S00011.0000  00002000\r\n");
+            File.WriteAllText(Path.Combine(estock, "DownLoad", "quotes"), "6001  B00010.5000  00001000\r\n6001  S00011.5000  00002000\r\n");
             Run("call EE_Quotation.EE_SetData quotes"); // the grid as a C15 answer fills it
             Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 10.6");
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Value 11.8");
             Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01"); // changed, to be sent
             Run("click EE_Quotation.Btn_Declare");
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
             Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
+
+            // A bid that reaches another market maker's standing offer (11.0000) fills at once (the driver confirms
+            // the quotation's price warning).
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 11");
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01");
+            Run("click EE_Quotation.Btn_Declare");
+            Expect(l => l == "received UP01 from T0011");
+            Until("get EE_Quotation.lb_Info4.Text", "6001  報買價 立即全部成交");
         }
-    
+
         [Fact]
         public void ServerRestart_TheSessionsReconnectAndLogInAgain()
         {

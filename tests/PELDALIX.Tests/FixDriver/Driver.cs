@@ -1,7 +1,8 @@
 // Test helper, copied next to OTC.exe (so Application.StartupPath is the same): runs OTC's own Main in this process and
 // takes commands on standard input, run on the UI thread by reflection ("set Form.control.Property value", "click Form.control",
 // "get Form.member.member", "static Type.member", "call Form.method arg..."; a form is named by its Name or type name).
-// It prints each EE_MessageBox's text as "MSG <text>" and answers it (yes where it asks), each form that opens as "FORM <Name> <type>
+// It prints each EE_MessageBox's text as "MSG <text>" and answers it (yes where it asks), confirms the quotation's
+// warnings ("ASK <title>"), each form that opens as "FORM <Name> <type>
 // <text>", and each exception that reaches the message loop as "EXC <message>" (Mono's default there is to exit).
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,11 @@ static class Driver
             {
                 if (seen.Add(form))
                     Console.WriteLine("FORM " + form.Name + " " + form.GetType().Name + " " + form.Text);
+                if (form.GetType().Name == "EE_Quotation_Massage" && form.Visible)
+                {
+                    Console.WriteLine("ASK " + form.Text);
+                    Member(form, "Btn_Yes").GetType().GetMethod("OnClick", Any).Invoke(Member(form, "Btn_Yes"), new object[] { EventArgs.Empty });
+                }
                 if (form.GetType().Name == "EE_MessageBox" && form.Visible)
                 {
                     Console.WriteLine("MSG " + Member(form, "lb_Msg").GetType().GetProperty("Text").GetValue(Member(form, "lb_Msg")));
