@@ -81,7 +81,8 @@ namespace VALNOLIN.Comm
         extension(OZCommDotNetInterface)
         {
             /// <summary>
-            /// 0 is success; 3 is the only code that carries the router's last exception text.
+            /// Any status but 0 becomes a CommException; for status 3 the router has stored an error description, which is
+            /// fetched and attached to it.
             /// </summary>
             public static unsafe void processStatus(string in_errorMessage, uint in_status)
             {
