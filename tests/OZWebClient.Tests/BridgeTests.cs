@@ -81,6 +81,15 @@ namespace OZWebClient.Tests
         /// </summary>
         public JToken[] Poll() => JArray.Parse(m_browser.Text("/pc/protocolcontext/poll?connectionId=" + Id)).SelectMany(b => b["messages"] ?? new JArray(b)).ToArray();
 
+        /// <summary>
+        /// Whether a server message of the given type, not yet taken, has come by now.
+        /// </summary>
+        public bool Got(int in_type)
+        {
+            m_received.AddRange(Poll());
+            return m_received.Any(m => (int)m["type"] == in_type);
+        }
+
         public void Disconnect() => m_browser.PostForm("/pc/protocolcontext/abort", "connectionId", Id);
     }
 
@@ -115,9 +124,14 @@ namespace OZWebClient.Tests
         public void ProtocolContextRelaysToTheBridge()
         {
             Assert.Equal(HttpStatusCode.Forbidden, new Browser(m_site).PostForm("/pc/protocolcontext/connect").StatusCode);
+            var admin = SignedIn("admin", "s3cret");
+            Func<string, JToken> connection = id => JToken.Parse(admin.Text("/api/CommState")).SingleOrDefault(c => (string)c["connection_id"] == id);
             var echo = new { binding_id = "echo", address = new { domain = "ozapp", name = "echo" }, connection_filter = new { min = 7, max = 7 } };
             var refused = new ProtocolClient(SignedIn("nogroup", "pass-nogroup"));
             refused.Send(0, "Initialize", new { bindings = new[] { echo } });
+            refused.Receive(Synchronized);
+            Assert.Equal("echo", (string)connection(refused.Id)["binding_mappings"].Single()["client_binding_id"]);
+            Assert.Empty(connection(refused.Id)["enabled_sockets"]);
 
             var client = new ProtocolClient(SignedIn("webuser", "pass-webuser"));
             // Held until message 0 comes: a Bind before Initialize would drop the connection.
@@ -133,12 +147,10 @@ namespace OZWebClient.Tests
             Assert.Equal(socket, (string)data["socket_id"]);
             Assert.Equal("hello bridge", Encoding.UTF8.GetString(Convert.FromBase64String((string)data["data"])));
 
-            var admin = SignedIn("admin", "s3cret");
-            Func<string, JToken> connection = id => JToken.Parse(admin.Text("/api/CommState")).SingleOrDefault(c => (string)c["connection_id"] == id);
             Assert.Equal("echo", (string)connection(client.Id)["binding_mappings"].Single()["client_binding_id"]);
             Assert.Equal(new Guid(socket), (Guid)connection(client.Id)["enabled_sockets"].Single());
             // The user without the right to ozapp/echo has its binding kept back from the bridge.
-            Assert.DoesNotContain(refused.Poll(), m => (int)m["type"] == ConnectionAvailable);
+            Assert.False(refused.Got(ConnectionAvailable));
             client.Disconnect();
             Assert.Null(connection(client.Id));
 
@@ -155,8 +167,9 @@ namespace OZWebClient.Tests
             gap.Send(2, "Unbind", new { binding_id = "echo" });
             var held = DateTime.Now;
             Assert.NotNull(connection(gap.Id));
-            while (connection(gap.Id) != null && DateTime.Now < held.AddSeconds(60)) System.Threading.Thread.Sleep(500);
-            Assert.InRange((DateTime.Now - held).TotalSeconds, 9, 60);
+            // Polled, so that the transport's idle disconnect (30 s) can't drop it in the gap time-out's place.
+            while (connection(gap.Id) != null && DateTime.Now < held.AddSeconds(40)) gap.Poll();
+            Assert.InRange((DateTime.Now - held).TotalSeconds, 9, 25);
         }
     }
 
