@@ -48,20 +48,30 @@ namespace OZWebClient.Tests
             File.WriteAllText(nginxConf, File.ReadAllText(Path.Combine(site, "nginx.conf.example"))
                 .Replace("/path/to/023_OZWebClient", site).Replace("/path/to/run", WorkingDirectory)
                 .Replace("19200", Port.ToString()).Replace("19201", (Port + 1).ToString()));
-            Start("fastcgi-mono-server4", "/applications=/:" + site + " /socket=tcp:127.0.0.1:" + (Port + 1));
-            Start("nginx", "-c " + nginxConf);
-
-            var deadline = DateTime.Now.AddMinutes(4);
-            while (true)
+            try
             {
-                try
+                Start("fastcgi-mono-server4", "/applications=/:" + site + " /socket=tcp:127.0.0.1:" + (Port + 1));
+                Start("nginx", "-c " + nginxConf);
+
+                var deadline = DateTime.Now.AddMinutes(4);
+                while (true)
                 {
-                    using (var response = new Browser(this).Get("/Account/LogIn"))
-                        if ((int)response.StatusCode < 500) break;
+                    Thread.Sleep(500);
+                    // A server that has exited (e.g. its port is held by another run) must not let that run's site pass for ours.
+                    if (m_processes.Any(p => p.HasExited)) throw new InvalidOperationException("nginx or fastcgi-mono-server4 for port " + Port + " has exited.");
+                    try
+                    {
+                        using (var response = new Browser(this).Get("/Account/LogIn"))
+                            if ((int)response.StatusCode < 500) break;
+                    }
+                    catch (Exception) when (DateTime.Now < deadline) { }
+                    if (DateTime.Now > deadline) throw new TimeoutException("The web client did not start on port " + Port + ".");
                 }
-                catch (Exception) when (DateTime.Now < deadline) { }
-                if (DateTime.Now > deadline) throw new TimeoutException("The web client did not start on port " + Port + ".");
-                Thread.Sleep(500);
+            }
+            catch (Exception)
+            {
+                Dispose();
+                throw;
             }
         }
 
