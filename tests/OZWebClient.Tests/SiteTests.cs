@@ -59,7 +59,11 @@ namespace OZWebClient.Tests
             Assert.True(browser.LogIn("admin", "s3cret"));
             Assert.InRange(Ttl(browser, "AuthState"), 1, 30 * 60);
             var keepAlive = browser.Get("/api/auth/KeepAlive");
-            Assert.True(keepAlive.Headers.Contains("Set-Cookie"));
+            // The refreshed forms cookie (named .MONOAUTH by Mono, .ASPXAUTH by .NET) alone signs a request in.
+            var withCookie = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1:" + m_site.Port + "/api/auth/AuthState");
+            withCookie.Headers.Add("Cookie", keepAlive.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith(".MONOAUTH=")).Split(';')[0]);
+            var withCookieState = new HttpClient(new HttpClientHandler { UseCookies = false }).SendAsync(withCookie).Result.Content.ReadAsStringAsync().Result;
+            Assert.InRange((int)JToken.Parse(withCookieState)["data"]["ttl"], 1, 30 * 60);
             Assert.Contains("You are not authorized", browser.Text("/Account/Unauthorized"));
             var logOut = browser.Get("/Account/LogOut");
             Assert.Equal("/Account/LogIn", logOut.Headers.Location.OriginalString);
