@@ -68,7 +68,9 @@ namespace OZWebClient.Tests
             Assert.True((bool)browser.Json(HttpMethod.Post, api + "TestSmtpSettings?targetEmailAddress=admin@example.org", smtp)["Succeeded"]);
             Assert.Contains("SMTP connection parameters", mail.Result);
             listener.Stop();
-            Assert.False((bool)browser.Json(HttpMethod.Post, api + "TestSmtpSettings?targetEmailAddress=admin@example.org", smtp)["Succeeded"]);
+            var smtpFailure = browser.Json(HttpMethod.Post, api + "TestSmtpSettings?targetEmailAddress=admin@example.org", smtp);
+            Assert.False((bool)smtpFailure["Succeeded"]);
+            Assert.NotEmpty((string)smtpFailure["FailureReason"]);
 
             Assert.Empty(browser.Json(HttpMethod.Get, api + "ExistingAdminAccounts")["Users"]);
             var admin = new { Username = "admin", FullName = "Ada Admin", Email = "admin@example.org", PasswordA = "s3cret", PasswordB = "s3cret" };
