@@ -10,9 +10,10 @@ using VALNOLIN.Comm;
 namespace BridgeStandIn
 {
     /// <summary>
-    /// Binds ozapp/rest (the web client's REST connection) and ozapp/echo (for browsers). A REST request for a path of
-    /// the model "echo" is answered 200 with its method, path and body as JSON, any other path 404; every message on an
-    /// ozapp/echo socket is sent back on it.
+    /// Binds ozapp/rest (the web client's REST connection) and ozapp/echo (for browsers). A REST request whose path's
+    /// first segment (up to '/' or '?') is "echo" is answered 200 with its method, path and body as JSON, any other path
+    /// 404 (the web client's ACL for it is keyed by the whole path without its query); every message on an ozapp/echo
+    /// socket is sent back on it.
     /// </summary>
     public class Bridge
     {
