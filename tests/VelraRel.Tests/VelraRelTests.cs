@@ -161,6 +161,7 @@ namespace VelraRel.Tests
                 for (int i = 0; i < 600 && !File.Exists(log); i++) Thread.Sleep(100);
                 started.Add(exe);
                 try { Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill(); } catch (ArgumentException) { }
+                Assert.True(File.Exists(log));
             }
         }
 
