@@ -17,7 +17,7 @@ namespace PELDALIX.FormC1.MarketMaking
         /// side. The Stock_ID is left-padded to six characters both for the kind lookup and for the
         /// stored StockNo.
         /// </summary>
-        private void EE_Set_U02Row(string type, DataTable DT_U02, DataRow ValueRow)
+        private void EE_SetU02Row(string type, DataTable DT_U02, DataRow ValueRow)
         {
             DataRow newRow = DT_U02.NewRow();
             string side = type == "1" ? "Buy" : "Sell";
@@ -72,22 +72,22 @@ namespace PELDALIX.FormC1.MarketMaking
                     {
                         if (_U02)
                         {
-                            EE_Set_U02Row("1", DT_U02, row);
+                            EE_SetU02Row("1", DT_U02, row);
                         }
                         else
                         {
-                            EE_Set_U02Row("1", DT_U02, row);
+                            EE_SetU02Row("1", DT_U02, row);
                         }
                     }
                     if (sellVolume > 0)
                     {
                         if (_U02)
                         {
-                            EE_Set_U02Row("2", DT_U02, row);
+                            EE_SetU02Row("2", DT_U02, row);
                         }
                         else
                         {
-                            EE_Set_U02Row("2", DT_U02, row);
+                            EE_SetU02Row("2", DT_U02, row);
                         }
                     }
                 }
@@ -120,14 +120,14 @@ namespace PELDALIX.FormC1.MarketMaking
                             // zero, so this test always holds here.
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_Set_U02Row("1", DT_U02, row);
+                                EE_SetU02Row("1", DT_U02, row);
                             }
                         }
                         if (sellVolume > 0)
                         {
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_Set_U02Row("2", DT_U02, row);
+                                EE_SetU02Row("2", DT_U02, row);
                             }
                         }
                     }
@@ -157,14 +157,14 @@ namespace PELDALIX.FormC1.MarketMaking
                         {
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_Set_U02Row("1", DT_U02, row);
+                                EE_SetU02Row("1", DT_U02, row);
                             }
                         }
                         if (sellVolume > 0)
                         {
                             if (rowState >= 0 || rowState == -1 || rowState == -2 || rowState == -6)
                             {
-                                EE_Set_U02Row("2", DT_U02, row);
+                                EE_SetU02Row("2", DT_U02, row);
                             }
                         }
                     }
@@ -189,11 +189,11 @@ namespace PELDALIX.FormC1.MarketMaking
                         int rowState = Convert.ToInt32(rowStateText);
                         if (buyVolume > 0 && rowState > 0)
                         {
-                            EE_Set_U02Row("1", DT_U02, row);
+                            EE_SetU02Row("1", DT_U02, row);
                         }
                         if (sellVolume > 0 && rowState > 0)
                         {
-                            EE_Set_U02Row("2", DT_U02, row);
+                            EE_SetU02Row("2", DT_U02, row);
                         }
                     }
                 }
