@@ -95,14 +95,10 @@ namespace PELDALIX.Tests
                 Get<TextBox>(fix, "txt_SocketConnectPort").Text = "9899";
                 Get<Button>(fix, "Btn_Save").PerformClick();
                 Assert.True(fix.IsDisposed);
-                var proxy = Click<EE_Proxy>("toolStripMenuItem1");
-                Get<TextBox>(proxy, "txt_ProxyHost").Text = "proxy.local";
-                Get<Button>(proxy, "Btn_Save").PerformClick();
 
                 Assert.Equal("T0099", EE_CommonFunction.EE_getConfig("SenderCompID"));
                 Assert.Equal("9899", EE_CommonFunction.EE_getConfig("SocketConnectPort"));
                 Assert.Equal("T0099", Get<TextBox>(Click<EE_FixSetup>("EE_FixSetup"), "txt_SenderCompID").Text);
-                Assert.Equal("proxy.local", Get<TextBox>(Click<EE_Proxy>("toolStripMenuItem1"), "txt_ProxyHost").Text);
             });
 
             Login(2, "2");

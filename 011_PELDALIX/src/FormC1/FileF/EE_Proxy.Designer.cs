@@ -84,7 +84,6 @@ namespace PELDALIX.FormC1.FileF
             this.MaximizeBox = false;
             this.Name = "EE_Proxy";
             this.Text = "Proxy設定";
-            this.Load += new System.EventHandler(this.EE_Proxy_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1,12 +1,11 @@
 using System;
 using System.Windows.Forms;
-using PELDALIX.App_Code;
 
 namespace PELDALIX.FormC1.FileF
 {
     /// <summary>
     /// EE_Proxy
-    /// 功能說明:Proxy設定, 與連線設定同存於 EE_config.cfg
+    /// 功能說明:Proxy設定 (nothing in the program reads a proxy, so it is not saved)
     /// </summary>
     public partial class EE_Proxy : Form
     {
@@ -15,16 +14,8 @@ namespace PELDALIX.FormC1.FileF
             InitializeComponent();
         }
 
-        private void EE_Proxy_Load(object sender, EventArgs e)
-        {
-            txt_ProxyHost.Text = EE_CommonFunction.EE_getConfig("ProxyHost").Trim();
-            txt_ProxyPort.Text = EE_CommonFunction.EE_getConfig("ProxyPort").Trim();
-        }
-
         private void Btn_Save_Click(object sender, EventArgs e)
         {
-            EE_FixSetup.EE_SetConfig("ProxyHost", txt_ProxyHost.Text.Trim());
-            EE_FixSetup.EE_SetConfig("ProxyPort", txt_ProxyPort.Text.Trim());
             Close();
         }
 
