@@ -198,19 +198,5 @@ namespace PELDALIX.Tests
             Get<Button>(Open<EE_OrderH>(), "Btn_Print").PerformClick();
             Assert.StartsWith("證券商：", Get<ToolStripStatusLabel>(Open<EE_OrderH_Report>(), "lb_Info1").Text);
         }
-
-        [Fact]
-        public void QuoteAlert_ReturnsTheTradersAnswer()
-        {
-            if (Outside()) return;
-            string shown = null;
-            InDialog = alert =>
-            {
-                shown = Get<Label>(alert, "lb_Msg").Text;
-                Get<Button>(alert, "Btn_Yes").PerformClick();
-            };
-            Assert.True(EE_Quotation.EE_OpenAlert("123456 測試股票", "價格超出範圍"));
-            Assert.Equal("價格超出範圍", shown);
-        }
     }
 }

@@ -62,8 +62,7 @@ namespace PELDALIX.Tests
                 foreach (var alert in Application.OpenForms.OfType<PELDALIX.FormC1.MarketMaking.EE_Quotation_Massage>().Where(f => f.Visible).ToArray())
                 {
                     Messages.Add("alert");
-                    alert.MyProperty = AnswerYes;
-                    alert.Close();
+                    Get<Button>(alert, AnswerYes ? "Btn_Yes" : "Btn_No").PerformClick();
                 }
             };
             answer.Start();
