@@ -88,28 +88,22 @@ namespace PELDALIX.Tests
         public void SettingsScreens_SaveWhatIsEntered_AndTheNextStartReadsItBack()
         {
             if (Outside()) return;
-            Keeping(EE_CommonFunction.EE_GetPath("", "EE_config.cfg"), () =>
-            {
-                var fix = Click<EE_FixSetup>("EE_FixSetup");
-                Get<TextBox>(fix, "txt_SenderCompID").Text = "T0099";
-                Get<TextBox>(fix, "txt_SocketConnectPort").Text = "9899";
-                Get<Button>(fix, "Btn_Save").PerformClick();
-                Assert.True(fix.IsDisposed);
+            var fix = Click<EE_FixSetup>("EE_FixSetup");
+            Get<TextBox>(fix, "txt_SenderCompID").Text = "T0099";
+            Get<TextBox>(fix, "txt_SocketConnectPort").Text = "9899";
+            Get<Button>(fix, "Btn_Save").PerformClick();
+            Assert.True(fix.IsDisposed);
 
-                Assert.Equal("T0099", EE_CommonFunction.EE_getConfig("SenderCompID"));
-                Assert.Equal("9899", EE_CommonFunction.EE_getConfig("SocketConnectPort"));
-                Assert.Equal("T0099", Get<TextBox>(Click<EE_FixSetup>("EE_FixSetup"), "txt_SenderCompID").Text);
-            });
+            Assert.Equal("T0099", EE_CommonFunction.EE_getConfig("SenderCompID"));
+            Assert.Equal("9899", EE_CommonFunction.EE_getConfig("SocketConnectPort"));
+            Assert.Equal("T0099", Get<TextBox>(Click<EE_FixSetup>("EE_FixSetup"), "txt_SenderCompID").Text);
 
             Login(2, "2");
-            Keeping(EE_CommonFunction.EE_GetPath("SystemData", "PELDALIX.ini"), () =>
-            {
-                var setting = Click<EE_QuoteSetting>("EE_QuoteSetting");
-                DataGridViewRow row = Grid(setting).Rows.Cast<DataGridViewRow>().First(r => r.Cells["Name"].Value.ToString() == "MaxQ");
-                row.Cells["Value"].Value = "777";
-                Get<Button>(setting, "Btn_Save").PerformClick();
-                Assert.Equal("777", EE_CommonFunction.EE_GetPeldalixIniValue("MaxQ"));
-            });
+            var setting = Click<EE_QuoteSetting>("EE_QuoteSetting");
+            DataGridViewRow row = Grid(setting).Rows.Cast<DataGridViewRow>().First(r => r.Cells["Name"].Value.ToString() == "MaxQ");
+            row.Cells["Value"].Value = "777";
+            Get<Button>(setting, "Btn_Save").PerformClick();
+            Assert.Equal("777", EE_CommonFunction.EE_GetPeldalixIniValue("MaxQ"));
 
             string alarmFile = EE_CommonFunction.EE_GetPath("Users\\T0011", "QuoteAlarm2.log");
             Keeping(alarmFile, () =>
@@ -134,17 +128,14 @@ namespace PELDALIX.Tests
         public void FixSetup_RefusesAnEmptySenderCompID()
         {
             if (Outside()) return;
-            Keeping(EE_CommonFunction.EE_GetPath("", "EE_config.cfg"), () =>
-            {
-                string before = EE_CommonFunction.EE_getConfig("SenderCompID");
-                var fix = Click<EE_FixSetup>("EE_FixSetup");
-                Get<TextBox>(fix, "txt_SenderCompID").Text = " ";
-                Get<Button>(fix, "Btn_Save").PerformClick();
+            string before = EE_CommonFunction.EE_getConfig("SenderCompID");
+            var fix = Click<EE_FixSetup>("EE_FixSetup");
+            Get<TextBox>(fix, "txt_SenderCompID").Text = " ";
+            Get<Button>(fix, "Btn_Save").PerformClick();
 
-                Assert.Contains("請輸入 SenderCompID", Messages);
-                Assert.False(fix.IsDisposed);
-                Assert.Equal(before, EE_CommonFunction.EE_getConfig("SenderCompID"));
-            });
+            Assert.Contains("請輸入 SenderCompID", Messages);
+            Assert.False(fix.IsDisposed);
+            Assert.Equal(before, EE_CommonFunction.EE_getConfig("SenderCompID"));
         }
 
         [Fact]

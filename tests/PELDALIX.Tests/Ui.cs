@@ -93,14 +93,26 @@ namespace PELDALIX.Tests
             };
             start.EnvironmentVariables["DISPLAY"] = Environment.GetEnvironmentVariable("DISPLAY") ?? ":99";
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (var process = System.Diagnostics.Process.Start(start))
+            // The driver may be ended before its own clean-up, so the data files the tests change are restored here.
+            string[] kept = { System.IO.Path.Combine(bin, "..", "EE_config.cfg"),
+                System.IO.Path.Combine(bin, "..", "SystemData", "PELDALIX.ini") };
+            byte[][] saved = kept.Select(System.IO.File.ReadAllBytes).ToArray();
+            try
             {
-                var output = process.StandardOutput.ReadToEndAsync();
-                var errors = process.StandardError.ReadToEndAsync();
-                if (!process.WaitForExit(180000))
-                    process.Kill();
-                Assert.True(output.Wait(10000) && errors.Wait(10000));
-                Assert.True(process.HasExited && process.ExitCode == 0, output.Result + errors.Result);
+                using (var process = System.Diagnostics.Process.Start(start))
+                {
+                    var output = process.StandardOutput.ReadToEndAsync();
+                    var errors = process.StandardError.ReadToEndAsync();
+                    if (!process.WaitForExit(180000))
+                        process.Kill();
+                    Assert.True(output.Wait(10000) && errors.Wait(10000));
+                    Assert.True(process.HasExited && process.ExitCode == 0, output.Result + errors.Result);
+                }
+            }
+            finally
+            {
+                for (int i = 0; i < kept.Length; i++)
+                    System.IO.File.WriteAllBytes(kept[i], saved[i]);
             }
             return true;
         }
