@@ -6,6 +6,7 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PELDALIX.App_Code;
+using PELDALIX.App_Log;
 using PELDALIX.EE_Data;
 using PELDALIX.FormC1.Bulletin;
 using PELDALIX.FormC1.DealSearch;

@@ -9,7 +9,6 @@ namespace PELDALIX.FormD { }
 namespace PELDALIX.ManagementUI { }
 namespace PELDALIX.Nornerex { }
 namespace PELDALIX.EE_Logs { }
-namespace PELDALIX.App_Log { }
 namespace PELDALIX.Configs { }
 namespace PELDALIX.Properties { }
 namespace Microsoft.Reporting.WinForms { }

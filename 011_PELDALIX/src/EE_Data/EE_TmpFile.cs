@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using PELDALIX.App_Log;
 
 namespace PELDALIX.EE_Data
 {

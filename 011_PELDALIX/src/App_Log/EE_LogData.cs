@@ -3,8 +3,9 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Text;
 using System.Threading;
+using PELDALIX.EE_Data;
 
-namespace PELDALIX.EE_Data
+namespace PELDALIX.App_Log
 {
     /// <summary>
     /// 系統訊息與 LOG 的背景執行緒: EE_Add 的訊息送到主畫面的系統訊息並寫入 LOG, EE_AddMsg 只寫入 LOG
