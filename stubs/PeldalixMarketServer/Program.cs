@@ -14,8 +14,9 @@ using QuickFix.Store;
 /// Usage: dotnet PeldalixMarketServer.dll &lt;client's EE_config.cfg&gt;. Listens on 127.0.0.1:SocketConnectPort for the
 /// message session (SenderCompID) and the file session (FileSenderCompID). Commands on standard input:
 /// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update),
-/// "push &lt;MsgType&gt; tag=value|tag=value..." sends a market notice (UC04, UC07, UC33/34/35, UC67, UC72, ...) to every logged-on
-/// message session, "quit" stops.
+/// "control &lt;stock&gt; &lt;price&gt;" sets a stock's price-control value and pushes UC67, "order &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;volume&gt;"
+/// stands an investor's order in the book and pushes the side's best price as UC33, both to every logged-on message session;
+/// "quit" stops.
 /// </summary>
 internal class MarketServer : IApplication
 {
@@ -57,19 +58,33 @@ internal class MarketServer : IApplication
                 Thread.Sleep(Timeout.Infinite);
             if (line == "quit")
                 break;
-            server.Command(line.Split(' ', 3));
+            server.Command(line.Split(' '));
         }
         acceptor.Stop();
     }
 
     private void Command(string[] words)
     {
-        if (words.Length == 3 && words[0] == "version")
-            (NewVersion, NewVersionCode) = (words[1], words[2]);
-        else if (words.Length == 3 && words[0] == "push")
-            Push(words[1], words[2].Split('|').Select(w => (int.Parse(w.Substring(0, w.IndexOf('='))), w.Substring(w.IndexOf('=') + 1))).ToArray());
-        else
-            return;
+        (string, (int, string)[]) push;
+        lock (Sync)
+            if (words.Length == 3 && words[0] == "version")
+                (NewVersion, NewVersionCode, push) = (words[1], words[2], (null, null));
+            else if (words.Length == 3 && words[0] == "control" && Stocks.FindIndex(s => s.ID.Trim() == words[1]) is int i and >= 0)
+            {
+                Stocks[i] = Stocks[i] with { Price = Price(words[2]) };
+                push = ("UC67", new[] { (55, Stocks[i].ID), (44, Stocks[i].Price), (81035, "1") });
+            }
+            else if (words.Length == 5 && words[0] == "order")
+            {
+                string stock = words[1].PadRight(6), side = words[2];
+                Quotes[stock + side + "ORDER"] = (Price(words[3]), long.Parse(words[4]).ToString("00000000"));
+                var best = Quotes.Where(q => q.Key.StartsWith(stock + side)).GroupBy(q => q.Value.Price).OrderBy(g => decimal.Parse(g.Key) * (side == "B" ? -1 : 1)).First();
+                push = ("UC33", new[] { (55, stock), (54, side == "B" ? "1" : "2"), (44, best.Key), (38, best.Sum(q => long.Parse(q.Value.Volume)).ToString("00000000")) });
+            }
+            else
+                return;
+        if (push.Item1 != null)
+            Push(push.Item1, push.Item2);
         Console.WriteLine("ok " + string.Join(' ', words));
     }
 

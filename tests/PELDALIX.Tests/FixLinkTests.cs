@@ -196,10 +196,10 @@ namespace PELDALIX.Tests
             Until("get EE_Main.DT_ShowClickDeal_S.Rows.Count", "1"); // UC04 answers C03 with the book's file
             Assert.Equal("11", Run("get EE_Main.DT_ShowClickDeal_S.Rows.0.Sell_Price"));
             Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
-            ServerCommand("push UC67 55=6001  |44=00012.0000|81035=1");
+            ServerCommand("control 6001 12");
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
             Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
-            ServerCommand("push UC33 55=6001  |54=1|44=00010.5000|38=00001000");
+            ServerCommand("order 6001 B 10.5 1000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
         }
     
