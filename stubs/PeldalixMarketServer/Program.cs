@@ -33,6 +33,8 @@ internal class MarketServer : IApplication
     private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new() { ["6001  SMM01"] = ("00011.0000", "00005000") };
     /// <summary>stock → buy and sell price of the release permit (P91).</summary>
     private readonly SortedDictionary<string, (string Buy, string Sell, string Tag, string Memo)> Releases = new();
+    /// <summary>The day's trades: stock(6), the taking side (B/S), price(10), volume(8), time(6).</summary>
+    private readonly List<string> Trades = new();
     private readonly HashSet<SessionID> LoggedOn = new();
     private readonly object Sync = new();
     private string NewVersion, NewVersionCode;
@@ -187,6 +189,8 @@ internal class MarketServer : IApplication
             if (opposite != null)
             {
                 Quotes.Remove(opposite);
+                Quotes.Remove(stock + side + party);
+                Trades.Add(stock + side + standing.Price + Math.Min(quantity, long.Parse(standing.Volume)).ToString("00000000") + DateTime.Now.ToString("HHmmss"));
                 ack.AddRange(new[] { (valueTag, price), (leftTag, "00000000"), (fillTag, (decimal.Parse(standing.Price) * 100).ToString("0000000")) });
                 continue;
             }
@@ -245,7 +249,7 @@ internal class MarketServer : IApplication
             "110" => Lines(Stocks.Select((s, i) => s.ID + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1234567" + " " + "1" + s.Price + "00001000" + "00001" + "1" + "093015123")),
             "115" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + "  " + q.Value.Volume)),
             "120" => Lines(Users.Select(u => (Broker + u.Value.Name.PadRight(16)).PadRight(118) + "00001")),
-            "128" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + q.Value.Volume + today)),
+            "128" => Lines(Trades),
             "169" => Lines(Stocks.Select(s => s.ID + s.Price + today)),
             "170" => Lines(Releases.Select(r => ("00001" + Broker + "TRADER ONE" + today + r.Key + "1" + "00000.0000" + Price(r.Value.Buy) + "00000.0000" + Price(r.Value.Sell)
                                                  + r.Value.Tag.PadRight(1) + r.Value.Memo.PadRight(100)).PadRight(173) + "A")),

@@ -273,6 +273,21 @@ namespace PELDALIX.Tests
             Run("click EE_Quotation.Btn_Declare");
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.lb_Info4.Text", "6001  報買價 立即全部成交");
+
+            // The day's files, asked for from the menu (C28, C08), list the fill and the quotes left standing.
+            Run("click EE_Main.EE_DailyTrades");
+            Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("DailyTrades.dat", "6001"));
+            Run("click EE_Main.EE_DailyOrders");
+            Assert.Equal("6001  S00011.800000002000\r\n", Downloaded("DailyOrders.dat", "6001  S"));
+        }
+
+        /// <summary>The content of a file in SystemData once it holds the given text.</summary>
+        string Downloaded(string name, string text)
+        {
+            string path = Path.Combine(estock, "SystemData", name);
+            for (var until = DateTime.Now + Wait; !File.Exists(path) || !File.ReadAllText(path).Contains(text); System.Threading.Thread.Sleep(200))
+                Assert.True(DateTime.Now < until, name + " was not downloaded");
+            return File.ReadAllText(path);
         }
 
         [Fact]
