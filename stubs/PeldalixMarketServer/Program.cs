@@ -124,7 +124,7 @@ internal class MarketServer : IApplication
             {
                 "UL01" => Logon(Get(553), Get(80032), Get(Parameter), sessionID),
                 "UL03" => Reply("UL04", "0000"),
-                "UF01" => FileReply(Get(FileCode)),
+                "UF01" => FileReply(Get(FileCode), sessionID.TargetCompID.Substring(0, 4)),
                 "UC03" => Reply("UC04", "0000", (FileCode, "104")),
                 "UC08" => Reply("UC09", "0000", (FileCode, "108")),
                 "UC10" => Reply("UC11", "0000", (FileCode, "110")),
@@ -221,17 +221,20 @@ internal class MarketServer : IApplication
     }
 
     /// <summary>UF02 with the file's name and its content in RawData (Base64); 0001 when the server has no such file.</summary>
-    private Message FileReply(string code)
+    private Message FileReply(string code, string broker)
     {
-        (string name, byte[] content) = File(code);
+        (string name, byte[] content) = File(code, broker);
         if (content == null)
             return Reply("UF02", "0001", (FileCode, code));
         string data = Convert.ToBase64String(content);
         return Reply("UF02", "0000", (FileCode, code), (Parameter, name), (95, data.Length.ToString()), (96, data));
     }
 
-    /// <summary>The files by code, in the fixed-width layouts the client reads, made from the server's state.</summary>
-    private (string Name, byte[] Content) File(string code)
+    /// <summary>
+    /// The files by code, in the fixed-width layouts the client reads, made from the server's state; the own quotes (115) are those
+    /// of the asking broker (the first four characters of the file session's CompID, as of the message session's that quoted).
+    /// </summary>
+    private (string Name, byte[] Content) File(string code, string broker)
     {
         string today = DateTime.Now.ToString("HHmmss");
         string Lines(IEnumerable<string> lines) => string.Concat(lines.Select(l => l + "\r\n"));
@@ -247,7 +250,7 @@ internal class MarketServer : IApplication
             "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today + "".PadLeft(72, '0') + "000000000000 ")),
             "108" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + q.Value.Volume)),
             "110" => Lines(Stocks.Select((s, i) => s.ID + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1234567" + " " + "1" + s.Price + "00001000" + "00001" + "1" + "093015123")),
-            "115" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + "  " + q.Value.Volume)),
+            "115" => Lines(Quotes.Where(q => q.Key.Substring(7).StartsWith(broker)).Select(q => q.Key.Substring(0, 7) + q.Value.Price + "  " + q.Value.Volume)),
             "120" => Lines(Users.Select(u => (Broker + u.Value.Name.PadRight(16)).PadRight(118) + "00001")),
             "128" => Lines(Trades),
             "169" => Lines(Stocks.Select(s => s.ID + s.Price + today)),

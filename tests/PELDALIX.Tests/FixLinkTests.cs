@@ -265,6 +265,8 @@ namespace PELDALIX.Tests
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
             Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
+            Run("click EE_Quotation.Btn_Search"); // C15 lists the own quotes, not the other market maker's offer
+            Assert.Equal("6001  B00010.6000  00001000\r\n6001  S00011.8000  00002000\r\n", Downloaded("DownLoad/115", "6001"));
 
             // A bid that reaches another market maker's standing offer (11.0000) fills at once (the driver confirms
             // the quotation's price warning).
@@ -276,15 +278,15 @@ namespace PELDALIX.Tests
 
             // The day's files, asked for from the menu (C28, C08), list the fill and the quotes left standing.
             Run("click EE_Main.EE_DailyTrades");
-            Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("DailyTrades.dat", "6001"));
+            Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
             Run("click EE_Main.EE_DailyOrders");
-            Assert.Equal("6001  S00011.800000002000\r\n", Downloaded("DailyOrders.dat", "6001  S"));
+            Assert.Equal("6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S"));
         }
 
-        /// <summary>The content of a file in SystemData once it holds the given text.</summary>
+        /// <summary>The content of a downloaded file once it holds the given text.</summary>
         string Downloaded(string name, string text)
         {
-            string path = Path.Combine(estock, "SystemData", name);
+            string path = Path.Combine(estock, name);
             for (var until = DateTime.Now + Wait; !File.Exists(path) || !File.ReadAllText(path).Contains(text); System.Threading.Thread.Sleep(200))
                 Assert.True(DateTime.Now < until, name + " was not downloaded");
             return File.ReadAllText(path);
