@@ -151,6 +151,7 @@ namespace PELDALIX.Tests
             Login("A1001", "pass1234");
             Until("static EE_TmpFile.ConnectState", "2");
             Until("get EE_Main.Text", "範例交易所 證券商： T001 使用者：TRADER ONE");
+            Expect(l => l == "received UL01 from T0011"); // taken, so that a later login's is a new line
         }
 
         [Fact]
