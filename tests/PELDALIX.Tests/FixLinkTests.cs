@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using Xunit;
 
@@ -41,34 +39,37 @@ namespace PELDALIX.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target);
             }
-            string cfg = Path.Combine(estock, "EE_config.cfg");
-            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("SocketConnectPort=19101", "SocketConnectPort=" + FreePort()));
-
-            StartServer();
-            client = Start("mono", "PeldalixFixDriver.exe", prg);
+            string cfg = Path.Combine(estock, "EE_config.cfg"), text = File.ReadAllText(cfg);
+            try
+            {
+                // The stand-in stops at once when its port is taken: then the next port is tried.
+                int port = 19100 + new Random().Next(100);
+                for (int tries = 1; !StartServer(cfg, text.Replace("SocketConnectPort=19101", "SocketConnectPort=" + port)); port = 19100 + (port - 19099) % 100)
+                    Assert.True(tries++ < 100, "the market server stand-in does not start");
+                client = Start("mono", "PeldalixFixDriver.exe", prg);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
-        void StartServer()
+        /// <summary>Starts the stand-in with the configuration (if given); false when it stopped without listening.</summary>
+        bool StartServer(string cfg, string text = null)
         {
+            if (text != null)
+                File.WriteAllText(cfg, text);
             string serverDll = Path.Combine(Repo, "stubs/PeldalixMarketServer/bin/Debug/net10.0/PeldalixMarketServer.dll");
-            server = Start("dotnet", "\"" + serverDll + "\" \"" + Path.Combine(estock, "EE_config.cfg") + "\"", estock);
-            Expect(l => l.StartsWith("listening"));
+            server = Start("dotnet", "\"" + serverDll + "\" \"" + cfg + "\"", estock);
+            return Expect(l => l.StartsWith("listening"), server) != null;
         }
 
         public void Dispose()
         {
             foreach (Process process in new[] { client, server })
-                try { if (process != null && !process.HasExited) process.Kill(); } catch (InvalidOperationException) { }
+                try { if (process != null && !process.HasExited) { process.Kill(); process.WaitForExit(); } } catch (InvalidOperationException) { }
             try { Directory.Delete(Path.GetDirectoryName(estock), true); } catch (IOException) { }
-        }
-
-        static int FreePort()
-        {
-            for (int port = 19100 + new Random().Next(100); ; port = 19100 + (port - 19099) % 100)
-            {
-                var listener = new TcpListener(IPAddress.Loopback, port);
-                try { listener.Start(); listener.Stop(); return port; } catch (SocketException) { }
-            }
         }
 
         Process Start(string program, string arguments, string folder)
@@ -92,16 +93,24 @@ namespace PELDALIX.Tests
             return process;
         }
 
-        /// <summary>Takes the first line of either program's output (values aside) that matches; fails after a generous time.</summary>
-        string Expect(Func<string, bool> match)
+        /// <summary>
+        /// Takes the first line of either program's output (values aside) that matches; fails after a generous time, or gives
+        /// null once the process that should print it has exited.
+        /// </summary>
+        string Expect(Func<string, bool> match, Process printer = null)
         {
             for (var until = DateTime.Now + Wait; DateTime.Now < until; System.Threading.Thread.Sleep(100))
+            {
+                bool exited = printer != null && printer.HasExited;
                 lock (lines)
                 {
                     string line = lines.FirstOrDefault(match);
                     if (line != null && lines.Remove(line))
                         return line;
                 }
+                if (exited)
+                    return null;
+            }
             throw new TimeoutException("no matching output");
         }
 
@@ -299,7 +308,7 @@ namespace PELDALIX.Tests
             LoggedIn();
             server.Kill();
             Until("static EE_TmpFile.ConnectState", "1");
-            StartServer();
+            Assert.True(StartServer(Path.Combine(estock, "EE_config.cfg")));
             Expect(l => l == "received UL01 from T0011");
             Until("static EE_TmpFile.ConnectState", "2");
         }
