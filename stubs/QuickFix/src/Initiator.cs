@@ -19,9 +19,6 @@ namespace QuickFix
         void OnLogon(SessionID in_sessionID);
     }
 
-    /// <summary>Thrown by IApplication.ToApp to keep a message from being sent.</summary>
-    public class DoNotSend : Exception { }
-
     public class SessionNotFound : QuickFIXException
     {
         public SessionNotFound(SessionID in_sessionID) : base("Session Not Found: " + in_sessionID) { }
@@ -63,7 +60,7 @@ namespace QuickFix
         public bool IsLoggedOn { get; private set; }
         public int HeartBtInt { get; private set; }
 
-        /// <summary>Throws SessionNotFound when no session has that ID; false when it is not logged on or ToApp refused.</summary>
+        /// <summary>Throws SessionNotFound when no session has that ID; false when it is not logged on.</summary>
         public static bool SendToTarget(Message in_message, SessionID in_sessionID)
         {
             Session session = LookupSession(in_sessionID);
@@ -377,17 +374,10 @@ namespace QuickFix
             in_message.Header.SetField(new StringField(Tags.TargetCompID, SessionID.TargetCompID));
             in_message.Header.SetField(new StringField(Tags.MsgSeqNum, (in_seq > 0 ? in_seq : m_store.NextSenderMsgSeqNum).ToString()));
             in_message.Header.SetField(new StringField(Tags.SendingTime, DateTime.UtcNow.ToString("yyyyMMdd-HH:mm:ss.fff")));
-            try
-            {
-                if (g_adminTypes.Contains(type))
-                    m_app.ToAdmin(in_message, SessionID);
-                else
-                    m_app.ToApp(in_message, SessionID);
-            }
-            catch (DoNotSend)
-            {
-                return false;
-            }
+            if (g_adminTypes.Contains(type))
+                m_app.ToAdmin(in_message, SessionID);
+            else
+                m_app.ToApp(in_message, SessionID);
 
             var fields = new List<string>(in_message.ToString().Split(Message.SOH));
             var body = new StringBuilder();
@@ -430,9 +420,6 @@ namespace QuickFix.Transport
         private readonly List<Session> m_sessions = new List<Session>();
         private readonly List<Thread> m_threads = new List<Thread>();
 
-        public SocketInitiator(IApplication in_app, IMessageStoreFactory in_storeFactory, SessionSettings in_settings)
-            : this(in_app, in_storeFactory, in_settings, null) { }
-
         public SocketInitiator(IApplication in_app, IMessageStoreFactory in_storeFactory, SessionSettings in_settings, ILogFactory in_logFactory)
         {
             foreach (SessionID id in in_settings.GetSessions())
@@ -443,8 +430,6 @@ namespace QuickFix.Transport
         public bool IsStopped { get; private set; }
 
         public bool IsLoggedOn { get { return m_sessions.Exists(s => s.IsLoggedOn); } }
-
-        public HashSet<SessionID> GetSessionIDs() { return new HashSet<SessionID>(m_sessions.ConvertAll(s => s.SessionID)); }
 
         public void Start()
         {
@@ -457,16 +442,14 @@ namespace QuickFix.Transport
             }
         }
 
-        public void Stop() { Stop(false); }
-
-        /// <summary>Logs out the sessions that are logged on and waits up to 10 s for the replies (none when in_force), then disconnects.</summary>
-        public void Stop(bool in_force)
+        /// <summary>Logs out the sessions that are logged on and waits up to 10 s for the replies, then disconnects.</summary>
+        public void Stop()
         {
             if (IsStopped)
                 return;
             foreach (Session session in m_sessions)
                 session.Logout();
-            for (int i = 0; i < 100 && !in_force && IsLoggedOn; ++i)
+            for (int i = 0; i < 100 && IsLoggedOn; ++i)
                 Thread.Sleep(100);
             foreach (Session session in m_sessions)
                 session.Dispose();

@@ -43,8 +43,6 @@ namespace QuickFix
         private readonly Dictionary m_defaults = new Dictionary();
         private readonly Dictionary<SessionID, Dictionary> m_sessions = new Dictionary<SessionID, Dictionary>();
 
-        public SessionSettings(string in_file) : this(new StreamReader(in_file)) { }
-
         /// <summary>Lines starting with '#' or ';' are comments; each [SESSION] takes the [DEFAULT] values it does not set.</summary>
         public SessionSettings(TextReader in_reader)
         {
@@ -73,8 +71,6 @@ namespace QuickFix
                 m_sessions[new SessionID(section.GetString("BeginString"), section.GetString("SenderCompID"), section.GetString("TargetCompID"))] = section;
             }
         }
-
-        public Dictionary Get() { return m_defaults; }
 
         /// <summary>Throws ConfigError for an unknown session.</summary>
         public Dictionary Get(SessionID in_sessionID)

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace QuickFix
 {
-    public interface IMessageStore : IDisposable
+    public interface IMessageStore
     {
         int NextSenderMsgSeqNum { get; set; }
         int NextTargetMsgSeqNum { get; set; }
@@ -24,12 +24,6 @@ namespace QuickFix
         public int NextTargetMsgSeqNum { get { return m_target; } set { m_target = value; Save(); } }
         public void Reset() { m_sender = 1; NextTargetMsgSeqNum = 1; }
         protected virtual void Save() { }
-        public void Dispose() { }
-    }
-
-    public class MemoryStoreFactory : IMessageStoreFactory
-    {
-        public IMessageStore Create(SessionID in_sessionID) { return new MemoryStore(); }
     }
 
     /// <summary>Keeps "sender : target" next sequence numbers in a .seqnums file, so they survive a restart.</summary>
