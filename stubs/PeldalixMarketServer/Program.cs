@@ -240,7 +240,8 @@ internal class MarketServer : IApplication
         string Lines(IEnumerable<string> lines) => string.Concat(lines.Select(l => l + "\r\n"));
         string text = code switch
         {
-            "001" => "0001=查無資料\r\n0003=密碼錯誤\r\n",
+            // The error table (Error.tbl): keys as EE_GetErrorString makes them, the message's number with its letter as a number (UF02 → 0102) and the status.
+            "001" => "99請重新登入系統\r\n01020001=查無此檔案\r\n08920001=查無此筆放行資料\r\n",
             "002" => Lines(new[] { "00001" + Broker + "BROKER".PadRight(10) }),
             "008" => Lines(Stocks.Select(s => s.ID + Broker + s.Name.PadRight(10))),
             "017" => Lines(Stocks.Select(s => (s.ID + "01" + s.Name.PadRight(16) + "".PadRight(10) + "20200101" + "1").PadRight(80) + "NTD" + "".PadRight(16) + s.Name.PadRight(20) + "01")),
@@ -266,7 +267,7 @@ internal class MarketServer : IApplication
                     writer.Write("update " + code);
             return (code + ".zip", zip.ToArray());
         }
-        string name = code switch { "108" => "DailyOrders.dat", "128" => "DailyTrades.dat", "120" => "Users.dat", _ => code };
+        string name = code switch { "001" => "Error.tbl", "108" => "DailyOrders.dat", "128" => "DailyTrades.dat", "120" => "Users.dat", _ => code };
         return (name, text == null ? null : Encoding.UTF8.GetBytes(text));
     }
 

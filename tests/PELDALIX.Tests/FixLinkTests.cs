@@ -172,6 +172,7 @@ namespace PELDALIX.Tests
             foreach (string file in new[] { "SystemData/002", "SystemData/008", "SystemData/017", "DownLoad/036" })
                 Assert.True(File.Exists(Path.Combine(estock, file)), file);
             Assert.Equal("True", Run("get EE_Main.EE_Quotation.Enabled"));
+            Until("static EE_TmpFile.F001.Rows.2.code", "08920001"); // the server's error table, read as Error.tbl
         }
 
         [Fact]
