@@ -14,8 +14,9 @@ using QuickFix.Store;
 /// Usage: dotnet PeldalixMarketServer.dll &lt;client's EE_config.cfg&gt;. Listens on 127.0.0.1:SocketConnectPort for the
 /// message session (SenderCompID) and the file session (FileSenderCompID). Commands on standard input:
 /// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update),
-/// "push &lt;MsgType&gt; tag=value|tag=value..." sends a market notice (UC04, UC07, UC33/34/35, UC67, UC72, ...) to every logged-on
-/// message session, "quit" stops.
+/// "control &lt;stock&gt; &lt;price&gt;" sets a stock's price-control value and pushes UC67, "order &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;volume&gt;"
+/// stands an investor's order in the book and pushes the side's best price as UC33, both to every logged-on message session;
+/// "quit" stops.
 /// </summary>
 internal class MarketServer : IApplication
 {
@@ -32,6 +33,8 @@ internal class MarketServer : IApplication
     private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new() { ["6001  SMM01"] = ("00011.0000", "00005000") };
     /// <summary>stock → buy and sell price of the release permit (P91).</summary>
     private readonly SortedDictionary<string, (string Buy, string Sell, string Tag, string Memo)> Releases = new();
+    /// <summary>The day's trades: stock(6), the taking side (B/S), price(10), volume(8), time(6).</summary>
+    private readonly List<string> Trades = new();
     private readonly HashSet<SessionID> LoggedOn = new();
     private readonly object Sync = new();
     private string NewVersion, NewVersionCode;
@@ -57,19 +60,33 @@ internal class MarketServer : IApplication
                 Thread.Sleep(Timeout.Infinite);
             if (line == "quit")
                 break;
-            server.Command(line.Split(' ', 3));
+            server.Command(line.Split(' '));
         }
         acceptor.Stop();
     }
 
     private void Command(string[] words)
     {
-        if (words.Length == 3 && words[0] == "version")
-            (NewVersion, NewVersionCode) = (words[1], words[2]);
-        else if (words.Length == 3 && words[0] == "push")
-            Push(words[1], words[2].Split('|').Select(w => (int.Parse(w.Substring(0, w.IndexOf('='))), w.Substring(w.IndexOf('=') + 1))).ToArray());
-        else
-            return;
+        (string, (int, string)[]) push;
+        lock (Sync)
+            if (words.Length == 3 && words[0] == "version")
+                (NewVersion, NewVersionCode, push) = (words[1], words[2], (null, null));
+            else if (words.Length == 3 && words[0] == "control" && Stocks.FindIndex(s => s.ID.Trim() == words[1]) is int i and >= 0)
+            {
+                Stocks[i] = Stocks[i] with { Price = Price(words[2]) };
+                push = ("UC67", new[] { (55, Stocks[i].ID), (44, Stocks[i].Price), (81035, "1") });
+            }
+            else if (words.Length == 5 && words[0] == "order")
+            {
+                string stock = words[1].PadRight(6), side = words[2];
+                Quotes[stock + side + "ORDER"] = (Price(words[3]), long.Parse(words[4]).ToString("00000000"));
+                var best = Quotes.Where(q => q.Key.StartsWith(stock + side)).GroupBy(q => q.Value.Price).OrderBy(g => decimal.Parse(g.Key) * (side == "B" ? -1 : 1)).First();
+                push = ("UC33", new[] { (55, stock), (54, side == "B" ? "1" : "2"), (44, best.Key), (38, best.Sum(q => long.Parse(q.Value.Volume)).ToString("00000000")) });
+            }
+            else
+                return;
+        if (push.Item1 != null)
+            Push(push.Item1, push.Item2);
         Console.WriteLine("ok " + string.Join(' ', words));
     }
 
@@ -107,7 +124,7 @@ internal class MarketServer : IApplication
             {
                 "UL01" => Logon(Get(553), Get(80032), Get(Parameter), sessionID),
                 "UL03" => Reply("UL04", "0000"),
-                "UF01" => FileReply(Get(FileCode)),
+                "UF01" => FileReply(Get(FileCode), sessionID.TargetCompID.Substring(0, 4)),
                 "UC03" => Reply("UC04", "0000", (FileCode, "104")),
                 "UC08" => Reply("UC09", "0000", (FileCode, "108")),
                 "UC10" => Reply("UC11", "0000", (FileCode, "110")),
@@ -172,6 +189,8 @@ internal class MarketServer : IApplication
             if (opposite != null)
             {
                 Quotes.Remove(opposite);
+                Quotes.Remove(stock + side + party);
+                Trades.Add(stock + side + standing.Price + Math.Min(quantity, long.Parse(standing.Volume)).ToString("00000000") + DateTime.Now.ToString("HHmmss"));
                 ack.AddRange(new[] { (valueTag, price), (leftTag, "00000000"), (fillTag, (decimal.Parse(standing.Price) * 100).ToString("0000000")) });
                 continue;
             }
@@ -202,23 +221,27 @@ internal class MarketServer : IApplication
     }
 
     /// <summary>UF02 with the file's name and its content in RawData (Base64); 0001 when the server has no such file.</summary>
-    private Message FileReply(string code)
+    private Message FileReply(string code, string broker)
     {
-        (string name, byte[] content) = File(code);
+        (string name, byte[] content) = File(code, broker);
         if (content == null)
             return Reply("UF02", "0001", (FileCode, code));
         string data = Convert.ToBase64String(content);
         return Reply("UF02", "0000", (FileCode, code), (Parameter, name), (95, data.Length.ToString()), (96, data));
     }
 
-    /// <summary>The files by code, in the fixed-width layouts the client reads, made from the server's state.</summary>
-    private (string Name, byte[] Content) File(string code)
+    /// <summary>
+    /// The files by code, in the fixed-width layouts the client reads, made from the server's state; the own quotes (115) are those
+    /// of the asking broker (the first four characters of the file session's CompID, as of the message session's that quoted).
+    /// </summary>
+    private (string Name, byte[] Content) File(string code, string broker)
     {
         string today = DateTime.Now.ToString("HHmmss");
         string Lines(IEnumerable<string> lines) => string.Concat(lines.Select(l => l + "\r\n"));
         string text = code switch
         {
-            "001" => "0001=查無資料\r\n0003=密碼錯誤\r\n",
+            // The error table (Error.tbl): keys as EE_GetErrorString makes them, the message's number with its letter as a number (UF02 → 0102) and the status.
+            "001" => "99請重新登入系統\r\n01020001=查無此檔案\r\n08920001=查無此筆放行資料\r\n",
             "002" => Lines(new[] { "00001" + Broker + "BROKER".PadRight(10) }),
             "008" => Lines(Stocks.Select(s => s.ID + Broker + s.Name.PadRight(10))),
             "017" => Lines(Stocks.Select(s => (s.ID + "01" + s.Name.PadRight(16) + "".PadRight(10) + "20200101" + "1").PadRight(80) + "NTD" + "".PadRight(16) + s.Name.PadRight(20) + "01")),
@@ -228,9 +251,9 @@ internal class MarketServer : IApplication
             "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today + "".PadLeft(72, '0') + "000000000000 ")),
             "108" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + q.Value.Volume)),
             "110" => Lines(Stocks.Select((s, i) => s.ID + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1234567" + " " + "1" + s.Price + "00001000" + "00001" + "1" + "093015123")),
-            "115" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + "  " + q.Value.Volume)),
+            "115" => Lines(Quotes.Where(q => q.Key.Substring(7).StartsWith(broker)).Select(q => q.Key.Substring(0, 7) + q.Value.Price + "  " + q.Value.Volume)),
             "120" => Lines(Users.Select(u => (Broker + u.Value.Name.PadRight(16)).PadRight(118) + "00001")),
-            "128" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + q.Value.Volume + today)),
+            "128" => Lines(Trades),
             "169" => Lines(Stocks.Select(s => s.ID + s.Price + today)),
             "170" => Lines(Releases.Select(r => ("00001" + Broker + "TRADER ONE" + today + r.Key + "1" + "00000.0000" + Price(r.Value.Buy) + "00000.0000" + Price(r.Value.Sell)
                                                  + r.Value.Tag.PadRight(1) + r.Value.Memo.PadRight(100)).PadRight(173) + "A")),
@@ -244,7 +267,7 @@ internal class MarketServer : IApplication
                     writer.Write("update " + code);
             return (code + ".zip", zip.ToArray());
         }
-        string name = code switch { "108" => "DailyOrders.dat", "128" => "DailyTrades.dat", "120" => "Users.dat", _ => code };
+        string name = code switch { "001" => "Error.tbl", "108" => "DailyOrders.dat", "128" => "DailyTrades.dat", "120" => "Users.dat", _ => code };
         return (name, text == null ? null : Encoding.UTF8.GetBytes(text));
     }
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using Xunit;
 
@@ -41,34 +39,37 @@ namespace PELDALIX.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target);
             }
-            string cfg = Path.Combine(estock, "EE_config.cfg");
-            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("SocketConnectPort=19101", "SocketConnectPort=" + FreePort()));
-
-            StartServer();
-            client = Start("mono", "PeldalixFixDriver.exe", prg);
+            string cfg = Path.Combine(estock, "EE_config.cfg"), text = File.ReadAllText(cfg);
+            try
+            {
+                // The stand-in stops at once when its port is taken: then the next port is tried.
+                int port = 19100 + new Random().Next(100);
+                for (int tries = 1; !StartServer(cfg, text.Replace("SocketConnectPort=19101", "SocketConnectPort=" + port)); port = 19100 + (port - 19099) % 100)
+                    Assert.True(tries++ < 100, "the market server stand-in does not start");
+                client = Start("mono", "PeldalixFixDriver.exe", prg);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
-        void StartServer()
+        /// <summary>Starts the stand-in with the configuration (if given); false when it stopped without listening.</summary>
+        bool StartServer(string cfg, string text = null)
         {
+            if (text != null)
+                File.WriteAllText(cfg, text);
             string serverDll = Path.Combine(Repo, "stubs/PeldalixMarketServer/bin/Debug/net10.0/PeldalixMarketServer.dll");
-            server = Start("dotnet", "\"" + serverDll + "\" \"" + Path.Combine(estock, "EE_config.cfg") + "\"", estock);
-            Expect(l => l.StartsWith("listening"));
+            server = Start("dotnet", "\"" + serverDll + "\" \"" + cfg + "\"", estock);
+            return Expect(l => l.StartsWith("listening"), server) != null;
         }
 
         public void Dispose()
         {
             foreach (Process process in new[] { client, server })
-                try { if (process != null && !process.HasExited) process.Kill(); } catch (InvalidOperationException) { }
+                try { if (process != null && !process.HasExited) { process.Kill(); process.WaitForExit(); } } catch (InvalidOperationException) { }
             try { Directory.Delete(Path.GetDirectoryName(estock), true); } catch (IOException) { }
-        }
-
-        static int FreePort()
-        {
-            for (int port = 19100 + new Random().Next(100); ; port = 19100 + (port - 19099) % 100)
-            {
-                var listener = new TcpListener(IPAddress.Loopback, port);
-                try { listener.Start(); listener.Stop(); return port; } catch (SocketException) { }
-            }
         }
 
         Process Start(string program, string arguments, string folder)
@@ -92,16 +93,24 @@ namespace PELDALIX.Tests
             return process;
         }
 
-        /// <summary>Takes the first line of either program's output (values aside) that matches; fails after a generous time.</summary>
-        string Expect(Func<string, bool> match)
+        /// <summary>
+        /// Takes the first line of either program's output (values aside) that matches; fails after a generous time, or gives
+        /// null once the process that should print it has exited.
+        /// </summary>
+        string Expect(Func<string, bool> match, Process printer = null)
         {
             for (var until = DateTime.Now + Wait; DateTime.Now < until; System.Threading.Thread.Sleep(100))
+            {
+                bool exited = printer != null && printer.HasExited;
                 lock (lines)
                 {
                     string line = lines.FirstOrDefault(match);
                     if (line != null && lines.Remove(line))
                         return line;
                 }
+                if (exited)
+                    return null;
+            }
             throw new TimeoutException("no matching output");
         }
 
@@ -151,6 +160,7 @@ namespace PELDALIX.Tests
             Login("A1001", "pass1234");
             Until("static EE_TmpFile.ConnectState", "2");
             Until("get EE_Main.Text", "範例交易所 證券商： T001 使用者：TRADER ONE");
+            Expect(l => l == "received UL01 from T0011"); // taken, so that a later login's is a new line
         }
 
         [Fact]
@@ -162,6 +172,7 @@ namespace PELDALIX.Tests
             foreach (string file in new[] { "SystemData/002", "SystemData/008", "SystemData/017", "DownLoad/036" })
                 Assert.True(File.Exists(Path.Combine(estock, file)), file);
             Assert.Equal("True", Run("get EE_Main.EE_Quotation.Enabled"));
+            Until("static EE_TmpFile.F001.Rows.2.code", "08920001"); // the server's error table, read as Error.tbl
         }
 
         [Fact]
@@ -196,10 +207,10 @@ namespace PELDALIX.Tests
             Until("get EE_Main.DT_ShowClickDeal_S.Rows.Count", "1"); // UC04 answers C03 with the book's file
             Assert.Equal("11", Run("get EE_Main.DT_ShowClickDeal_S.Rows.0.Sell_Price"));
             Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
-            ServerCommand("push UC67 55=6001  |44=00012.0000|81035=1");
+            ServerCommand("control 6001 12");
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
             Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
-            ServerCommand("push UC33 55=6001  |54=1|44=00010.5000|38=00001000");
+            ServerCommand("order 6001 B 10.5 1000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
         }
     
@@ -265,6 +276,8 @@ namespace PELDALIX.Tests
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
             Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
+            Run("click EE_Quotation.Btn_Search"); // C15 lists the own quotes, not the other market maker's offer
+            Assert.Equal("6001  B00010.6000  00001000\r\n6001  S00011.8000  00002000\r\n", Downloaded("DownLoad/115", "6001"));
 
             // A bid that reaches another market maker's standing offer (11.0000) fills at once (the driver confirms
             // the quotation's price warning).
@@ -273,6 +286,21 @@ namespace PELDALIX.Tests
             Run("click EE_Quotation.Btn_Declare");
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.lb_Info4.Text", "6001  報買價 立即全部成交");
+
+            // The day's files, asked for from the menu (C28, C08), list the fill and the quotes left standing.
+            Run("click EE_Main.EE_DailyTrades");
+            Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
+            Run("click EE_Main.EE_DailyOrders");
+            Assert.Equal("6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S"));
+        }
+
+        /// <summary>The content of a downloaded file once it holds the given text.</summary>
+        string Downloaded(string name, string text)
+        {
+            string path = Path.Combine(estock, name);
+            for (var until = DateTime.Now + Wait; !File.Exists(path) || !File.ReadAllText(path).Contains(text); System.Threading.Thread.Sleep(200))
+                Assert.True(DateTime.Now < until, name + " was not downloaded");
+            return File.ReadAllText(path);
         }
 
         [Fact]
@@ -281,7 +309,7 @@ namespace PELDALIX.Tests
             LoggedIn();
             server.Kill();
             Until("static EE_TmpFile.ConnectState", "1");
-            StartServer();
+            Assert.True(StartServer(Path.Combine(estock, "EE_config.cfg")));
             Expect(l => l == "received UL01 from T0011");
             Until("static EE_TmpFile.ConnectState", "2");
         }
