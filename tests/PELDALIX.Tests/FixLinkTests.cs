@@ -263,7 +263,7 @@ namespace PELDALIX.Tests
         }
     
         [Fact]
-        public void Quotation_SendsATwoSidedQuoteWithP01_TheAcknowledgementConfirmsTheRow_AndAlertsAnImmediateFill()
+        public void Quotation_SendsATwoSidedQuoteWithP01_TheAcknowledgementConfirmsTheRow_AlertsAnImmediateFill_AndDeletesWithP02()
         {
             LoggedIn();
             Until("get EE_Quotation.Visible", "True"); // opened at login for a market maker
@@ -292,6 +292,13 @@ namespace PELDALIX.Tests
             Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
             Run("click EE_Main.EE_DailyOrders");
             Assert.Equal("6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S"));
+
+            // The delete button withdraws the quote of the row the user has picked: P02, and UP10 shows nothing standing.
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Selected True");
+            Run("click EE_Quotation.Btn_Delete");
+            Expect(l => l == "received UP02 from T0011");
+            Until("get EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Volume_All.Value", "00000000");
+            Assert.Equal("0", Run("get EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price_1.Value"));
         }
 
         /// <summary>The content of a downloaded file once it holds the given text.</summary>
