@@ -8,6 +8,10 @@ using System.Linq;
 using System.Threading;
 using Xunit;
 
+// The test classes start terminal stand-in processes; they run one at a time: Mono's test host
+// crashed twice in about a dozen CI runs while the classes ran side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace IXRIVO.Tests
 {
     /// <summary>
