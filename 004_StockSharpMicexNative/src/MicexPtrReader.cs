@@ -33,8 +33,8 @@ namespace StockSharp.Micex.Native
 		}
 
 		/// <summary>
-		/// Tries yyyyMMdd first, then dd.MM.yyyy. An empty field, or text matching neither format,
-		/// returns null instead of throwing.
+		/// Tries yyyyMMdd first, then dd.MM.yyyy, then HHmmss (a six-wide time, on today's date). An empty
+		/// field, or text matching none of them, returns null instead of throwing.
 		/// </summary>
 		public DateTime? GetDateTime(int length)
 		{
@@ -48,6 +48,9 @@ namespace StockSharp.Micex.Native
 				return result;
 
 			if (DateTime.TryParseExact(data, "dd.MM.yyyy", null, DateTimeStyles.None, out result))
+				return result;
+
+			if (DateTime.TryParseExact(data, "HHmmss", null, DateTimeStyles.None, out result))
 				return result;
 
 			return null;

@@ -463,7 +463,7 @@ namespace MicexGateway
 						}
 
 						var order = new Row { ["ORDERNO"] = (++session.Market.LastOrderNo).ToString(), ["ORDERTIME"] = DateTime.Now.ToString("HHmmss"), ["STATUS"] = "O" };
-						foreach (var f in new[] { "MKTLIMIT", "BUYSELL", "SPLITFLAG", "IMMCANCEL", "BROKERREF", "ACCOUNT", "SECBOARD", "SECCODE", "EXTREF", "CLIENTCODE" })
+						foreach (var f in new[] { "MKTLIMIT", "BUYSELL", "SPLITFLAG", "IMMCANCEL", "BROKERREF", "ACCOUNT", "SECBOARD", "SECCODE", "EXTREF", "CLIENTCODE", "ACTIVATIONTYPE", "ACTIVATIONTIME" })
 							order[f] = fields[f];
 						order["PRICE"] = Number(fields["PRICE"]);
 						order["QUANTITY"] = order["BALANCE"] = Number(fields["QUANTITY"]);

@@ -210,10 +210,11 @@ namespace StockSharpMicex.Tests
 		}
 
 		[Fact]
-		public void OrderConditionGivesActivationTimeAndAtClose()
+		public void OrderConditionGivesActivationTimeAndAtCloseAndComesBack()
 		{
-			var server = nameof(OrderConditionGivesActivationTimeAndAtClose);
+			var server = nameof(OrderConditionGivesActivationTimeAndAtCloseAndComesBack);
 			var adapter = Behind(server, "SMA");
+			adapter.SendInMessage(new OrderStatusMessage());
 
 			adapter.SendInMessage(new OrderRegisterMessage { TransactionId = 1, SecurityId = _sber, Decimals = 2, PortfolioName = "L01-00000F00", Side = Sides.Buy, OrderType = OrderTypes.Limit, Price = 240m, Volume = 1,
 				Condition = new MicexOrderCondition { ActivationTime = DateTime.Today.AddHours(10.5) } });
@@ -225,6 +226,13 @@ namespace StockSharpMicex.Tests
 			Assert.Equal("103000", sent[0]["ACTIVATIONTIME"]);
 			Assert.Equal("C", sent[1]["ACTIVATIONTYPE"]);
 			Assert.Equal("", sent[1]["ACTIVATIONTIME"]);
+
+			adapter.SendInMessage(new TimeMessage());
+			var back = Out<ExecutionMessage>().ToDictionary(m => m.OriginalTransactionId, m => (MicexOrderCondition)m.Condition);
+			Assert.Equal(DateTime.Today.AddHours(10.5), back[1]?.ActivationTime);
+			Assert.NotEqual(true, back[1]?.ActivateAtClose);
+			Assert.True(back[2]?.ActivateAtClose);
+			Assert.Null(back[2]?.ActivationTime);
 		}
 	}
 }
