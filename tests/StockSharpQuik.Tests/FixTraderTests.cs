@@ -102,6 +102,18 @@ public class FixTraderTests
 			Assert.Equal(new[] { 250.01m, 250.02m, 250.03m }, depth.Asks.Select(q => q.Price));
 			Assert.All(depth.Bids.Concat(depth.Asks), q => Assert.Equal(20m, q.Volume));
 
+			// With no new request the book comes again when it changes: a buy of 3 lots at 250.01 takes the 2 lots there
+			// and rests with 1; its cancel takes it out (the report carries the 2 lots filled).
+			var order = session.Order(alpha, OrderTypes.Limit, OrderDirections.Buy, 3, 250.01m);
+			session.Trader.RegisterOrder(order);
+			TraderSession.WaitFor(() => session.Depths.Count == 2);
+			Assert.Equal(new[] { (250.01m, 10m), (249.99m, 20m), (249.98m, 20m), (249.97m, 20m) }, depth.Bids.Select(q => (q.Price, q.Volume)));
+			Assert.Equal(new[] { 250.02m, 250.03m }, depth.Asks.Select(q => q.Price));
+			session.Trader.CancelOrder(order);
+			TraderSession.WaitFor(() => session.Depths.Count == 3);
+			Assert.Equal(new[] { 249.99m, 249.98m, 249.97m }, depth.Bids.Select(q => q.Price));
+			Assert.Contains(session.FromApp, m => m.Contains("\u0001150=4\u0001") && m.Contains("\u000114=20\u0001") && m.Contains("\u00016=250.01\u0001"));
+
 			session.Trader.UnRegisterMarketDepth(alpha);
 			var requests = session.ToApp.Where(m => m.Contains("\u000135=V\u0001")).ToArray();
 			Assert.Equal(2, requests.Length);

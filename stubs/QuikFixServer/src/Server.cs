@@ -1,6 +1,7 @@
 // Stand-in for the QUIK FIX server (host program): a FIX 4.2 acceptor (QuickFIX/n, no required fields) on 127.0.0.1
-// that lists its securities, keeps an order book for each, accepts, fills (against the book), rejects, cancels and
-// replaces orders with execution reports, and answers market data requests with a snapshot or a reject.
+// that lists its securities, keeps an order book for each (resting limit orders stand in it), accepts, fills (against the
+// book), rejects, cancels and replaces orders with execution reports, and answers market data requests with a snapshot or
+// a reject; a subscriber gets the full book again whenever it changes.
 namespace QuikFixServer
 {
 	using System;
@@ -22,6 +23,7 @@ namespace QuikFixServer
 		private readonly ThreadedSocketAcceptor _acceptor;
 		private readonly object _sync = new object();
 		private readonly Dictionary<string, ServerOrder> _orders = new Dictionary<string, ServerOrder>();
+		private readonly List<(Instrument Instrument, SessionID Session, string ReqId)> _subscriptions = new List<(Instrument, SessionID, string)>();
 		private long _lastId;
 
 		/// <summary>Code, class, name, decimals, step in units of the last decimal, lot size, last price.</summary>
@@ -64,6 +66,7 @@ namespace QuikFixServer
 		{
 			lock (_sync)
 			{
+				var books = _instruments.Select(Image).ToArray();
 				switch (message.Header.GetString(Tags.MsgType))
 				{
 					case SecurityDefinitionRequest.MsgType:
@@ -82,6 +85,10 @@ namespace QuikFixServer
 						MarketData(message, sessionId);
 						break;
 				}
+				for (var i = 0; i < books.Length; i++)
+					if (Image(_instruments[i]) != books[i])
+						foreach (var subscription in _subscriptions.Where(s => s.Instrument == _instruments[i]))
+							Send(Snapshot(subscription.Instrument, subscription.ReqId), subscription.Session);
 			}
 		}
 
@@ -116,6 +123,7 @@ namespace QuikFixServer
 			var order = new ServerOrder
 			{
 				ClOrdId = message.GetString(Tags.ClOrdID),
+				Session = sessionId,
 				Number = long.Parse(NextId()),
 				Instrument = Find(message),
 				Side = message.GetChar(Tags.Side),
@@ -141,11 +149,11 @@ namespace QuikFixServer
 			Match(order, sessionId);
 		}
 
-		/// <summary>Fills the order against the opposite side of the book, best price first; a market, IOC or FOK
-		/// order's rest is then cancelled, a day limit order's rest stays active.</summary>
+		/// <summary>Fills the order against the opposite side of the book, best price first (a resting order there is
+		/// filled too); a market, IOC or FOK order's rest is then cancelled, a day limit order's rest stands in the book.</summary>
 		private void Match(ServerOrder order, SessionID sessionId)
 		{
-			var book = order.Side == Side.BUY ? order.Instrument.Asks : order.Instrument.Bids;
+			var book = Book(order, false);
 			while (order.Leaves > 0 && book.Count > 0 && (order.Type == OrdType.MARKET
 				|| (order.Side == Side.BUY ? book[0].Price <= order.Price : book[0].Price >= order.Price)))
 			{
@@ -153,24 +161,45 @@ namespace QuikFixServer
 				var quantity = Math.Min(level.Quantity, order.Leaves);
 				if ((level.Quantity -= quantity) == 0)
 					book.RemoveAt(0);
-				order.Leaves -= quantity;
-				order.Amount += quantity * level.Price;
-				order.Status = order.Leaves == 0 ? OrdStatus.FILLED : OrdStatus.PARTIALLY_FILLED;
-				var trade = Report(order, order.ClOrdId, order.Status);
-				trade.SetField(new DecimalField(5001, long.Parse(NextId())));
-				trade.SetField(new LastPx(level.Price));
-				trade.SetField(new LastShares(quantity));
-				Send(trade, sessionId);
+				Fill(order, quantity, level.Price);
+				if (level.Order != null)
+					Fill(level.Order, quantity, level.Price);
 			}
 			if (order.Leaves > 0 && (order.Type == OrdType.MARKET || order.TimeInForce != TimeInForce.DAY))
 				Cancel(order, order.ClOrdId, sessionId);
+			else if (order.Leaves > 0)
+			{
+				var own = Book(order, true);
+				var index = own.FindIndex(l => order.Side == Side.BUY ? l.Price < order.Price : l.Price > order.Price);
+				own.Insert(index < 0 ? own.Count : index, new Level { Price = order.Price, Quantity = order.Leaves, Order = order });
+			}
+		}
+
+		private void Fill(ServerOrder order, decimal quantity, decimal price)
+		{
+			order.Leaves -= quantity;
+			order.Amount += quantity * price;
+			order.Status = order.Leaves == 0 ? OrdStatus.FILLED : OrdStatus.PARTIALLY_FILLED;
+			var trade = Report(order, order.ClOrdId, order.Status);
+			trade.SetField(new DecimalField(5001, long.Parse(NextId())));
+			trade.SetField(new LastPx(price));
+			trade.SetField(new LastShares(quantity));
+			Send(trade, order.Session);
+		}
+
+		/// <summary>The order's own side of its security's book, or the opposite side.</summary>
+		private static List<Level> Book(ServerOrder order, bool own)
+		{
+			return (order.Side == Side.BUY) == own ? order.Instrument.Bids : order.Instrument.Asks;
 		}
 
 		private void Cancel(ServerOrder order, string clOrdId, SessionID sessionId)
 		{
+			Book(order, true).RemoveAll(l => l.Order == order);
 			order.Status = OrdStatus.CANCELED;
-			order.Leaves = 0;
 			var report = Report(order, clOrdId, ExecType.CANCELED);
+			order.Leaves = 0;
+			report.SetField(new LeavesQty(0));
 			report.SetField(new OrigClOrdID(order.ClOrdId));
 			Send(report, sessionId);
 		}
@@ -207,6 +236,7 @@ namespace QuikFixServer
 			if (order == null)
 				return;
 			_orders.Remove(order.ClOrdId);
+			Book(order, true).RemoveAll(l => l.Order == order);
 			var origClOrdId = order.ClOrdId;
 			order.ClOrdId = request.GetString(Tags.ClOrdID);
 			_orders[order.ClOrdId] = order;
@@ -223,36 +253,60 @@ namespace QuikFixServer
 			Match(order, sessionId);
 		}
 
+		/// <summary>A snapshot (type 0), a snapshot and the book again whenever it changes (type 1, until a type 2 of the
+		/// same MDReqID), or a reject for an unknown security.</summary>
 		private void MarketData(QuickFix.Message request, SessionID sessionId)
 		{
 			var instrument = Find(request);
-			QuickFix.Message reply;
+			var reqId = request.GetString(Tags.MDReqID);
 			if (instrument == null)
 			{
-				reply = new MarketDataRequestReject();
-				reply.SetField(new MDReqRejReason(MDReqRejReason.UNKNOWN_SYMBOL));
-				reply.SetField(new Text("Unknown security"));
-			}
-			else if (request.GetChar(Tags.SubscriptionRequestType) == SubscriptionRequestType.DISABLE_PREVIOUS_SNAPSHOT_PLUS_UPDATE_REQUEST)
+				var reject = new MarketDataRequestReject();
+				reject.SetField(new MDReqRejReason(MDReqRejReason.UNKNOWN_SYMBOL));
+				reject.SetField(new Text("Unknown security"));
+				reject.SetField(new MDReqID(reqId));
+				reject.SetField(new SecurityID(request.GetString(Tags.SecurityID)));
+				reject.SetField(new ExDestination(request.GetString(Tags.ExDestination)));
+				Send(reject, sessionId);
 				return;
-			else
-			{
-				reply = new MarketDataSnapshotFullRefresh();
-				reply.SetField(new Symbol(instrument.Code));
-				foreach (var (type, levels) in new[] { (MDEntryType.BID, instrument.Bids), (MDEntryType.OFFER, instrument.Asks) })
-					foreach (var level in levels)
-					{
-						var group = new Group(Tags.NoMDEntries, Tags.MDEntryType, new[] { 269, 270, 271 });
-						group.SetField(new MDEntryType(type));
-						group.SetField(new MDEntryPx(level.Price));
-						group.SetField(new MDEntrySize(level.Quantity));
-						reply.AddGroup(group);
-					}
 			}
-			reply.SetField(new MDReqID(request.GetString(Tags.MDReqID)));
-			reply.SetField(new SecurityID(request.GetString(Tags.SecurityID)));
-			reply.SetField(new ExDestination(request.GetString(Tags.ExDestination)));
-			Send(reply, sessionId);
+			var type = request.GetChar(Tags.SubscriptionRequestType);
+			_subscriptions.Remove((instrument, sessionId, reqId));
+			if (type == SubscriptionRequestType.DISABLE_PREVIOUS_SNAPSHOT_PLUS_UPDATE_REQUEST)
+				return;
+			if (type == SubscriptionRequestType.SNAPSHOT_PLUS_UPDATES)
+				_subscriptions.Add((instrument, sessionId, reqId));
+			Send(Snapshot(instrument, reqId), sessionId);
+		}
+
+		/// <summary>The book's levels, bids then asks, best first, the quantities at one price summed.</summary>
+		private static IEnumerable<(char Type, decimal Price, decimal Quantity)> Levels(Instrument instrument)
+		{
+			return new[] { (MDEntryType.BID, instrument.Bids), (MDEntryType.OFFER, instrument.Asks) }
+				.SelectMany(side => side.Item2.GroupBy(l => l.Price).Select(g => (side.Item1, g.Key, g.Sum(l => l.Quantity))));
+		}
+
+		private static string Image(Instrument instrument)
+		{
+			return string.Join(" ", Levels(instrument));
+		}
+
+		private static QuickFix.Message Snapshot(Instrument instrument, string reqId)
+		{
+			var reply = new MarketDataSnapshotFullRefresh();
+			reply.SetField(new Symbol(instrument.Code));
+			foreach (var level in Levels(instrument))
+			{
+				var group = new Group(Tags.NoMDEntries, Tags.MDEntryType, new[] { 269, 270, 271 });
+				group.SetField(new MDEntryType(level.Type));
+				group.SetField(new MDEntryPx(level.Price));
+				group.SetField(new MDEntrySize(level.Quantity));
+				reply.AddGroup(group);
+			}
+			reply.SetField(new MDReqID(reqId));
+			reply.SetField(new SecurityID(instrument.Code));
+			reply.SetField(new ExDestination(instrument.Class));
+			return reply;
 		}
 
 		private QuickFix.Message Report(ServerOrder order, string clOrdId, char execType)
@@ -310,6 +364,8 @@ namespace QuikFixServer
 
 		public void OnLogout(SessionID sessionId)
 		{
+			lock (_sync)
+				_subscriptions.RemoveAll(s => s.Session.Equals(sessionId));
 		}
 
 		public void OnLogon(SessionID sessionId)
@@ -319,6 +375,7 @@ namespace QuikFixServer
 		private sealed class ServerOrder
 		{
 			public string ClOrdId;
+			public SessionID Session;
 			public long Number;
 			public Instrument Instrument;
 			public char Side;
@@ -331,10 +388,12 @@ namespace QuikFixServer
 			public decimal Amount;
 		}
 
+		/// <summary>A price level of the book's own, or a resting order (Order).</summary>
 		private sealed class Level
 		{
 			public decimal Price;
 			public decimal Quantity;
+			public ServerOrder Order;
 		}
 
 		/// <summary>A security and its book: three bid and three ask levels of two lots each, one step apart around
