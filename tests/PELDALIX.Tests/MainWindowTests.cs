@@ -101,9 +101,24 @@ namespace PELDALIX.Tests
             Assert.Null(InDialog);
             Assert.Contains("A123456", System.IO.File.ReadAllText(EE_CommonFunction.EE_GetPath("DownLoad", "U09")));
 
-            EE_CommonFunction.EE_MessageBoxShow("測試訊息", false, "E");
+            // a message box: a click at the middle of each button or the text reaches it, and each shows its caption
+            string[] reached = null;
+            InBox = box => reached = new[] { "btn_YesNo", "btn_Ok", "lb_Msg" }.Select(name => Reached(box, name)).ToArray();
+            EE_CommonFunction.EE_MessageBoxShow("測試訊息", true, "Q");
+            Assert.Equal(new[] { "btn_YesNo 是(&Y)", "btn_Ok 否(&N)", "lb_Msg 測試訊息" }, reached);
             Assert.Contains("測試訊息", Messages);
             Assert.Empty(Errors);
+        }
+
+        /// <summary>The control that a click at the middle of the named control of the form lands on, with its text.</summary>
+        static string Reached(Form form, string name)
+        {
+            var target = Get<Control>(form, name);
+            Control hit = form;
+            var at = form.PointToClient(target.PointToScreen(new System.Drawing.Point(target.Width / 2, target.Height / 2)));
+            for (Control child; (child = hit.GetChildAtPoint(at)) != null; hit = child)
+                at = child.PointToClient(hit.PointToScreen(at));
+            return hit.Name + " " + hit.Text;
         }
     }
 }

@@ -25,6 +25,8 @@ namespace PELDALIX.Tests
         protected bool AnswerYes;
         /// <summary>Run once on the next other modal dialog that shows (the test's hand in it).</summary>
         protected Action<Form> InDialog;
+        /// <summary>Run once on the next message box that shows, before it is answered.</summary>
+        protected Action<Form> InBox;
         readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
         // An exception in a handler would otherwise open Mono's modal exception dialog and stall the run.
         protected static readonly System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
@@ -49,6 +51,9 @@ namespace PELDALIX.Tests
             {
                 foreach (var box in Application.OpenForms.OfType<PELDALIX.FormC1.WindowsF.EE_MessageBox>().Where(f => f.Visible).ToArray())
                 {
+                    var look = InBox;
+                    InBox = null;
+                    look?.Invoke(box);
                     Messages.Add(Get<Label>(box, "lb_Msg").Text);
                     Get<Button>(box, AnswerYes ? "btn_YesNo" : "btn_Ok").PerformClick();
                 }
