@@ -155,6 +155,13 @@ namespace PELDALIX
         private void EE_bulletin_Click(object sender, EventArgs e) { EE_OpenForm(new FormC1.Bulletin.EE_bulletin()); }
         private void EE_SaveWDGroup_Click(object sender, EventArgs e) { EE_OpenForm(new EE_SaveWDGroup()); }
         private void EE_GetWDGroup_Click(object sender, EventArgs e) { EE_OpenForm(new EE_GetWDGroup()); }
+        // Records each window the user brings forward for the window group, newest first. The first forms do it on Enter,
+        // which Mono does not raise for an MDI child, and the other forms not at all.
+        private void EE_Main_MdiChildActivate(object sender, EventArgs e)
+        {
+            if (ActiveMdiChild != null)
+                EE_CommonFunction.EE_SaveFormName(ActiveMdiChild.Name);
+        }
         #endregion
 
         #region 工具列按鈕

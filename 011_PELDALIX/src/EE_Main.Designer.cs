@@ -372,6 +372,7 @@ namespace PELDALIX
             this.Name = "EE_Main";
             this.Text = "造市報價系統";
             this.Load += new System.EventHandler(this.EE_Main_Load);
+            this.MdiChildActivate += new System.EventHandler(this.EE_Main_MdiChildActivate);
             this.Activated += new System.EventHandler(this.EE_Main_Activated);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.FormC1_Closing);
             this.Resize += new System.EventHandler(this.EE_Main_Resize);

@@ -140,12 +140,6 @@ namespace PELDALIX.Tests
             return (T)field.GetValue(owner);
         }
 
-        /// <summary>Raises the form's Enter event, which Mono without a window manager does not raise when a child is activated.</summary>
-        protected static void Enter(Form form)
-        {
-            typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
-        }
-
         protected ToolStripMenuItem Item(string name) { return Get<ToolStripMenuItem>(Main, name); }
 
         protected T Open<T>() where T : Form

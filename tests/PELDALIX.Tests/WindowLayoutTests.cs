@@ -6,6 +6,7 @@ using PELDALIX.EE_Data;
 using PELDALIX.FormC1.MarketMaking;
 using PELDALIX.FormC1.Trust;
 using PELDALIX.FormC1.WindowsF;
+using PELDALIX.formC1.trustee;
 using Xunit;
 
 namespace PELDALIX.Tests
@@ -17,10 +18,12 @@ namespace PELDALIX.Tests
         {
             if (Outside()) return;
             Login(1 + 2 + 8, "2");
-            Enter(Open<EE_Quotation>());
+            Open<EE_Quotation>();
+            // windows opened from the menu: a first-commit one, a written one, and the order window outside the main one
             Item("EE_OrderH").PerformClick();
-            var orderH = Open<EE_OrderH>();
-            Enter(orderH);
+            Item("EE_TradeDeclare").PerformClick();
+            Item("EE_Order").PerformClick();
+            var opened = new Form[] { Open<EE_OrderH>(), Open<EE_TradeDeclare>(), Open<EE_Order>() };
 
             Item("EE_SaveWDGroup").PerformClick();
             var save = Open<EE_SaveWDGroup>();
@@ -28,15 +31,18 @@ namespace PELDALIX.Tests
             Get<Button>(save, "Btn_Save_Windows").PerformClick();
             Assert.Contains("存檔成功", Messages);
             string saved = File.ReadAllText(EE_CommonFunction.EE_GetPath("Users\\T0011", "desk.ini"));
-            Assert.Contains("EE_OrderH", saved);
-            Assert.Contains("EE_Quotation", saved);
+            foreach (string name in new[] { "EE_Quotation", "EE_OrderH", "EE_TradeDeclare", "EE_Order" })
+                Assert.Contains(name + ":", saved);
 
-            orderH.Dispose();
+            foreach (Form window in opened)
+                window.Close();
             Item("EE_GetWDGroup").PerformClick();
             var get = Open<EE_GetWDGroup>();
             Get<TextBox>(get, "txt_FileName").Text = "desk";
             Get<Button>(get, "Btn_Get_Windows").PerformClick();
             Assert.Same(Main, Open<EE_OrderH>().MdiParent);
+            Assert.Same(Main, Open<EE_TradeDeclare>().MdiParent);
+            Assert.True(Open<EE_Order>().Visible);
             Assert.Single(Application.OpenForms.OfType<EE_Quotation>());
             Assert.Empty(Errors);
         }

@@ -25,6 +25,8 @@ namespace PELDALIX.FormC1.Trust
 
         private void EE_Order_Load(object sender, EventArgs e)
         {
+            // It floats outside the main window (no MDI parent), so it records itself for the window group.
+            EE_CommonFunction.EE_SaveFormName(Name);
             foreach (DataRow dr in EE_TmpFile.F008.Rows)
             {
                 if (dr["Value"].ToString() != "null")
