@@ -96,17 +96,18 @@ namespace VelraRel.Tests
                 File.Copy(image, Path.Combine(folder, Path.GetFileName(image)));
         }
 
+        // OTC.exe and what it loads beside it (its forms' resources are read by System.Resources.Extensions and its dependencies).
+        static readonly string[] OtcFiles = { "OTC.exe", "OTC.exe.config", "QuickFix.dll", "Infralution.Localization.dll",
+            "System.Resources.Extensions.dll", "System.Memory.dll", "System.Buffers.dll", "System.Runtime.CompilerServices.Unsafe.dll", "System.Numerics.Vectors.dll" };
+
         static byte[] Package(string prg)
         {
             var zip = new MemoryStream();
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
             {
-                foreach (var entry in new Dictionary<string, byte[]> {
-                    { "PELDALIX/ESTOCK/" + prg + "/OTC.exe", File.ReadAllBytes(Path.Combine(Bin, "OTC.exe")) },
-                    { "PELDALIX/ESTOCK/" + prg + "/OTC.exe.config", File.ReadAllBytes(Path.Combine(Bin, "OTC.exe.config")) },
-                    { "PELDALIX/ESTOCK/" + prg + "/QuickFix.dll", File.ReadAllBytes(Path.Combine(Bin, "QuickFix.dll")) },
-                    { "PELDALIX/ESTOCK/" + prg + "/Infralution.Localization.dll", File.ReadAllBytes(Path.Combine(Bin, "Infralution.Localization.dll")) },
-                    { "PELDALIX/ESTOCK/Image/PeldaLix.ico", new byte[] { 0, 0, 1, 0 } } })
+                var entries = OtcFiles.ToDictionary(file => "PELDALIX/ESTOCK/" + prg + "/" + file, file => File.ReadAllBytes(Path.Combine(Bin, file)));
+                entries.Add("PELDALIX/ESTOCK/Image/PeldaLix.ico", new byte[] { 0, 0, 1, 0 });
+                foreach (var entry in entries)
                     using (var stream = archive.CreateEntry(entry.Key).Open())
                         stream.Write(entry.Value, 0, entry.Value.Length);
             }
@@ -204,7 +205,7 @@ namespace VelraRel.Tests
             var download = Path.Combine(update, "DownLoad", "PELDALIX", "ESTOCK");
             CopyImages(Path.Combine(download, "image"));
             foreach (var folder in new[] { "Prg091", "Image", "fix" }) Directory.CreateDirectory(Path.Combine(download, folder));
-            foreach (var file in new[] { "OTC.exe", "OTC.exe.config", "QuickFix.dll", "Infralution.Localization.dll" })
+            foreach (var file in OtcFiles)
                 File.Copy(Path.Combine(Bin, file), Path.Combine(download, "Prg091", file));
             File.WriteAllText(Path.Combine(download, "Image", "PeldaLix.ico"), "icon");
             File.WriteAllText(Path.Combine(download, "fix", "new.cfg"), "new");
