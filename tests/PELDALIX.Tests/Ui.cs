@@ -25,6 +25,8 @@ namespace PELDALIX.Tests
         protected bool AnswerYes;
         /// <summary>Run once on the next other modal dialog that shows (the test's hand in it).</summary>
         protected Action<Form> InDialog;
+        /// <summary>Run once on the next message box that shows, before it is answered.</summary>
+        protected Action<Form> InBox;
         readonly System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
         // An exception in a handler would otherwise open Mono's modal exception dialog and stall the run.
         protected static readonly System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
@@ -49,6 +51,9 @@ namespace PELDALIX.Tests
             {
                 foreach (var box in Application.OpenForms.OfType<PELDALIX.FormC1.WindowsF.EE_MessageBox>().Where(f => f.Visible).ToArray())
                 {
+                    var look = InBox;
+                    InBox = null;
+                    look?.Invoke(box);
                     Messages.Add(Get<Label>(box, "lb_Msg").Text);
                     Get<Button>(box, AnswerYes ? "btn_YesNo" : "btn_Ok").PerformClick();
                 }
@@ -133,12 +138,6 @@ namespace PELDALIX.Tests
         {
             var field = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
             return (T)field.GetValue(owner);
-        }
-
-        /// <summary>Raises the form's Enter event, which Mono without a window manager does not raise when a child is activated.</summary>
-        protected static void Enter(Form form)
-        {
-            typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
         }
 
         protected ToolStripMenuItem Item(string name) { return Get<ToolStripMenuItem>(Main, name); }
