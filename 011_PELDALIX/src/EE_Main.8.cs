@@ -746,7 +746,8 @@ namespace PELDALIX
                 {
                     EE_TmpFile.TempLogData.EE_Add(DateTime.Now.ToString("HH:mm:ss.fff"), "啟動換版程式", string.Empty);
                     string ExeloadPath = App_Code.EE_CommonFunction.EE_GetPath("Update", "VelraRel.exe");
-                    Process.Start(ExeloadPath, strChangeVersionFileCode);
+                    // Under Mono a path with "\" would give the updater a wrong folder, where its assemblies are not found.
+                    Process.Start(ExeloadPath.Replace('\\', System.IO.Path.DirectorySeparatorChar), strChangeVersionFileCode);
                     EE_TmpFile.TempLogData.EE_Add(DateTime.Now.ToString("HH:mm:ss.fff"), "關閉TPEX程式", string.Empty);
                     this.EE_CloseAndExit();
                 }

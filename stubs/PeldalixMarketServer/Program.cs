@@ -13,33 +13,60 @@ using QuickFix.Store;
 /// <summary>
 /// Usage: dotnet PeldalixMarketServer.dll &lt;client's EE_config.cfg&gt;. Listens on 127.0.0.1:SocketConnectPort for the
 /// message session (SenderCompID) and the file session (FileSenderCompID). Commands on standard input:
-/// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update),
-/// "control &lt;stock&gt; &lt;price&gt;" sets a stock's price-control value and pushes UC67, "order &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;volume&gt;"
-/// stands an investor's order in the book and pushes the side's best price as UC33, both to every logged-on message session;
-/// "quit" stops.
+/// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update,
+/// made from the install of the EE_config.cfg given), "control &lt;stock&gt; &lt;price&gt;" sets a stock's price-control value and
+/// pushes UC67, "order &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;volume&gt;" enters an investor's order of the client's broker (account
+/// 0000000) as order entry's UO01 does, both pushing to every logged-on message session; "quit" stops.
 /// </summary>
 internal class MarketServer : IApplication
 {
     private const int StatusCode = 80004, FileCode = 80008, Parameter = 80017, MessageTime = 80024;
 
-    private record User(string Password, string Name, string UserType, string BrokerType);
+    /// <summary>A user: UserType holds the permission bits (User_Type), BrokerType the broker's role (2 market maker, 1 not).</summary>
+    private record User(string Password, string Name, string UserType, string BrokerType, string Number, string Phone);
     private record Stock(string ID, string Name, string Price);
+    /// <summary>
+    /// A quote (Party: the quoting session's CompID) or an investor's order (Party null) in the book: Number is the order
+    /// number, Seq the market's sequence, Time HHmmssfff, Left the volume still standing (an order keeps its line when filled).
+    /// </summary>
+    private record Entry(string Stock, string Side, string Party, string Price, long Volume, string Number, string Seq, string Account, string Broker, string Trader, string Time)
+    {
+        public long Left { get; set; } = Volume;
+    }
+    /// <summary>A fill: the taking side (B/S) and the broker of the standing side.</summary>
+    private record Trade(string Stock, string Side, string Price, long Volume, string Time, string Counter);
 
-    private readonly Dictionary<string, User> Users = new() { ["A1001"] = new("pass1234", "TRADER ONE", "2047", "2") };
+    private readonly Dictionary<string, User> Users = new()
+    {
+        ["A1001"] = new("pass1234", "TRADER ONE", "2047", "2", "00001", "23456701"),
+        ["B2001"] = new("pass5678", "TRADER TWO", "18", "1", "00002", "23456702")
+    };
     private readonly List<Stock> Stocks = new() { new("6001  ", "ALPHA", "00010.0000"), new("6002  ", "BETA", "00020.0000") };
     /// <summary>The client's broker: the first four characters of its SenderCompID.</summary>
     private readonly string Broker;
-    /// <summary>stock + side (B/S) + quoting party → price(10) and volume(8) of its quote; another market maker's offer stands from the start.</summary>
-    private readonly SortedDictionary<string, (string Price, string Volume)> Quotes = new() { ["6001  SMM01"] = ("00011.0000", "00005000") };
-    /// <summary>stock → buy and sell price of the release permit (P91).</summary>
-    private readonly SortedDictionary<string, (string Buy, string Sell, string Tag, string Memo)> Releases = new();
-    /// <summary>The day's trades: stock(6), the taking side (B/S), price(10), volume(8), time(6).</summary>
-    private readonly List<string> Trades = new();
-    private readonly HashSet<SessionID> LoggedOn = new();
+    /// <summary>The book, in order of arrival; another market maker's offer stands from the start.</summary>
+    private readonly List<Entry> Book = new();
+    private int Sequence;
+    /// <summary>stock → buy and sell price of the release permit in force (P91); ReleaseLog: each change as file 170 lists it.</summary>
+    private readonly Dictionary<string, (string Buy, string Sell)> Releases = new();
+    private readonly List<string> ReleaseLog = new();
+    private readonly List<Trade> Trades = new();
+    /// <summary>Each broker's last order query (C10) answered, as file 110.</summary>
+    private readonly Dictionary<string, string> OrderAnswers = new();
+    /// <summary>Logged-on message sessions and their users.</summary>
+    private readonly Dictionary<SessionID, string> LoggedOn = new();
+    /// <summary>Pushes made under the lock, sent once it is left.</summary>
+    private readonly List<(string MsgType, (int, string)[] Fields)> Pushes = new();
     private readonly object Sync = new();
+    /// <summary>The install of the client's EE_config.cfg, whose program folder the update holds.</summary>
+    private readonly string Install;
     private string NewVersion, NewVersionCode;
 
-    private MarketServer(string broker) { Broker = broker; }
+    private MarketServer(string broker, string install)
+    {
+        (Broker, Install) = (broker, install);
+        Enter("6001  ", "S", "00011.0000", 5000, "M0021", null, "0000000", "00000");
+    }
 
     private static void Main(string[] args)
     {
@@ -50,7 +77,7 @@ internal class MarketServer : IApplication
             "StartTime=00:00:00\nEndTime=00:00:00\nUseDataDictionary=N\nResetOnLogon=Y\n" +
             $"BeginString={cfg["BeginString"]}\nSenderCompID={cfg["TargetCompID"]}\n" +
             $"[SESSION]\nTargetCompID={cfg["SenderCompID"]}\n[SESSION]\nTargetCompID={cfg["FileSenderCompID"]}\n";
-        var server = new MarketServer(cfg["SenderCompID"].Substring(0, 4));
+        var server = new MarketServer(cfg["SenderCompID"].Substring(0, 4), Path.GetDirectoryName(Path.GetFullPath(args[0])));
         var acceptor = new ThreadedSocketAcceptor(server, new MemoryStoreFactory(), new SessionSettings(new StringReader(settings)), (QuickFix.Logger.ILogFactory)null, new DefaultMessageFactory());
         acceptor.Start();
         Console.WriteLine("listening on 127.0.0.1:" + cfg["SocketConnectPort"]);
@@ -67,34 +94,40 @@ internal class MarketServer : IApplication
 
     private void Command(string[] words)
     {
-        (string, (int, string)[]) push;
         lock (Sync)
             if (words.Length == 3 && words[0] == "version")
-                (NewVersion, NewVersionCode, push) = (words[1], words[2], (null, null));
+                (NewVersion, NewVersionCode) = (words[1], words[2]);
             else if (words.Length == 3 && words[0] == "control" && Stocks.FindIndex(s => s.ID.Trim() == words[1]) is int i and >= 0)
             {
                 Stocks[i] = Stocks[i] with { Price = Price(words[2]) };
-                push = ("UC67", new[] { (55, Stocks[i].ID), (44, Stocks[i].Price), (81035, "1") });
+                Pushes.Add(("UC67", new[] { (55, Stocks[i].ID), (44, Stocks[i].Price), (81035, "1") }));
             }
-            else if (words.Length == 5 && words[0] == "order")
-            {
-                string stock = words[1].PadRight(6), side = words[2];
-                Quotes[stock + side + "ORDER"] = (Price(words[3]), long.Parse(words[4]).ToString("00000000"));
-                var best = Quotes.Where(q => q.Key.StartsWith(stock + side)).GroupBy(q => q.Value.Price).OrderBy(g => decimal.Parse(g.Key) * (side == "B" ? -1 : 1)).First();
-                push = ("UC33", new[] { (55, stock), (54, side == "B" ? "1" : "2"), (44, best.Key), (38, best.Sum(q => long.Parse(q.Value.Volume)).ToString("00000000")) });
-            }
+            else if (words.Length == 5 && words[0] == "order" && words[2] is "B" or "S")
+                Enter(words[1].PadRight(6), words[2], Price(words[3]), long.Parse(words[4]), null, null, "0000000", "00000");
             else
                 return;
-        if (push.Item1 != null)
-            Push(push.Item1, push.Item2);
+        Flush();
         Console.WriteLine("ok " + string.Join(' ', words));
+    }
+
+    /// <summary>Sends the pushes made under the lock.</summary>
+    private void Flush()
+    {
+        (string MsgType, (int, string)[] Fields)[] pushes;
+        lock (Sync)
+        {
+            pushes = Pushes.ToArray();
+            Pushes.Clear();
+        }
+        foreach (var (msgType, fields) in pushes)
+            Push(msgType, fields);
     }
 
     private void Push(string msgType, params (int, string)[] fields)
     {
         SessionID[] sessions;
         lock (Sync)
-            sessions = LoggedOn.ToArray();
+            sessions = LoggedOn.Keys.ToArray();
         foreach (SessionID session in sessions)
             Session.SendToTarget(Reply(msgType, "0000", fields), session);
     }
@@ -127,7 +160,7 @@ internal class MarketServer : IApplication
                 "UF01" => FileReply(Get(FileCode), sessionID.TargetCompID.Substring(0, 4)),
                 "UC03" => Reply("UC04", "0000", (FileCode, "104")),
                 "UC08" => Reply("UC09", "0000", (FileCode, "108")),
-                "UC10" => Reply("UC11", "0000", (FileCode, "110")),
+                "UC10" => OrderQuery(Get, sessionID.TargetCompID.Substring(0, 4)),
                 "UC15" => Reply("UC16", "0000", (FileCode, "115")),
                 "UC20" => Reply("UC21", "0000", (FileCode, "120")),
                 "UC28" => Reply("UC29", "0000", (FileCode, "128")),
@@ -136,11 +169,13 @@ internal class MarketServer : IApplication
                 "UC70" => Reply("UC71", "0000", (FileCode, "170")),
                 "UP01" => Quote(Get, sessionID.TargetCompID),
                 "UP02" => DeleteQuote(Get, sessionID.TargetCompID),
-                "UP91" => Release(Get),
+                "UP91" => Release(Get, Users[LoggedOn[sessionID]]),
+                "UO01" => Order(Get, Users[LoggedOn[sessionID]]),
                 _ => null
             };
         if (reply != null)
             Session.SendToTarget(reply, sessionID);
+        Flush();
     }
 
     /// <summary>
@@ -154,7 +189,7 @@ internal class MarketServer : IApplication
             return Reply("UL02", "1003");
         if (user.Password != password)
             return Reply("UL02", "0003");
-        LoggedOn.Add(sessionID);
+        LoggedOn[sessionID] = id;
         if (NewVersion != null && version != NewVersion)
             return Reply("UL02", "0000", (FileCode, NewVersionCode), (80031, user.UserType));
         Session.SendToTarget(Reply("UL02", "0000", (80031, user.UserType)), sessionID);
@@ -163,9 +198,9 @@ internal class MarketServer : IApplication
     }
 
     /// <summary>
-    /// UP01 quotes both sides of a stock (each a price and a volume, or a change of the volume at the same price). A side that reaches the standing opposite quote fills at its price at once (that
-    /// quote is taken); any other side is kept and shown to every session as UC34. UP10 acknowledges each side's price,
-    /// the volume left standing and the fill price.
+    /// UP01 quotes both sides of a stock (each a price and a volume, or a change of the volume at the same price). A side
+    /// that reaches standing quotes of other parties or orders fills at once (Enter); what is left of it stands and is shown
+    /// to every session as UC34. UP10 acknowledges each side's price, the volume left standing and the last fill's price.
     /// </summary>
     private Message Quote(Func<int, string> get, string party)
     {
@@ -175,28 +210,20 @@ internal class MarketServer : IApplication
         {
             // At the price already quoted the volume is a change (+/-), at a new price the whole volume.
             long quantity = long.Parse(sent);
-            if (Quotes.TryGetValue(stock + side + party, out var quoted) && quoted.Price == price)
-                quantity = long.Parse(quoted.Volume) + (delta == "-" ? -quantity : quantity);
-            string volume = quantity.ToString("00000000");
+            Entry quoted = Book.FirstOrDefault(e => e.Party == party && e.Stock == stock && e.Side == side);
+            if (quoted != null && quoted.Price == price)
+                quantity = quoted.Left + (delta == "-" ? -quantity : quantity);
+            Book.Remove(quoted);
             if (quantity == 0)
             {
-                ack.AddRange(new[] { (valueTag, "00000.0000"), (leftTag, volume), (fillTag, "0000000") }); // no quote on this side
+                ack.AddRange(new[] { (valueTag, "00000.0000"), (leftTag, "00000000"), (fillTag, "0000000") }); // no quote on this side
                 continue;
             }
-            decimal own = decimal.Parse(price);
-            var (opposite, standing) = Quotes.FirstOrDefault(q => q.Key.StartsWith(stock + (side == "B" ? "S" : "B")) && !q.Key.EndsWith(party)
-                && (side == "B" ? own >= decimal.Parse(q.Value.Price) : own <= decimal.Parse(q.Value.Price)));
-            if (opposite != null)
-            {
-                Quotes.Remove(opposite);
-                Quotes.Remove(stock + side + party);
-                Trades.Add(stock + side + standing.Price + Math.Min(quantity, long.Parse(standing.Volume)).ToString("00000000") + DateTime.Now.ToString("HHmmss"));
-                ack.AddRange(new[] { (valueTag, price), (leftTag, "00000000"), (fillTag, (decimal.Parse(standing.Price) * 100).ToString("0000000")) });
-                continue;
-            }
-            Quotes[stock + side + party] = (price, volume);
-            ThreadPool.QueueUserWorkItem(_ => Push("UC34", (55, stock), (54, side == "B" ? "1" : "2"), (44, price), (38, volume), (81023, Broker)));
-            ack.AddRange(new[] { (valueTag, price), (leftTag, volume), (fillTag, "0000000") });
+            var (entry, fill) = Enter(stock, side, price, quantity, party, null, "0000000", "00000");
+            string left = entry.Left.ToString("00000000");
+            if (entry.Left > 0)
+                Pushes.Add(("UC34", new[] { (55, stock), (54, Code(side)), (44, price), (38, left), (81023, entry.Broker) }));
+            ack.AddRange(new[] { (valueTag, price), (leftTag, left), (fillTag, fill == null ? "0000000" : (decimal.Parse(fill) * 100).ToString("0000000")) });
         }
         return Reply("UP10", "0000", ack.ToArray());
     }
@@ -204,19 +231,111 @@ internal class MarketServer : IApplication
     /// <summary>UP02 deletes a stock's quotes; UP10 acknowledges it with nothing left standing.</summary>
     private Message DeleteQuote(Func<int, string> get, string party)
     {
-        Quotes.Remove(get(55) + "B" + party);
-        Quotes.Remove(get(55) + "S" + party);
+        Book.RemoveAll(e => e.Party == party && e.Stock == get(55));
         return Reply("UP10", "0000", (11, get(11)), (55, get(55)), (81041, "00000.0000"), (81028, "00000000"), (81029, "0000000"),
             (81044, "00000.0000"), (81031, "00000000"), (81032, "0000000"));
     }
 
-    /// <summary>UP91 sets (or, with both prices zero, deletes) a stock's release permit; UP92 acknowledges it.</summary>
-    private Message Release(Func<int, string> get)
+    /// <summary>UO01 (order entry) enters an investor's order, its trader the session's user; UO02 acknowledges it with its order number.</summary>
+    private Message Order(Func<int, string> get, User user)
+    {
+        var (entry, _) = Enter(get(55), get(54) == "1" ? "B" : "S", Price(get(44)), long.Parse(get(38)), null, get(11), get(1), user.Number, get(76));
+        return Reply("UO02", "0000", (11, entry.Number), (37, entry.Seq), (55, entry.Stock));
+    }
+
+    /// <summary>
+    /// Stands a quote (party: the quoting session, whose CompID starts with its broker) or an order (party null; of the
+    /// client's broker unless another is given) and matches it against the standing quotes of other parties and orders of the opposite side that it reaches, best price
+    /// first, each fill at the standing price. Each fill is a trade pushed as UC35; an order is noticed as UC07 when it is
+    /// entered and when a fill changes it, and then the best prices of the stock's orders are pushed (UC33). Gives the entry
+    /// and the last fill's price (null if none).
+    /// </summary>
+    private (Entry, string) Enter(string stock, string side, string price, long volume, string party, string number, string account, string trader, string broker = null)
+    {
+        string seq = (++Sequence).ToString("0000000");
+        var entry = new Entry(stock, side, party, price, volume, number ?? seq.Substring(2), seq, account, broker ?? party?.Substring(0, 4) ?? Broker, trader, DateTime.Now.ToString("HHmmssfff"));
+        Book.Add(entry);
+        bool orders = party == null;
+        if (orders)
+            Notice(entry, "A");
+        string fill = null;
+        int sign = side == "B" ? 1 : -1;
+        foreach (Entry standing in Book.Where(e => e.Stock == stock && e.Side != side && e.Left > 0 && (e.Party == null || e.Party != party)
+                     && decimal.Parse(price) * sign >= decimal.Parse(e.Price) * sign).OrderBy(e => decimal.Parse(e.Price) * sign).ToList())
+        {
+            if (entry.Left == 0)
+                break;
+            long filled = Math.Min(entry.Left, standing.Left);
+            entry.Left -= filled;
+            standing.Left -= filled;
+            fill = standing.Price;
+            var trade = new Trade(stock, side, standing.Price, filled, DateTime.Now.ToString("HHmmss"), standing.Broker);
+            Trades.Add(trade);
+            var day = Trades.Where(t => t.Stock == stock).ToList();
+            // The day's high, low and average price, the last price and volume, the day's volume and the time, as the market
+            // table reads them; the trade's number, the taking side and the standing side's broker for the trade report.
+            Pushes.Add(("UC35", new[] { (55, stock), (332, Price(day.Max(t => decimal.Parse(t.Price)))), (333, Price(day.Min(t => decimal.Parse(t.Price)))),
+                (6, Price(day.Sum(t => decimal.Parse(t.Price) * t.Volume) / day.Sum(t => t.Volume))), (31, trade.Price), (32, filled.ToString("00000000")),
+                (387, day.Sum(t => t.Volume).ToString("000000000")), (81002, trade.Time), (17, Trades.Count.ToString("0000000")), (54, Code(side)), (375, trade.Counter) }));
+            foreach (Entry order in new[] { entry, standing }.Where(e => e.Party == null))
+                Notice(order, order.Left == 0 ? "D" : "U");
+            orders |= standing.Party == null;
+        }
+        Book.RemoveAll(e => e.Party != null && e.Left == 0);
+        foreach (string bookSide in orders ? new[] { "B", "S" } : new string[0])
+        {
+            var (best, standingVolume) = Best(stock, bookSide);
+            Pushes.Add(("UC33", new[] { (55, stock), (54, Code(bookSide)), (44, best), (38, standingVolume) }));
+        }
+        return (entry, fill);
+    }
+
+    /// <summary>UC07: an order entered (A), changed (U) or gone from the book (D), with the volume left, as the click-deal book and the order report read it.</summary>
+    private void Notice(Entry order, string change)
+    {
+        Pushes.Add(("UC07", new[] { (81008, change), (55, order.Stock), (81013, order.Seq), (54, Code(order.Side)), (81001, "1"), (44, order.Price),
+            (38, order.Left.ToString("00000000")), (117, order.Number), (76, order.Broker), (81010, order.Time.Substring(0, 6)), (1, order.Account) }));
+    }
+
+    /// <summary>The best price of a stock's standing orders on one side and the volume standing at it (zeros when none stands).</summary>
+    private (string, string) Best(string stock, string side)
+    {
+        var best = Book.Where(e => e.Party == null && e.Left > 0 && e.Stock == stock && e.Side == side).GroupBy(e => e.Price)
+            .OrderBy(g => decimal.Parse(g.Key) * (side == "B" ? -1 : 1)).FirstOrDefault();
+        return best == null ? ("00000.0000", "00000000") : (best.Key, best.Sum(e => e.Left).ToString("00000000"));
+    }
+
+    /// <summary>
+    /// UC10 queries the orders of a stock, broker, trader and account entered between two times (HHmmss; a field of '?' takes
+    /// all); UC11 names file 110, which holds the answer (as EE_OrderH reads it) for the asking broker.
+    /// </summary>
+    private Message OrderQuery(Func<int, string> get, string broker)
+    {
+        bool Takes(string query, string value) => query.All(c => c == '?') || query == value;
+        string start = get(80012).Replace('?', '0'), end = get(80013).Replace('?', '9');
+        OrderAnswers[broker] = Lines(Book.Where(e => e.Party == null && Takes(get(55), e.Stock) && Takes(get(76), e.Broker) && Takes(get(109), e.Trader)
+                && Takes(get(1), e.Account) && string.CompareOrdinal(e.Time.Substring(0, 6), start) >= 0 && string.CompareOrdinal(e.Time.Substring(0, 6), end) <= 0)
+            .Select(e => e.Stock + e.Number + e.Broker + e.Seq + e.Account + " " + Code(e.Side) + e.Price + e.Volume.ToString("00000000") + e.Trader
+                + (e.Left == e.Volume ? "1" : e.Left == 0 ? "6" : "5") + e.Time));
+        return Reply("UC11", "0000", (FileCode, "110"));
+    }
+
+    /// <summary>
+    /// UP91 sets (or, with both prices zero, deletes) a stock's release permit; UP92 acknowledges it. Each change is logged
+    /// for file 170 with the user, the prices before and after and its code: a (added), u (changed), d (deleted by the user).
+    /// </summary>
+    private Message Release(Func<int, string> get, User user)
     {
         string stock = get(55).PadRight(6).Substring(0, 6);
-        if (decimal.Parse(get(132)) == 0 && decimal.Parse(get(133)) == 0)
-            return Reply("UP92", Releases.Remove(stock) ? "0000" : "0001", (55, stock));
-        Releases[stock] = (get(132), get(133), get(80007), get(58));
+        bool delete = decimal.Parse(get(132)) == 0 && decimal.Parse(get(133)) == 0, known = Releases.TryGetValue(stock, out var last);
+        if (delete && !known)
+            return Reply("UP92", "0001", (55, stock));
+        ReleaseLog.Add((user.Number + Broker + user.Name.PadRight(10) + DateTime.Now.ToString("HHmmss") + stock + "1" + Price(last.Buy ?? "0") + Price(get(132))
+            + Price(last.Sell ?? "0") + Price(get(133)) + get(80007).PadRight(1) + get(58).PadRight(100)).PadRight(173) + (delete ? "d" : known ? "u" : "a"));
+        if (delete)
+            Releases.Remove(stock);
+        else
+            Releases[stock] = (get(132), get(133));
         return Reply("UP92", "0000", (55, stock));
     }
 
@@ -237,41 +356,52 @@ internal class MarketServer : IApplication
     private (string Name, byte[] Content) File(string code, string broker)
     {
         string today = DateTime.Now.ToString("HHmmss");
-        string Lines(IEnumerable<string> lines) => string.Concat(lines.Select(l => l + "\r\n"));
         string text = code switch
         {
-            // The error table (Error.tbl): keys as EE_GetErrorString makes them, the message's number with its letter as a number (UF02 → 0102) and the status.
-            "001" => "99請重新登入系統\r\n01020001=查無此檔案\r\n08920001=查無此筆放行資料\r\n",
-            "002" => Lines(new[] { "00001" + Broker + "BROKER".PadRight(10) }),
+            // The error table (Error.tbl): keys as EE_GetErrorString makes them, the message's number with its letter as a number (UF02 → 0102, UL02 → 0202) and the status.
+            "001" => "99請重新登入系統\r\n01020001=查無此檔案\r\n08920001=查無此筆放行資料\r\n02020003=密碼錯誤\r\n02021003=User ID/Password無效\r\n",
+            "002" => Lines(new[] { "00001" + Broker + "BROKER".PadRight(10), "00002M002" + "MAKER".PadRight(10) }),
             "008" => Lines(Stocks.Select(s => s.ID + Broker + s.Name.PadRight(10))),
             "017" => Lines(Stocks.Select(s => (s.ID + "01" + s.Name.PadRight(16) + "".PadRight(10) + "20200101" + "1").PadRight(80) + "NTD" + "".PadRight(16) + s.Name.PadRight(20) + "01")),
-            "019" or "021" or "030" => "",
-            "104" => Lines(Quotes.Select((q, i) => q.Key.Substring(0, 6) + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1"
-                                                   + (q.Key[6] == 'B' ? "1" : "2") + q.Value.Price + q.Value.Volume + today)),
-            "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today + "".PadLeft(72, '0') + "000000000000 ")),
-            "108" => Lines(Quotes.Select(q => q.Key.Substring(0, 7) + q.Value.Price + q.Value.Volume)),
-            "110" => Lines(Stocks.Select((s, i) => s.ID + (i + 1).ToString("00000") + Broker + (i + 1).ToString("0000000") + "1234567" + " " + "1" + s.Price + "00001000" + "00001" + "1" + "093015123")),
-            "115" => Lines(Quotes.Where(q => q.Key.Substring(7).StartsWith(broker)).Select(q => q.Key.Substring(0, 7) + q.Value.Price + "  " + q.Value.Volume)),
-            "120" => Lines(Users.Select(u => (Broker + u.Value.Name.PadRight(16)).PadRight(118) + "00001")),
-            "128" => Lines(Trades),
+            "019" or "021" => "",
+            // The bulletin: the lines of the stand-in's own Bulletin.txt.
+            "030" => Lines(System.IO.File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Bulletin.txt")).Where(l => !l.StartsWith("#"))),
+            "104" => Lines(Book.Where(e => e.Left > 0).Select(e => e.Stock + e.Number + e.Broker + e.Seq + "1" + Code(e.Side) + e.Price + e.Left.ToString("00000000") + e.Time.Substring(0, 6))),
+            // The best bid and offer of the orders (OB/OS, at 127 and 145) follow the quotes' (MB/MS, here zero).
+            "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today + "".PadLeft(36, '0')
+                                              + string.Concat(new[] { "B", "S" }.Select(side => Best(s.ID, side)).Select(b => b.Item1 + b.Item2)) + "000000000000 ")),
+            "108" => Lines(Book.Where(e => e.Party != null).Select(e => e.Stock + e.Side + e.Price + e.Left.ToString("00000000"))),
+            "110" => OrderAnswers.GetValueOrDefault(broker, ""),
+            "115" => Lines(Book.Where(e => e.Party != null && e.Party.StartsWith(broker)).Select(e => e.Stock + e.Side + e.Price + "  " + e.Left.ToString("00000000"))),
+            // The users (Users.dat) as EE_GetUsersdat reads them: broker, broker name, limit, user number, ID, password (not given),
+            // name, English names, phone (area, number, extension), credit limit, permission bits today and tomorrow, status today and tomorrow, broker index.
+            "120" => Lines(Users.Select(u => Broker + "BROKER".PadRight(16) + "".PadRight(11) + u.Value.Number + u.Key.PadRight(8) + "".PadRight(8) + u.Value.Name.PadRight(10)
+                                             + "".PadRight(20) + "02 " + u.Value.Phone.PadRight(10) + "".PadRight(5) + "000000" + u.Value.UserType.PadLeft(5, '0') + u.Value.UserType.PadLeft(5, '0') + "11" + "00001")),
+            "128" => Lines(Trades.Select(t => t.Stock + t.Side + t.Price + t.Volume.ToString("00000000") + t.Time)),
             "169" => Lines(Stocks.Select(s => s.ID + s.Price + today)),
-            "170" => Lines(Releases.Select(r => ("00001" + Broker + "TRADER ONE" + today + r.Key + "1" + "00000.0000" + Price(r.Value.Buy) + "00000.0000" + Price(r.Value.Sell)
-                                                 + r.Value.Tag.PadRight(1) + r.Value.Memo.PadRight(100)).PadRight(173) + "A")),
+            "170" => Lines(ReleaseLog),
             _ => null
         };
         if (code == NewVersionCode)
         {
+            // The update as the updater's move step takes it: PELDALIX\ESTOCK\Prg<code>\ with the files of the install's program
+            // folder (the one beside EE_config.cfg holding OTC.exe), and in Image\ the images, which the move step clears first.
+            string program = Directory.GetDirectories(Install).First(d => System.IO.File.Exists(Path.Combine(d, "OTC.exe")));
             var zip = new MemoryStream();
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-                using (var writer = new StreamWriter(archive.CreateEntry("PELDALIX/Update.txt").Open()))
-                    writer.Write("update " + code);
+                foreach (var (folder, entry) in new[] { (program, "Prg" + code), (Path.Combine(Install, "image"), "Image") })
+                    foreach (string file in Directory.GetFiles(folder))
+                        archive.CreateEntryFromFile(file, "PELDALIX/ESTOCK/" + entry + "/" + Path.GetFileName(file));
             return (code + ".zip", zip.ToArray());
         }
         string name = code switch { "001" => "Error.tbl", "108" => "DailyOrders.dat", "128" => "DailyTrades.dat", "120" => "Users.dat", _ => code };
         return (name, text == null ? null : Encoding.UTF8.GetBytes(text));
     }
 
-    private static string Price(string value) => decimal.Parse(value).ToString("00000.0000");
+    private static string Price(string value) => Price(decimal.Parse(value));
+    private static string Price(decimal value) => value.ToString("00000.0000");
+    private static string Code(string side) => side == "B" ? "1" : "2";
+    private static string Lines(IEnumerable<string> lines) => string.Concat(lines.Select(l => l + "\r\n"));
 
     public void OnLogout(SessionID sessionID)
     {

@@ -67,9 +67,24 @@ namespace PELDALIX.Tests
 
         public void Dispose()
         {
-            foreach (Process process in new[] { client, server })
+            // What the updater started first: it holds the client's output open.
+            foreach (Process process in Started(".exe").Concat(new[] { client, server }))
                 try { if (process != null && !process.HasExited) { process.Kill(); process.WaitForExit(); } } catch (InvalidOperationException) { }
             try { Directory.Delete(Path.GetDirectoryName(estock), true); } catch (IOException) { }
+        }
+
+        /// <summary>The processes of a program of this install (the updater, the OTC.exe it starts) whose path ends so.</summary>
+        IEnumerable<Process> Started(string end)
+        {
+            var found = new List<Process>();
+            foreach (string proc in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+                try
+                {
+                    if (File.ReadAllText(Path.Combine(proc, "cmdline")).Split('\0').Any(a => a.StartsWith(estock) && a.EndsWith(end)))
+                        found.Add(Process.GetProcessById(int.Parse(Path.GetFileName(proc))));
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException) { }
+            return found;
         }
 
         Process Start(string program, string arguments, string folder)
@@ -81,6 +96,9 @@ namespace PELDALIX.Tests
             };
             info.EnvironmentVariables["DISPLAY"] = Environment.GetEnvironmentVariable("DISPLAY") ?? ":99";
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // A home (the updater's desktop shortcut) and a folder on PATH (cmd.exe) of the test's own.
+            info.EnvironmentVariables["HOME"] = Path.Combine(Path.GetDirectoryName(estock), "home");
+            info.EnvironmentVariables["PATH"] = Path.Combine(Path.GetDirectoryName(estock), "bin") + ":" + Environment.GetEnvironmentVariable("PATH");
             var process = Process.Start(info);
             process.OutputDataReceived += (s, e) =>
             {
@@ -173,6 +191,7 @@ namespace PELDALIX.Tests
                 Assert.True(File.Exists(Path.Combine(estock, file)), file);
             Assert.Equal("True", Run("get EE_Main.EE_Quotation.Enabled"));
             Until("static EE_TmpFile.F001.Rows.2.code", "08920001"); // the server's error table, read as Error.tbl
+            Assert.Contains("【一般公告】系統維護通知", Run("get EE_Main.Marquee")); // the bulletin (030)
         }
 
         [Fact]
@@ -198,11 +217,21 @@ namespace PELDALIX.Tests
             Expect(l => l == "MSG 放行成功!"); // UP92
             Until("get EE_ReleasePermit.DT_Release.Rows.Count", "1"); // the C70 that follows lists the release
             Assert.Equal("10.5000", Run("get EE_ReleasePermit.DT_Release.Rows.0.buyPrice"));
+            Until("get EE_ReleasePermit.dataGridView3.Rows.Count", "1"); // among the releases in force
+
+            // The user deletes it in the grid of releases in force: a click in its delete column, confirmed.
+            Run("cell EE_ReleasePermit.dataGridView3 0 delete");
+            Expect(l => l == "MSG 確認是否刪除此放行單?");
+            Expect(l => l == "MSG 刪除成功!"); // UP92
+            Until("get EE_ReleasePermit.DT_Release.Rows.Count", "2"); // the C70 that follows lists the deletion
+            Assert.Equal("使用者自行刪除", Run("get EE_ReleasePermit.DT_Release.Rows.0.dataType"));
+            Assert.Equal("0", Run("get EE_ReleasePermit.dataGridView3.Rows.Count"));
         }
 
         [Fact]
         public void ServerPushes_ReachThePriceControlAndMarketTables_AndTheClickDealBookShowsTheStandingQuote()
         {
+            ServerCommand("order 6001 B 10.4 1000");
             LoggedIn();
             Until("get EE_Main.DT_ShowClickDeal_S.Rows.Count", "1"); // UC04 answers C03 with the book's file
             Assert.Equal("11", Run("get EE_Main.DT_ShowClickDeal_S.Rows.0.Sell_Price"));
@@ -210,22 +239,54 @@ namespace PELDALIX.Tests
             ServerCommand("control 6001 12");
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
             Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
+            Assert.Equal("10.4000", Run("static EE_TmpFile.DT_036.Rows.0.OB_Price")); // 036: the best bid of the orders
             ServerCommand("order 6001 B 10.5 1000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
+
+            // Orders stand side by side: the push carries the best bid. An order that reaches the standing offer (5000 at 11)
+            // fills at once; its rest stands. The order and trade report screens list the notices (UC07) and the trade (UC35).
+            Run("click EE_Main.EE_TradeDeclare");
+            Run("click EE_Main.EE_TransactionResult");
+            ServerCommand("order 6001 B 10.7 1000");
+            ServerCommand("order 6001 B 10.6 1000");
+            Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.7000");
+            ServerCommand("order 6001 B 11 6000");
+            Until("get EE_TransactionResult.dataGridView1.Rows.Count", "1");
+            Assert.Equal(new[] { "6001  ", "00011.0000", "00005000" }, new[] { "Stock_ID", "Price", "Volume" }.Select(c => Run("get EE_TransactionResult.dataGridView1.Rows.0.Cells." + c + ".Value")));
+            Until("static EE_TmpFile.DT_036.Rows.0.OB_Volume", "00001"); // 1000 left at 11
+            Assert.Equal("00011.0000", Run("static EE_TmpFile.DT_036.Rows.0.OB_Price"));
+            Until("get EE_TradeDeclare.dataGridView1.Rows.Count", "4"); // 10.7, 10.6 and 11 entered, 11 filled
+            Assert.Equal(new[] { "U", "00001000" }, new[] { "TradeType", "Volume" }.Select(c => Run("get EE_TradeDeclare.dataGridView1.Rows.3.Cells." + c + ".Value")));
         }
     
         [Fact]
         public void OrderQuery_ListsTheTradersWithC20_AndTheOrdersWithC10()
         {
             LoggedIn();
+            // Orders entered from the order screen (UO01, acknowledged with UO02) and an investor's order at the server.
+            Run("click EE_Main.EE_Order");
+            foreach (var (stock, account, number) in new[] { ("0", "1234567", "00001"), ("1", "1234567", "00002"), ("0", "7654321", "00003") })
+            {
+                Run("set EE_Order.cbb_Stock.SelectedIndex " + stock);
+                Run("set EE_Order.txt_Account.Text " + account);
+                Run("set EE_Order.txt_Price.Text 10.2");
+                Run("set EE_Order.txt_Volume.Text 1000");
+                Run("click EE_Order.Btn_Send");
+                Until("get EE_Order.lb_Msg.Text", "委託成功 " + number);
+            }
+            ServerCommand("order 6001 B 10.1 500");
+
             Run("click EE_Main.EE_OrderH");
-            Until("get EE_OrderH.dtUserData.Rows.Count", "1"); // UC21: Users.dat
+            Until("get EE_OrderH.dtUserData.Rows.Count", "2"); // UC21: Users.dat
             Run("set EE_OrderH.cbbUser.SelectedIndex 0");
             Run("set EE_OrderH.cbbBroker.SelectedIndex 0");
+            Run("set EE_OrderH.cbbDealCodeNo.SelectedIndex 4"); // 6001, after 全部, 股票, 基金, 黃金
+            Run("set EE_OrderH.txtInvestmentAccount.Text 1234567");
             Run("click EE_OrderH.Btn_Search");
             Until("get EE_OrderH.lb_Info1.Text", "查詢委託明細資料完成 !"); // UC11, its file downloaded
-            Assert.Equal("2", Run("get EE_OrderH.dtOrderH.Rows.Count"));
-            Assert.Equal(new[] { "6001", "6002" }, new[] { 0, 1 }.Select(i => Run("get EE_OrderH.dtOrderH.Rows." + i + ".StockID").Trim()).OrderBy(id => id));
+            Assert.Equal("1", Run("get EE_OrderH.dtOrderH.Rows.Count"));
+            Assert.Equal(new[] { "6001", "1234567", "10.2000", "TRADER ONE", "新增" },
+                new[] { "StockID", "InverstorID", "Price", "TraderNumber", "Status" }.Select(c => Run("get EE_OrderH.dtOrderH.Rows.0." + c)));
         }
 
         [Fact]
@@ -246,21 +307,27 @@ namespace PELDALIX.Tests
         }
     
         [Fact]
-        public void VersionChange_DownloadsTheUpdateThroughFix_UnzipsIt_AndStartsTheUpdater()
+        public void VersionChange_DownloadsTheUpdateThroughFix_UnzipsIt_AndTheUpdaterStartsTheNewOtc()
         {
-            // The updater is a script here: Mono starts an executable file as it is.
-            string update = Path.Combine(estock, "Update");
-            Directory.CreateDirectory(update);
-            File.WriteAllText(Path.Combine(update, "VelraRel.exe"), "#!/bin/sh\necho \"$@\" > \"$(dirname \"$0\")/started\"\n");
-            Process.Start("chmod", "+x " + Path.Combine(update, "VelraRel.exe")).WaitForExit();
+            // The install as the README lays it out: VelraRel.exe (022) in Update\, its Image folder beside (OTC.exe's
+            // "image" on Windows, here a copy), and the cmd stand-in on PATH as cmd.exe.
+            string update = Path.Combine(estock, "Update"), bin = Path.Combine(Path.GetDirectoryName(estock), "bin");
+            foreach (string folder in new[] { update, bin, Path.Combine(estock, "Image") })
+                Directory.CreateDirectory(folder);
+            foreach (string file in new[] { "VelraRel.exe", "VelraRel.exe.config", "IWshRuntimeLibrary.dll" })
+                File.Copy(Path.Combine(Bin, file), Path.Combine(update, file));
+            foreach (string image in Directory.GetFiles(Path.Combine(estock, "image")))
+                File.Copy(image, Path.Combine(estock, "Image", Path.GetFileName(image)));
+            File.Copy(Path.Combine(Bin, "cmd.exe"), Path.Combine(bin, "cmd.exe"));
+            Process.Start("chmod", "+x " + Path.Combine(bin, "cmd.exe")).WaitForExit(); // Mono finds it on PATH if executable
             ServerCommand("version 9.9 091");
             Login("A1001", "pass1234");
-            // In two CI runs the driver did not list the download window (EE_DownloadState) within the time-out, though the
-            // test always passed alone: what the version change did is checked instead of that window.
-            for (var until = DateTime.Now + Wait; !File.Exists(Path.Combine(update, "started")); System.Threading.Thread.Sleep(200))
-                Assert.True(DateTime.Now < until, "the updater was not started");
-            Assert.Equal("091", File.ReadAllText(Path.Combine(update, "started")).Trim());
-            Assert.Equal("update 091", File.ReadAllText(Path.Combine(update, "DownLoad", "PELDALIX", "Update.txt")));
+            // The updater's move step copies the update's program folder over the install and starts its OTC.exe, which
+            // logs, as the old one did at its start, that it opens its login window.
+            string log = Path.Combine(estock, "log", DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            for (var until = DateTime.Now + Wait; File.ReadAllText(log, Encoding.GetEncoding(950)).Split(new[] { "準備 OTCMReadConfig" }, StringSplitOptions.None).Length < 3; System.Threading.Thread.Sleep(200))
+                Assert.True(DateTime.Now < until, "the new OTC.exe did not start");
+            Assert.Single(Started("/Prg091/OTC.exe"));
         }
     
         [Fact]
@@ -292,7 +359,7 @@ namespace PELDALIX.Tests
             Run("click EE_Main.EE_DailyTrades");
             Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
             Run("click EE_Main.EE_DailyOrders");
-            Assert.Equal("6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S"));
+            Assert.Equal("6001  S00011.000000004000\r\n6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S")); // 4000 of the offer left
 
             // The delete button withdraws the quote of the row the user has picked: P02, and UP10 shows nothing standing.
             Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Selected True");

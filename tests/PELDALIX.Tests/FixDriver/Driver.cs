@@ -1,11 +1,13 @@
 // Test helper, copied next to OTC.exe (so Application.StartupPath is the same): runs OTC's own Main in this process and
 // takes commands on standard input, run on the UI thread by reflection ("set Form.control.Property value", "click Form.control",
-// "get Form.member.member", "static Type.member", "call Form.method arg..."; a form is named by its Name or type name).
-// It prints each EE_MessageBox's text as "MSG <text>" and answers it (yes where it asks), confirms the quotation's
+// "get Form.member.member", "static Type.member", "call Form.method arg...", "cell Form.grid row column-name": the left mouse
+// button pressed and released on a grid cell; a form is named by its Name or type name).
+// It prints each EE_MessageBox's and MessageBox's text as "MSG <text>" and answers it (yes where it asks), confirms the quotation's
 // warnings ("ASK <title>"), each form that opens as "FORM <Name> <type>
 // <text>", and each exception that reaches the message loop as "EXC <message>" (Mono's default there is to exit).
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -41,6 +43,12 @@ static class Driver
                     Console.WriteLine("MSG " + Member(form, "lb_Msg").GetType().GetProperty("Text").GetValue(Member(form, "lb_Msg")));
                     var yes = (Button)Member(form, "btn_YesNo");
                     yes.GetType().GetMethod("OnClick", Any).Invoke(yes.Visible ? yes : Member(form, "btn_Ok"), new object[] { EventArgs.Empty });
+                }
+                if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                {
+                    Console.WriteLine("MSG " + Member(form, "msgbox_text"));
+                    Button yes = ((Button[])Member(form, "buttons"))[0]; // Yes, or OK
+                    yes.GetType().GetMethod("OnClick", Any).Invoke(yes, new object[] { EventArgs.Empty });
                 }
             }
         };
@@ -88,6 +96,15 @@ static class Driver
                 // A control's Click handlers run even where Mono finds it not selectable (PerformClick would skip them).
                 object item = Member(target, name);
                 return item is Control ? item.GetType().GetMethod("OnClick", Any).Invoke(item, new object[] { EventArgs.Empty }) : item.GetType().GetMethod("PerformClick").Invoke(item, null);
+            case "cell":
+                // The grid's own mouse handling (WM_LBUTTONDOWN, WM_LBUTTONUP at the cell's middle) finds the cell, as for a click.
+                var grid = (DataGridView)Member(target, name);
+                string[] cell = words[2].Split(' ');
+                Rectangle bounds = grid.GetCellDisplayRectangle(grid.Columns[cell[1]].Index, int.Parse(cell[0]), false);
+                foreach (int message in new[] { 0x201, 0x202 })
+                    typeof(Control).GetMethod("WndProc", Any).Invoke(grid, new object[] { Message.Create(grid.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0),
+                        (IntPtr)((bounds.Y + bounds.Height / 2) << 16 | (bounds.X + bounds.Width / 2))) });
+                return null;
             case "call":
                 object[] args = words.Length > 2 ? words[2].Split(' ') : new object[0];
                 return target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);

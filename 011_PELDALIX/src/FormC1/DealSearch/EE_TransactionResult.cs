@@ -15,7 +15,7 @@ namespace PELDALIX.FormC1.DealSearch
             InitializeComponent();
             FixTable = new EE_DT().DTTransactionResult();
             FixMsgType = "UC35";
-            FixColumns = new[] { "Time=32", "Stock_ID=55", "Trade_Seq=387", "BuyOrSell=81002", "Price=6", "Volume=31", "Other_PbrokerID=332" };
+            FixColumns = new[] { "Time=81002", "Stock_ID=55", "Trade_Seq=17", "BuyOrSell=54", "Price=31", "Volume=32", "Other_PbrokerID=375" };
         }
 
         private void EE_TransactionResult_Load(object sender, EventArgs e)

@@ -68,6 +68,11 @@ namespace PELDALIX.FormC1.Trust
                 BeginInvoke(new Action<string, string>(EE_getFixData), MsgType, SMsg);
                 return;
             }
+            // 主機的其他通知(UC07 等)也會送到開啟的視窗: 只讀下單的回覆
+            if (MsgType != "UO02")
+            {
+                return;
+            }
             string Status = EE_CommonFunction.EE_TagValue(SMsg, "80004");
             lb_Msg.Text = Status == "0000" ? "委託成功 " + EE_CommonFunction.EE_TagValue(SMsg, "11") : EE_CommonFunction.EE_GetErrorString(MsgType, Status);
         }

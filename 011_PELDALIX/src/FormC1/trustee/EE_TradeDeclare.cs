@@ -15,7 +15,7 @@ namespace PELDALIX.formC1.trustee
             InitializeComponent();
             FixTable = new EE_DT().DTTradeDeclare();
             FixMsgType = "UC07";
-            FixColumns = new[] { "TradeType=81013", "Stock_ID=55", "BuyOrSell=54", "Price=44", "Volume=38", "Other_PbrokerID=117", "Inverstor_ID=81001" };
+            FixColumns = new[] { "TradeType=81008", "Stock_ID=55", "BuyOrSell=54", "Price=44", "Volume=38", "Other_PbrokerID=76", "Inverstor_ID=1" };
         }
 
         private void EE_TradeDeclare_Load(object sender, EventArgs e)
