@@ -253,8 +253,8 @@ namespace PELDALIX.Tests
             ServerCommand("order 6001 B 11 6000");
             Until("get EE_TransactionResult.dataGridView1.Rows.Count", "1");
             Assert.Equal(new[] { "6001  ", "00011.0000", "00005000" }, new[] { "Stock_ID", "Price", "Volume" }.Select(c => Run("get EE_TransactionResult.dataGridView1.Rows.0.Cells." + c + ".Value")));
-            Until("static EE_TmpFile.DT_036.Rows.0.OB_Volume", "00001"); // 1000 left at 11
-            Assert.Equal("00011.0000", Run("static EE_TmpFile.DT_036.Rows.0.OB_Price"));
+            Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00011.0000");
+            Assert.Equal("00001", Run("static EE_TmpFile.DT_036.Rows.0.OB_Volume")); // 1000 left at 11
             Until("get EE_TradeDeclare.dataGridView1.Rows.Count", "4"); // 10.7, 10.6 and 11 entered, 11 filled
             Assert.Equal(new[] { "U", "00001000" }, new[] { "TradeType", "Volume" }.Select(c => Run("get EE_TradeDeclare.dataGridView1.Rows.3.Cells." + c + ".Value")));
         }
