@@ -159,12 +159,12 @@ namespace PELDALIX.Tests
             finally { File.Delete(report); }
 
             var declare = Click<EE_TradeDeclare>("EE_TradeDeclare");
-            Main.EE_FindFormSendMsg("EE_TradeDeclare", "UC07", Fix("55=123456", "54=1", "44=12.5", "38=1000", "117=9A00", "81001=0000123"));
+            Main.EE_FindFormSendMsg("EE_TradeDeclare", "UC07", Fix("55=123456", "54=1", "44=12.5", "38=1000", "76=9A00", "1=0000123"));
             Pump(() => Grid(declare).Rows.Count == 1);
             Assert.Equal("12.5", Grid(declare).Rows[0].Cells["Price"].Value);
 
             var trades = Click<EE_TransactionResult>("EE_TransactionResult");
-            Main.EE_FindFormSendMsg("EE_TransactionResult", "UC35", Fix("55=123456", "6=12.5", "31=2000", "32=093015", "387=0000001"));
+            Main.EE_FindFormSendMsg("EE_TransactionResult", "UC35", Fix("55=123456", "31=12.5", "32=2000", "81002=093015", "17=0000001"));
             Pump(() => Grid(trades).Rows.Count == 1);
             Assert.Equal("2000", Grid(trades).Rows[0].Cells["Volume"].Value);
         }
