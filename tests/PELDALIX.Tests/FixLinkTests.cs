@@ -270,33 +270,39 @@ namespace PELDALIX.Tests
             Until("get EE_Quotation.Visible", "True"); // opened at login for a market maker
             File.WriteAllText(Path.Combine(estock, "DownLoad", "quotes"), "6001  B00010.5000  00001000\r\n6001  S00011.5000  00002000\r\n");
             Run("call EE_Quotation.EE_SetData quotes"); // the grid as a C15 answer fills it
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 10.6");
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Value 11.8");
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01"); // changed, to be sent
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price 10.6"); // typed into the cells, each left with Tab
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price 11.8");
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Volume 2"); // lots: the shares are filled with 000
+            Assert.Equal("000", Run("get EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Volume_1.Value"));
             Run("click EE_Quotation.Btn_Declare");
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
             Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
             Run("click EE_Quotation.Btn_Search"); // C15 lists the own quotes, not the other market maker's offer
-            Assert.Equal("6001  B00010.6000  00001000\r\n6001  S00011.8000  00002000\r\n", Downloaded("DownLoad/115", "6001"));
+            Assert.Equal("6001  B00010.6000  00002000\r\n6001  S00011.8000  00002000\r\n", Downloaded("DownLoad/115", "6001"));
 
             // A bid that reaches another market maker's standing offer (11.0000) fills at once (the driver confirms
-            // the quotation's price warning).
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 11");
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01");
-            Run("click EE_Quotation.Btn_Declare");
+            // the quotation's price warning); it is declared from the grid's context menu, which opens at the mouse.
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price 11");
+            string mouse = Run("mouse EE_Quotation.dataGridView1 right");
+            Until("get EE_Quotation.rightMenu.Visible", "True");
+            Assert.Equal(mouse, Run("get EE_Quotation.rightMenu.Location"));
+            Run("click EE_Quotation.RightMenu_Ok");
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.lb_Info4.Text", "6001  報買價 立即全部成交");
+            // The search finds the bid gone: the quote alert plays SystemData\NOTIFY.WAV.
+            Run("click EE_Quotation.Btn_Search");
+            Until("get EE_Quotation.lb_Info4.Text", "完成查詢");
 
             // The day's files, asked for from the menu (C28, C08), list the fill and the quotes left standing.
             Run("click EE_Main.EE_DailyTrades");
-            Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
+            Assert.Matches(@"^6001  B00011\.000000002000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
             Run("click EE_Main.EE_DailyOrders");
             Assert.Equal("6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S"));
 
             // The delete button withdraws the quote of the row the user has picked: P02, and UP10 shows nothing standing.
             Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Selected True");
-            Run("click EE_Quotation.Btn_Delete");
+            Run("mouse EE_Quotation.Btn_Delete");
             Expect(l => l == "received UP02 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Volume_All.Value", "00000000");
             Assert.Equal("0", Run("get EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price_1.Value"));

@@ -1,11 +1,13 @@
 // Test helper, copied next to OTC.exe (so Application.StartupPath is the same): runs OTC's own Main in this process and
 // takes commands on standard input, run on the UI thread by reflection ("set Form.control.Property value", "click Form.control",
-// "get Form.member.member", "static Type.member", "call Form.method arg..."; a form is named by its Name or type name).
-// It prints each EE_MessageBox's text as "MSG <text>" and answers it (yes where it asks), confirms the quotation's
+// "get Form.member.member", "static Type.member", "call Form.method arg...", "edit Form.grid.Rows.n.Cells.name text",
+// "mouse Form.control [right]"; a form is named by its Name or type name).
+// It prints each EE_MessageBox's (and MessageBox's) text as "MSG <text>" and answers it (yes where it asks), confirms the quotation's
 // warnings ("ASK <title>"), each form that opens as "FORM <Name> <type>
 // <text>", and each exception that reaches the message loop as "EXC <message>" (Mono's default there is to exit).
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -41,6 +43,12 @@ static class Driver
                     Console.WriteLine("MSG " + Member(form, "lb_Msg").GetType().GetProperty("Text").GetValue(Member(form, "lb_Msg")));
                     var yes = (Button)Member(form, "btn_YesNo");
                     yes.GetType().GetMethod("OnClick", Any).Invoke(yes.Visible ? yes : Member(form, "btn_Ok"), new object[] { EventArgs.Empty });
+                }
+                if (form.GetType().Name == "MessageBoxForm" && form.Visible) // MessageBox.Show: its first button (Yes, OK)
+                {
+                    Console.WriteLine("MSG " + Member(form, "msgbox_text"));
+                    var first = ((Button[])Member(form, "buttons"))[0];
+                    first.GetType().GetMethod("OnClick", Any).Invoke(first, new object[] { EventArgs.Empty });
                 }
             }
         };
@@ -88,6 +96,24 @@ static class Driver
                 // A control's Click handlers run even where Mono finds it not selectable (PerformClick would skip them).
                 object item = Member(target, name);
                 return item is Control ? item.GetType().GetMethod("OnClick", Any).Invoke(item, new object[] { EventArgs.Empty }) : item.GetType().GetMethod("PerformClick").Invoke(item, null);
+            case "edit":
+                // The cell's own edit: the text goes into its editing control, and Tab leaves the cell as a user's key does.
+                var cell = (DataGridViewCell)Member(target, name);
+                cell.DataGridView.CurrentCell = cell;
+                cell.DataGridView.BeginEdit(true);
+                cell.DataGridView.EditingControl.Text = words[2];
+                var tab = Message.Create(cell.DataGridView.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero); // WM_KEYDOWN
+                return cell.DataGridView.EditingControl.PreProcessMessage(ref tab);
+            case "mouse":
+                // A click as X hands it to Mono (the pointer moved there, then button down and up in the control's middle),
+                // with the focus moves a mouse makes; "mouse Form.control right" for the right button. Gives the point.
+                var control = (Control)Member(target, name);
+                var middle = new Point(control.Width / 2, control.Height / 2);
+                Cursor.Position = control.PointToScreen(middle);
+                int[] press = words.Length > 2 ? new[] { 0x204, 2, 0x205, 0 } : new[] { 0x201, 1, 0x202, 0 }; // WM_xBUTTONDOWN with MK_x, WM_xBUTTONUP
+                for (int i = 0; i < press.Length; i += 2)
+                    control.GetType().GetMethod("WndProc", Any).Invoke(control, new object[] { Message.Create(control.Handle, press[i], (IntPtr)press[i + 1], (IntPtr)(middle.Y << 16 | middle.X)) });
+                return Cursor.Position;
             case "call":
                 object[] args = words.Length > 2 ? words[2].Split(' ') : new object[0];
                 return target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);

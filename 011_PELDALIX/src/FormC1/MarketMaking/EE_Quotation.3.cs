@@ -619,7 +619,9 @@ namespace PELDALIX.FormC1.MarketMaking
                         { //ETF 股數補滿000
                             // Example: an entry of 5 becomes "005". Values of three digits or more
                             // are left unchanged.
-                            dataGridView1.Rows[e.RowIndex].Cells["Buy_Volume_1"].Value = EE_CommonFunction.EE_ConvertDecimal(Buy_Volume_1).ToString().PadLeft(3, '0');
+                            string Padded = EE_CommonFunction.EE_ConvertDecimal(Buy_Volume_1).ToString().PadLeft(3, '0');
+                            if (Padded != Buy_Volume_1) // Mono raises CellValueChanged again for a value equal to the one held
+                                dataGridView1.Rows[e.RowIndex].Cells["Buy_Volume_1"].Value = Padded;
                         }
 
                         // A row that already has a quote (a positive state, or one already marked
@@ -673,7 +675,9 @@ namespace PELDALIX.FormC1.MarketMaking
                         }
                         if (NowCellName == "Sell_Volume_1" && !String.IsNullOrEmpty(dataGridView1.Rows[e.RowIndex].Cells["Sell_Volume_1"].Value as string))
                         {//ETF 股數補滿000
-                            dataGridView1.Rows[e.RowIndex].Cells["Sell_Volume_1"].Value = EE_CommonFunction.EE_ConvertDecimal(Sell_Volume_1).ToString().PadLeft(3, '0');
+                            string Padded = EE_CommonFunction.EE_ConvertDecimal(Sell_Volume_1).ToString().PadLeft(3, '0');
+                            if (Padded != Sell_Volume_1) // Mono raises CellValueChanged again for a value equal to the one held
+                                dataGridView1.Rows[e.RowIndex].Cells["Sell_Volume_1"].Value = Padded;
                         }
 
                         // This mirrors the buy side: an existing quote with a previous sell price

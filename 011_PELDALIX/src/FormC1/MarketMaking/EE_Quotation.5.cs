@@ -708,7 +708,7 @@ namespace PELDALIX.FormC1.MarketMaking
         {
             try
             {
-                if (!dataGridView1.Focused)
+                if (!dataGridView1.Focused && ActiveControl != dataGridView1) // under Mono the grid is focused after this Leave
                 {
                     dataGridView1.Focus();
                     // Value.ToString() throws on a null cell value. The catch below then logs it

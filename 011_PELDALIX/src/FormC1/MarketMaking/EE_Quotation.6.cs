@@ -638,7 +638,7 @@ namespace PELDALIX.FormC1.MarketMaking
             {
                 Point p = MousePosition;
 
-                rightMenu.Show(p);
+                rightMenu.Location = p;
             }
             catch (Exception ex)
             {
