@@ -103,6 +103,7 @@ namespace PELDALIX
         private void FormC1_Closing(object sender, CancelEventArgs e)
         {
             // Yes runs the full shutdown; No cancels the close.
+            if (closeinfo == 1) return; // Mono raises Closing again from the shutdown's Application.Exit
             DialogResult result = MessageBox.Show(this, "確定退出？", "退出視窗通知", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
@@ -687,6 +688,7 @@ namespace PELDALIX
                     {
                         EE_TmpFile.form_YesorNo.Rows.RemoveAt(0);
                         timer8.Stop();
+                        EE_LogoutAct(); // L03; the server's UL04 ends the sessions
                         int count = 0;//CP980407-818
                         // Polls every 100 ms for ConnectState 0. After more than 20 polls (about 2
                         // s), EE_LogoutActing forces the state to 0, which ends the loop. Login is
@@ -705,6 +707,7 @@ namespace PELDALIX
                                 }
                             }
                             Thread.Sleep(100);
+                            Application.DoEvents(); // the reply UL04 and the session's logout come through the message loop
                             count++;
                         }
                         EE_OpenForm(Login);

@@ -355,6 +355,7 @@ namespace PELDALIX
                     {
                         // Going through Maximized before Normal makes a minimised MDI child
                         // restore from its icon.
+                        FC.Activate(); // Mono maximises only the active MDI child
                         FC.WindowState = FormWindowState.Maximized;
                         FC.WindowState = FormWindowState.Normal;
                     }

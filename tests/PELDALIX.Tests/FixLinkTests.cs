@@ -206,12 +206,21 @@ namespace PELDALIX.Tests
             LoggedIn();
             Until("get EE_Main.DT_ShowClickDeal_S.Rows.Count", "1"); // UC04 answers C03 with the book's file
             Assert.Equal("11", Run("get EE_Main.DT_ShowClickDeal_S.Rows.0.Sell_Price"));
+            Until("get EE_Main.EE_ClickDeal.Enabled", "True");
+            Run("click EE_Main.EE_ClickDeal"); // the click-deal window lists the stock the user picks
+            Run("set EE_ClickDeal.cbb_Stock.SelectedIndex 0");
+            Assert.Equal("11", Run("get EE_ClickDeal.dgv_Sell.Rows.0.Cells.Sell_Price.Value"));
             Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
             ServerCommand("control 6001 12");
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
             Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
             ServerCommand("order 6001 B 10.5 1000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
+            // The market screen shows the investors' best bid and offer (UC33) pushed before it opened and while it is open.
+            Run("click EE_Main.EE_Market");
+            Until("get EE_Market.dataGridView1.Rows.0.Cells.OB_Price.Value", "00010.5000");
+            ServerCommand("order 6001 S 10.8 3000");
+            Until("get EE_Market.dataGridView1.Rows.0.Cells.OS_Price.Value", "00010.8000");
         }
     
         [Fact]
@@ -229,20 +238,30 @@ namespace PELDALIX.Tests
         }
 
         [Fact]
-        public void LogoutAndLoginAgain_TheNetworkStatusShowsTheSessionState()
+        public void LogoutAndLoginAgain_TheNetworkStatusShowsTheSessionState_AndOneYesEndsTheProgram()
         {
+            Until("get EE_Login.Visible", "True");
+            string size = Run("get EE_Login.Size"); // as the program starts
             LoggedIn();
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
             Run("click EE_Main.EE_Login");
             Expect(l => l == "MSG 確定登出？");
+            Expect(l => l == "received UL03 from T0011");
             Until("static EE_TmpFile.ConnectState", "0");
             Assert.Equal("True", Run("get EE_Main.initiator.IsStopped"));
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：未連線");
+            Run("click EE_Main.EE_Login"); // 檔案 > 登入 shows the login window at its size again, not as a minimised bar
+            Until("get EE_Login.Size", size);
             LoggedIn();
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
+
+            client.StandardInput.WriteLine("click EE_Main.EE_Exit"); // 檔案 > 離開, answered Yes
+            Expect(l => l == "MSG 確定退出？");
+            Assert.True(client.WaitForExit((int)Wait.TotalMilliseconds), "the program did not end");
+            lock (lines) Assert.DoesNotContain("MSG 確定退出？", lines);
         }
     
         [Fact]

@@ -143,8 +143,7 @@ namespace PELDALIX.Tests
         {
             if (Outside()) return;
             Login(1 + 2 + 8, "2");
-            EE_TmpFile.DT_Market.Clear();
-            EE_TmpFile.DT_Market.Rows.Add("", "123456", "測試股票");
+            EE_TmpFile.DT_036.Rows.Add("", "123456", "測試股票"); // the market as the login loads it
             Assert.Equal("123456", Grid(Click<EE_Market>("EE_Market")).Rows[0].Cells["Stock_ID"].Value);
 
             EE_TmpFile.F017.Rows.Add("654321", "01", "另一檔");

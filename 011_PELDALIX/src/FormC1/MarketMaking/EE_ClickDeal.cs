@@ -52,7 +52,7 @@ namespace PELDALIX.FormC1.MarketMaking
         private void cbb_Stock_SelectedIndexChanged(object sender, EventArgs e)
         {
             itemTxt_sub = cbb_Stock.Text;
-            string StockID = itemTxt_sub.Split(' ')[0];
+            string StockID = itemTxt_sub.Split(' ')[0].PadRight(6); // the tables are named by the 6-character F008 ID and the side
             EE_Main Main = (EE_Main)MdiParent;
             dgv_Buy.DataSource = Main.MyTable.FirstOrDefault(x => x.TableName == StockID + "1");
             dgv_Sell.DataSource = Main.MyTable.FirstOrDefault(x => x.TableName == StockID + "2");
