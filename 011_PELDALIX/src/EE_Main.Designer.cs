@@ -220,11 +220,11 @@ namespace PELDALIX
             this.EE_UserMaintain.Click += new System.EventHandler(this.EE_UserMaintain_Click);
             // EE_BrokerContact
             this.EE_BrokerContact.Name = "EE_BrokerContact";
-            this.EE_BrokerContact.Text = "證券商聯絡人";
+            this.EE_BrokerContact.Text = "自營商聯絡人";
             this.EE_BrokerContact.Click += new System.EventHandler(this.EE_BrokerContact_Click);
             // EE_StockContact
             this.EE_StockContact.Name = "EE_StockContact";
-            this.EE_StockContact.Text = "股票聯絡人";
+            this.EE_StockContact.Text = "證券商聯絡人";
             this.EE_StockContact.Click += new System.EventHandler(this.EE_StockContact_Click);
             // EE_QuoteAlarmSetup
             this.EE_QuoteAlarmSetup.Name = "EE_QuoteAlarmSetup";
@@ -326,6 +326,7 @@ namespace PELDALIX
             this.statusPanel.Name = "statusPanel";
             this.statusPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.statusPanel.Height = 24;
+            this.statusPanel.WrapContents = false;
             this.lb_info1.Name = "lb_info1";
             this.lb_info1.AutoSize = true;
             this.lb_info2.Name = "lb_info2";

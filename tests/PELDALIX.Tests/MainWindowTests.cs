@@ -67,6 +67,8 @@ namespace PELDALIX.Tests
             var label = Get<Label>(Main, "lb_Msg");
             Pump(() => label.Text.Contains("測試"));
             Pump(() => label.Text.StartsWith("新公告"));
+            var bar = Get<FlowLayoutPanel>(Main, "statusPanel");
+            Assert.True(label.Top >= 0 && label.Bottom <= bar.ClientSize.Height, label.Bounds + " is not within the status bar " + bar.ClientSize); // not wrapped below it
         }
 
         [Fact]

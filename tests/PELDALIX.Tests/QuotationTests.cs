@@ -46,26 +46,32 @@ namespace PELDALIX.Tests
         }
 
         [Fact]
-        public void ImportedQuoteFile_FillsTheGrid_CountsTheBadLines_AndExportsAgain()
+        public void ImportedQuoteFile_FillsTheGrid_CountsTheBadLines_IsDeclaredWithItsVolumes_AndExportsAgain()
         {
             if (Outside()) return;
             var form = Quotation();
-            File.WriteAllText(EE_CommonFunction.EE_GetPath("UpLoad", "U05"), "6001  B00012.5000  00002000\n6001  X00012.5000  00002000\n");
+            File.WriteAllText(EE_CommonFunction.EE_GetPath("UpLoad", "U05"), "6001  B00012.5000  00002000\n6001  S00013.0000  00003000\n6001  X00012.5000  00002000\n");
             AnswerYes = true;
             Get<Button>(form, "Btn_Import_File").PerformClick();
             var done = Get<Label>(form, "lb_Info4");
             Pump(() => done.Text == "完成檔案匯入");
 
-            Assert.Equal("匯入2筆資料", Get<Label>(form, "lb_Info1").Text);
-            Assert.Equal("1筆正確", Get<Label>(form, "lb_Info2").Text);
+            Assert.Equal("匯入3筆資料", Get<Label>(form, "lb_Info1").Text);
+            Assert.Equal("2筆正確", Get<Label>(form, "lb_Info2").Text);
             Assert.Equal("1筆錯誤", Get<Label>(form, "lb_Info3").Text);
             DataRow row = Get<DataTable>(form, "DT_Quotation").Select("Stock_ID='6001  '").Single();
             Assert.Equal("12.5", row["Buy_Price"]);
             Assert.Equal("00002", row["Buy_Volume"]);
             Assert.Equal("-2", row["BuySell_State_1"]);
 
+            // Declared (P01, as the system messages list what is sent) with the imported volumes on both sides.
+            Get<Button>(form, "Btn_Declare").PerformClick();
+            var sent = Get<ListBox>(Open<PELDALIX.FormC1.FileF.EE_SystemInfo>(), "listBox1").Items;
+            Pump(() => sent.Cast<string>().Any(l => l.Contains("Sent P01")));
+            Assert.Contains("6001  00012.5000+0000200000013.0000+00003000", sent.Cast<string>().Single(l => l.Contains("Sent P01")));
+
             Get<ToolStripMenuItem>(form, "saveU02_3").PerformClick();
-            Assert.Equal("6001  B00012.50000000002000", File.ReadAllText(EE_CommonFunction.EE_GetPath("Upload", "U02")).Trim());
+            Assert.Equal("6001  B00012.50000000002000\n6001  S00013.00000000003000", File.ReadAllText(EE_CommonFunction.EE_GetPath("Upload", "U02")).Trim());
             Assert.Empty(Errors);
         }
 

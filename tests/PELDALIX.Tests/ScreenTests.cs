@@ -76,8 +76,9 @@ namespace PELDALIX.Tests
             Click<EE_QuoteAlarm>("EE_QuoteAlarm");
             OpenAlarmSetup();
             Click<EE_QuoteSetting>("EE_QuoteSetting");
-            Click<EE_BrokerContact>("EE_BrokerContact");
-            Click<EE_StockContact>("EE_StockContact");
+            // Each contact entry opens the screen of its name.
+            Assert.Equal(Item("EE_BrokerContact").Text, Click<EE_BrokerContact>("EE_BrokerContact").Text);
+            Assert.Equal(Item("EE_StockContact").Text, Click<EE_StockContact>("EE_StockContact").Text);
             Click<EE_UserMaintain>("EE_UserMaintain");
             Click<EE_bulletin>("EE_bulletin");
             Click<EE_SystemInfo>("EE_SystemInfo");

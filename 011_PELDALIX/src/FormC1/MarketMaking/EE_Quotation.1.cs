@@ -147,7 +147,7 @@ namespace PELDALIX.FormC1.MarketMaking
             string SideText = Side == "1" ? "Buy" : "Sell";
             string Volume = (Qty ?? string.Empty).Trim().PadLeft(8, '0');
             DR["Stock_ID"] = StockID;
-            DR[SideText + "_Price"] = DR[SideText + "_Price_1"] = EE_CommonFunction.EE_ConvertDecimal(Price).ToString("0.####");
+            DR[SideText + "_Price"] = EE_CommonFunction.EE_ConvertDecimal(Price).ToString("0.####");
             if (EE_CommonFunction.EE_GetStockKind(StockID) == "03")
             {
                 DR[SideText + "_Volume"] = Volume;
@@ -158,7 +158,11 @@ namespace PELDALIX.FormC1.MarketMaking
                 DR[SideText + "_Volume"] = Volume.Substring(0, 5);
                 DR[SideText + "_Volume_1"] = Volume.Substring(5, 3);
             }
-            DR[SideText + "_Volume_All"] = Volume;
+            if (State == "00") // only a query reply confirms the side: its price and volume are then the standing quote
+            {
+                DR[SideText + "_Price_1"] = DR[SideText + "_Price"];
+                DR[SideText + "_Volume_All"] = Volume;
+            }
             EE_UpdateState(Side, State, DR);
             if (unlockBtn)
             {
