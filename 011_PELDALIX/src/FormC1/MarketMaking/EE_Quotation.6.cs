@@ -638,7 +638,7 @@ namespace PELDALIX.FormC1.MarketMaking
             {
                 Point p = MousePosition;
 
-                rightMenu.Location = p;
+                rightMenu.Location = p; // placed here, not shown again: Show inside its own Opening recurses under Mono
             }
             catch (Exception ex)
             {
