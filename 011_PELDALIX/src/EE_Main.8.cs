@@ -688,7 +688,7 @@ namespace PELDALIX
                     {
                         EE_TmpFile.form_YesorNo.Rows.RemoveAt(0);
                         timer8.Stop();
-                        EE_LogoutAct(); // L03; the server's UL04 ends the sessions
+                        EE_LogoutAct(); // L03 to the server
                         int count = 0;//CP980407-818
                         // Polls every 100 ms for ConnectState 0. After more than 20 polls (about 2
                         // s), EE_LogoutActing forces the state to 0, which ends the loop. Login is
@@ -707,9 +707,9 @@ namespace PELDALIX
                                 }
                             }
                             Thread.Sleep(100);
-                            Application.DoEvents(); // the reply UL04 and the session's logout come through the message loop
                             count++;
                         }
+                        setFixSessionLogut(false); // the logout is done: L03's time-out watch stops
                         EE_OpenForm(Login);
                         this.Login.Enabled = true;
                     }
