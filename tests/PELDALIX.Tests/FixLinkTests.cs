@@ -220,7 +220,7 @@ namespace PELDALIX.Tests
             Until("get EE_ReleasePermit.dataGridView3.Rows.Count", "1"); // among the releases in force
 
             // The user deletes it in the grid of releases in force: a click in its delete column, confirmed.
-            Run("cell EE_ReleasePermit.dataGridView3 0 delete");
+            Run("mouse EE_ReleasePermit.dataGridView3 0 delete");
             Expect(l => l == "MSG 確認是否刪除此放行單?");
             Expect(l => l == "MSG 刪除成功!"); // UP92
             Until("get EE_ReleasePermit.DT_Release.Rows.Count", "2"); // the C70 that follows lists the deletion
@@ -235,6 +235,10 @@ namespace PELDALIX.Tests
             LoggedIn();
             Until("get EE_Main.DT_ShowClickDeal_S.Rows.Count", "1"); // UC04 answers C03 with the book's file
             Assert.Equal("11", Run("get EE_Main.DT_ShowClickDeal_S.Rows.0.Sell_Price"));
+            Until("get EE_Main.EE_ClickDeal.Enabled", "True");
+            Run("click EE_Main.EE_ClickDeal"); // the click-deal window lists the stock the user picks
+            Run("set EE_ClickDeal.cbb_Stock.SelectedIndex 0");
+            Assert.Equal("11", Run("get EE_ClickDeal.dgv_Sell.Rows.0.Cells.Sell_Price.Value"));
             Until("static EE_TmpFile.DT_ctrlPric.Rows.0.Price", "00010.0000");
             ServerCommand("control 6001 12");
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
@@ -242,6 +246,11 @@ namespace PELDALIX.Tests
             Assert.Equal("10.4000", Run("static EE_TmpFile.DT_036.Rows.0.OB_Price")); // 036: the best bid of the orders
             ServerCommand("order 6001 B 10.5 1000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
+            // The market screen shows the investors' best bid and offer (UC33) pushed before it opened and while it is open.
+            Run("click EE_Main.EE_Market");
+            Until("get EE_Market.dataGridView1.Rows.0.Cells.OB_Price.Value", "00010.5000");
+            ServerCommand("order 6001 S 12 3000");
+            Until("get EE_Market.dataGridView1.Rows.0.Cells.OS_Price.Value", "00012.0000");
 
             // Orders stand side by side: the push carries the best bid. An order that reaches the standing offer (5000 at 11)
             // fills at once; its rest stands. The order and trade report screens list the notices (UC07) and the trade (UC35).
@@ -290,20 +299,30 @@ namespace PELDALIX.Tests
         }
 
         [Fact]
-        public void LogoutAndLoginAgain_TheNetworkStatusShowsTheSessionState()
+        public void LogoutAndLoginAgain_TheNetworkStatusShowsTheSessionState_AndOneYesEndsTheProgram()
         {
+            Until("get EE_Login.Visible", "True");
+            string size = Run("get EE_Login.Size"); // as the program starts
             LoggedIn();
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
             Run("click EE_Main.EE_Login");
             Expect(l => l == "MSG 確定登出？");
+            Expect(l => l == "received UL03 from T0011");
             Until("static EE_TmpFile.ConnectState", "0");
             Assert.Equal("True", Run("get EE_Main.initiator.IsStopped"));
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：未連線");
+            Run("click EE_Main.EE_Login"); // 檔案 > 登入 shows the login window at its size again, not as a minimised bar
+            Until("get EE_Login.Size", size);
             LoggedIn();
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");
+
+            client.StandardInput.WriteLine("click EE_Main.EE_Exit"); // 檔案 > 離開, answered Yes
+            Expect(l => l == "MSG 確定退出？");
+            Assert.True(client.WaitForExit((int)Wait.TotalMilliseconds), "the program did not end");
+            lock (lines) Assert.DoesNotContain("MSG 確定退出？", lines);
         }
     
         [Fact]
@@ -337,33 +356,39 @@ namespace PELDALIX.Tests
             Until("get EE_Quotation.Visible", "True"); // opened at login for a market maker
             File.WriteAllText(Path.Combine(estock, "DownLoad", "quotes"), "6001  B00010.5000  00001000\r\n6001  S00011.5000  00002000\r\n");
             Run("call EE_Quotation.EE_SetData quotes"); // the grid as a C15 answer fills it
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 10.6");
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Value 11.8");
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01"); // changed, to be sent
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price 10.6"); // typed into the cells, each left with Tab
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price 11.8");
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Volume 2"); // lots: the shares are filled with 000
+            Assert.Equal("000", Run("get EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Volume_1.Value"));
             Run("click EE_Quotation.Btn_Declare");
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value", "00"); // UP10
             Assert.Equal("", Run("get EE_Quotation.lb_Info4.Text"));
             Run("click EE_Quotation.Btn_Search"); // C15 lists the own quotes, not the other market maker's offer
-            Assert.Equal("6001  B00010.6000  00001000\r\n6001  S00011.8000  00002000\r\n", Downloaded("DownLoad/115", "6001"));
+            Assert.Equal("6001  B00010.6000  00002000\r\n6001  S00011.8000  00002000\r\n", Downloaded("DownLoad/115", "6001"));
 
             // A bid that reaches another market maker's standing offer (11.0000) fills at once (the driver confirms
-            // the quotation's price warning).
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price.Value 11");
-            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.BuySell_State_1.Value 01");
-            Run("click EE_Quotation.Btn_Declare");
+            // the quotation's price warning); it is declared from the grid's context menu, which opens at the mouse.
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price 11");
+            string mouse = Run("mouse EE_Quotation.dataGridView1 right");
+            Until("get EE_Quotation.rightMenu.Visible", "True");
+            Assert.Equal(mouse, Run("get EE_Quotation.rightMenu.Location"));
+            Run("click EE_Quotation.RightMenu_Ok");
             Expect(l => l == "received UP01 from T0011");
             Until("get EE_Quotation.lb_Info4.Text", "6001  報買價 立即全部成交");
+            // The search finds the bid gone: the quote alert plays SystemData\NOTIFY.WAV.
+            Run("click EE_Quotation.Btn_Search");
+            Until("get EE_Quotation.lb_Info4.Text", "完成查詢");
 
             // The day's files, asked for from the menu (C28, C08), list the fill and the quotes left standing.
             Run("click EE_Main.EE_DailyTrades");
-            Assert.Matches(@"^6001  B00011\.000000001000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
+            Assert.Matches(@"^6001  B00011\.000000002000\d{6}\r\n$", Downloaded("SystemData/DailyTrades.dat", "6001"));
             Run("click EE_Main.EE_DailyOrders");
-            Assert.Equal("6001  S00011.000000004000\r\n6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S")); // 4000 of the offer left
+            Assert.Equal("6001  S00011.000000003000\r\n6001  S00011.800000002000\r\n", Downloaded("SystemData/DailyOrders.dat", "6001  S")); // 3000 of the offer left
 
             // The delete button withdraws the quote of the row the user has picked: P02, and UP10 shows nothing standing.
             Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Selected True");
-            Run("click EE_Quotation.Btn_Delete");
+            Run("mouse EE_Quotation.Btn_Delete");
             Expect(l => l == "received UP02 from T0011");
             Until("get EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Volume_All.Value", "00000000");
             Assert.Equal("0", Run("get EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price_1.Value"));

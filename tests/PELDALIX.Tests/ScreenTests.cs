@@ -76,8 +76,9 @@ namespace PELDALIX.Tests
             Click<EE_QuoteAlarm>("EE_QuoteAlarm");
             OpenAlarmSetup();
             Click<EE_QuoteSetting>("EE_QuoteSetting");
-            Click<EE_BrokerContact>("EE_BrokerContact");
-            Click<EE_StockContact>("EE_StockContact");
+            // Each contact entry opens the screen of its name.
+            Assert.Equal(Item("EE_BrokerContact").Text, Click<EE_BrokerContact>("EE_BrokerContact").Text);
+            Assert.Equal(Item("EE_StockContact").Text, Click<EE_StockContact>("EE_StockContact").Text);
             Click<EE_UserMaintain>("EE_UserMaintain");
             Click<EE_bulletin>("EE_bulletin");
             Click<EE_SystemInfo>("EE_SystemInfo");
@@ -143,8 +144,7 @@ namespace PELDALIX.Tests
         {
             if (Outside()) return;
             Login(1 + 2 + 8, "2");
-            EE_TmpFile.DT_Market.Clear();
-            EE_TmpFile.DT_Market.Rows.Add("", "123456", "測試股票");
+            EE_TmpFile.DT_036.Rows.Add("", "123456", "測試股票"); // the market as the login loads it
             Assert.Equal("123456", Grid(Click<EE_Market>("EE_Market")).Rows[0].Cells["Stock_ID"].Value);
 
             EE_TmpFile.F017.Rows.Add("654321", "01", "另一檔");
