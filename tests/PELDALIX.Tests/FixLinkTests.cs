@@ -331,12 +331,12 @@ namespace PELDALIX.Tests
             // The install as the README lays it out: VelraRel.exe (022) in Update\, its Image folder beside (OTC.exe's
             // "image" on Windows, here a copy), and the cmd stand-in on PATH as cmd.exe.
             string update = Path.Combine(estock, "Update"), bin = Path.Combine(Path.GetDirectoryName(estock), "bin");
-            foreach (string folder in new[] { update, bin, Path.Combine(estock, "Image") })
+            foreach (string folder in new[] { update, bin })
                 Directory.CreateDirectory(folder);
             foreach (string file in new[] { "VelraRel.exe", "VelraRel.exe.config", "IWshRuntimeLibrary.dll" })
                 File.Copy(Path.Combine(Bin, file), Path.Combine(update, file));
-            foreach (string image in Directory.GetFiles(Path.Combine(estock, "image")))
-                File.Copy(image, Path.Combine(estock, "Image", Path.GetFileName(image)));
+            // Copied by cp, as in the README: under MONO_IOMAP this process would take "Image" for the "image" that exists.
+            Process.Start(new ProcessStartInfo("cp", "-r image Image") { WorkingDirectory = estock, UseShellExecute = false }).WaitForExit();
             File.Copy(Path.Combine(Bin, "cmd.exe"), Path.Combine(bin, "cmd.exe"));
             Process.Start("chmod", "+x " + Path.Combine(bin, "cmd.exe")).WaitForExit(); // Mono finds it on PATH if executable
             ServerCommand("version 9.9 091");
