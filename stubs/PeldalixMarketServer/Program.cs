@@ -38,7 +38,7 @@ internal class MarketServer : IApplication
 
     private readonly Dictionary<string, User> Users = new()
     {
-        ["A1001"] = new("pass1234", "TRADER ONE", "2047", "2", "00001", "23456701"),
+        ["A1001"] = new("pass1234", "TRADER ONE", "1983", "2", "00001", "23456701"),
         ["B2001"] = new("pass5678", "TRADER TWO", "18", "1", "00002", "23456702")
     };
     private readonly List<Stock> Stocks = new() { new("6001  ", "ALPHA", "00010.0000"), new("6002  ", "BETA", "00020.0000") };
