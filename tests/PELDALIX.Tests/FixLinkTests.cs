@@ -209,6 +209,7 @@ namespace PELDALIX.Tests
             Run("click EE_Main.EE_ReleasePermit");
             Until("get EE_ReleasePermit.btn_Msg.Text", "檔案下載完成"); // UC71, its file downloaded
             Assert.Equal("0", Run("get EE_ReleasePermit.DT_Release.Rows.Count"));
+            Run("set EE_ReleasePermit.tabchange.SelectedIndex 1"); // the 放行/刪除 tab, where the release is entered
             Run("set EE_ReleasePermit.txtStock.Text 6001");
             Run("set EE_ReleasePermit.txtBuyPrice.Text 10.5");
             Run("set EE_ReleasePermit.txtSellPrice.Text 11");

@@ -1176,9 +1176,9 @@ namespace PELDALIX.FormC1.Trust
                         DialogResult result = MessageBox.Show("確認是否刪除此放行單?", "確認", MessageBoxButtons.YesNo);
                         if (result == DialogResult.Yes)
                         {
-                            // SelectedRows[0] is the clicked row, because each click selects one
-                            // full row.
-                            StockID = dataGridView3.SelectedRows[0].Cells["stockID"].Value.ToString().Trim();
+                            // The clicked row (SelectedRows[0] on Windows, where each click selects one
+                            // full row first; under Mono a first click has not selected it yet).
+                            StockID = dataGridView3.Rows[e.RowIndex].Cells["stockID"].Value.ToString().Trim();
                             // A delete is a P91 with blank tag " ", both prices "00000.0000" and
                             // an empty remark.
                             string sendMessage = FormID + "|" +
