@@ -137,7 +137,7 @@ namespace VelraRel.Tests
                 if (!output.Wait(3000))
                     EndOtc();
                 Assert.True(output.Wait(10000) && errors.Wait(10000));
-                Assert.DoesNotContain("Unhandled Exception", errors.Result);
+                Assert.False(errors.Result.Contains("Unhandled Exception"), errors.Result);
                 Assert.Equal(0, process.ExitCode);
                 return output.Result.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
