@@ -1,5 +1,9 @@
 using System;
 using Npgsql;
+using Xunit;
+
+// One test at a time: Mono 6.8 now and then ended the test host with a SIGSEGV when the classes started at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace OZCredentials.Tests
 {
