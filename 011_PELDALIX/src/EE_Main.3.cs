@@ -200,8 +200,8 @@ namespace PELDALIX
                     string EE_TradeTimeid = EE_CommonFunction.EE_TagValue(SMsg, "80024");
                     DataTable dt = TmpFile.DT_036;
                     DataTable dt2 = TmpFile.DT_Market;
-                    EE_GetC34Upd(dt, EE_Sideid, EE_Stockid, EE_Priceid, EE_QTYid, EE_Buyerid);
-                    EE_GetC34Upd(dt2, EE_Sideid, EE_Stockid, EE_Priceid, EE_QTYid, EE_Buyerid);
+                    EE_GetC34Upd(dt, EE_Stockid, EE_Sideid, EE_Priceid, EE_QTYid, EE_Buyerid);
+                    EE_GetC34Upd(dt2, EE_Stockid, EE_Sideid, EE_Priceid, EE_QTYid, EE_Buyerid);
                     EE_Market EE_Markets = MdiChildren.OfType<EE_Market>().FirstOrDefault();
                     if (EE_Markets != null)
                     {

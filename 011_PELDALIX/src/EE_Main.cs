@@ -359,6 +359,7 @@ namespace PELDALIX
                         FC.WindowState = FormWindowState.Maximized;
                         FC.WindowState = FormWindowState.Normal;
                     }
+                    FC.Activate(); // Mono's Focus doesn't activate an MDI child
                     FC.Focus();
                     FC.WindowState = FormWindowState.Normal;
                     Refresh();
@@ -417,6 +418,7 @@ namespace PELDALIX
                     {
                         fc.WindowState = FormWindowState.Normal;
                     }
+                    fc.Activate();
                     fc.Focus();
                     return;
                 }

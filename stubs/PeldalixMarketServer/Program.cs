@@ -15,8 +15,8 @@ using QuickFix.Store;
 /// message session (SenderCompID) and the file session (FileSenderCompID). Commands on standard input:
 /// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update,
 /// made from the install of the EE_config.cfg given), "control &lt;stock&gt; &lt;price&gt;" sets a stock's price-control value and
-/// pushes UC67, "order &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;volume&gt;" enters an investor's order of the client's broker (account
-/// 0000000) as order entry's UO01 does, both pushing to every logged-on message session; "quit" stops.
+/// pushes UC67, "order &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;volume&gt; [broker]" enters an investor's order of the broker given
+/// (the client's by default; account 0000000) as order entry's UO01 does, both pushing to every logged-on message session; "quit" stops.
 /// </summary>
 internal class MarketServer : IApplication
 {
@@ -102,8 +102,8 @@ internal class MarketServer : IApplication
                 Stocks[i] = Stocks[i] with { Price = Price(words[2]) };
                 Pushes.Add(("UC67", new[] { (55, Stocks[i].ID), (44, Stocks[i].Price), (81035, "1") }));
             }
-            else if (words.Length == 5 && words[0] == "order" && words[2] is "B" or "S")
-                Enter(words[1].PadRight(6), words[2], Price(words[3]), long.Parse(words[4]), null, null, "0000000", "00000");
+            else if (words.Length is 5 or 6 && words[0] == "order" && words[2] is "B" or "S")
+                Enter(words[1].PadRight(6), words[2], Price(words[3]), long.Parse(words[4]), null, null, "0000000", "00000", words.ElementAtOrDefault(5));
             else
                 return;
         Flush();
@@ -199,8 +199,8 @@ internal class MarketServer : IApplication
 
     /// <summary>
     /// UP01 quotes both sides of a stock (each a price and a volume, or a change of the volume at the same price). A side
-    /// that reaches standing quotes of other parties or orders fills at once (Enter); what is left of it stands and is shown
-    /// to every session as UC34. UP10 acknowledges each side's price, the volume left standing and the last fill's price.
+    /// that reaches standing quotes of other parties or orders fills at once (Enter); what is left of it stands. Each change
+    /// pushes the stock's best quotes (UC34). UP10 acknowledges each side's price, the volume left standing and the last fill's price.
     /// </summary>
     private Message Quote(Func<int, string> get, string party)
     {
@@ -216,22 +216,22 @@ internal class MarketServer : IApplication
             Book.Remove(quoted);
             if (quantity == 0)
             {
+                PushBest(stock, true);
                 ack.AddRange(new[] { (valueTag, "00000.0000"), (leftTag, "00000000"), (fillTag, "0000000") }); // no quote on this side
                 continue;
             }
             var (entry, fill) = Enter(stock, side, price, quantity, party, null, "0000000", "00000");
             string left = entry.Left.ToString("00000000");
-            if (entry.Left > 0)
-                Pushes.Add(("UC34", new[] { (55, stock), (54, Code(side)), (44, price), (38, left), (81023, entry.Broker) }));
             ack.AddRange(new[] { (valueTag, price), (leftTag, left), (fillTag, fill == null ? "0000000" : (decimal.Parse(fill) * 100).ToString("0000000")) });
         }
         return Reply("UP10", "0000", ack.ToArray());
     }
 
-    /// <summary>UP02 deletes a stock's quotes; UP10 acknowledges it with nothing left standing.</summary>
+    /// <summary>UP02 deletes a stock's quotes and pushes its best quotes (UC34); UP10 acknowledges it with nothing left standing.</summary>
     private Message DeleteQuote(Func<int, string> get, string party)
     {
         Book.RemoveAll(e => e.Party == party && e.Stock == get(55));
+        PushBest(get(55), true);
         return Reply("UP10", "0000", (11, get(11)), (55, get(55)), (81041, "00000.0000"), (81028, "00000000"), (81029, "0000000"),
             (81044, "00000.0000"), (81031, "00000000"), (81032, "0000000"));
     }
@@ -247,7 +247,7 @@ internal class MarketServer : IApplication
     /// Stands a quote (party: the quoting session, whose CompID starts with its broker) or an order (party null; of the
     /// client's broker unless another is given) and matches it against the standing quotes of other parties and orders of the opposite side that it reaches, best price
     /// first, each fill at the standing price. Each fill is a trade pushed as UC35; an order is noticed as UC07 when it is
-    /// entered and when a fill changes it, and then the best prices of the stock's orders are pushed (UC33). Gives the entry
+    /// entered and when a fill changes it, and then the best prices of the stock's orders (UC33) or quotes (UC34) that changed are pushed. Gives the entry
     /// and the last fill's price (null if none).
     /// </summary>
     private (Entry, string) Enter(string stock, string side, string price, long volume, string party, string number, string account, string trader, string broker = null)
@@ -255,7 +255,7 @@ internal class MarketServer : IApplication
         string seq = (++Sequence).ToString("0000000");
         var entry = new Entry(stock, side, party, price, volume, number ?? seq.Substring(2), seq, account, broker ?? party?.Substring(0, 4) ?? Broker, trader, DateTime.Now.ToString("HHmmssfff"));
         Book.Add(entry);
-        bool orders = party == null;
+        bool orders = party == null, quotes = !orders;
         if (orders)
             Notice(entry, "A");
         string fill = null;
@@ -280,13 +280,13 @@ internal class MarketServer : IApplication
             foreach (Entry order in new[] { entry, standing }.Where(e => e.Party == null))
                 Notice(order, order.Left == 0 ? "D" : "U");
             orders |= standing.Party == null;
+            quotes |= standing.Party != null;
         }
         Book.RemoveAll(e => e.Party != null && e.Left == 0);
-        foreach (string bookSide in orders ? new[] { "B", "S" } : new string[0])
-        {
-            var (best, standingVolume) = Best(stock, bookSide);
-            Pushes.Add(("UC33", new[] { (55, stock), (54, Code(bookSide)), (44, best), (38, standingVolume) }));
-        }
+        if (orders)
+            PushBest(stock, false);
+        if (quotes)
+            PushBest(stock, true);
         return (entry, fill);
     }
 
@@ -297,10 +297,20 @@ internal class MarketServer : IApplication
             (38, order.Left.ToString("00000000")), (117, order.Number), (76, order.Broker), (81010, order.Time.Substring(0, 6)), (1, order.Account) }));
     }
 
-    /// <summary>The best price of a stock's standing orders on one side and the volume standing at it (zeros when none stands).</summary>
-    private (string, string) Best(string stock, string side)
+    /// <summary>Pushes the best price and volume of each side of a stock's standing orders (UC33) or quotes (UC34).</summary>
+    private void PushBest(string stock, bool quotes)
     {
-        var best = Book.Where(e => e.Party == null && e.Left > 0 && e.Stock == stock && e.Side == side).GroupBy(e => e.Price)
+        foreach (string side in new[] { "B", "S" })
+        {
+            var (best, volume) = Best(stock, side, quotes);
+            Pushes.Add((quotes ? "UC34" : "UC33", new[] { (55, stock), (54, Code(side)), (44, best), (38, volume) }));
+        }
+    }
+
+    /// <summary>The best price of a stock's standing orders (or quotes) on one side and the volume standing at it (zeros when none stands).</summary>
+    private (string, string) Best(string stock, string side, bool quotes = false)
+    {
+        var best = Book.Where(e => (e.Party != null) == quotes && e.Left > 0 && e.Stock == stock && e.Side == side).GroupBy(e => e.Price)
             .OrderBy(g => decimal.Parse(g.Key) * (side == "B" ? -1 : 1)).FirstOrDefault();
         return best == null ? ("00000.0000", "00000000") : (best.Key, best.Sum(e => e.Left).ToString("00000000"));
     }
@@ -367,9 +377,9 @@ internal class MarketServer : IApplication
             // The bulletin: the lines of the stand-in's own Bulletin.txt.
             "030" => Lines(System.IO.File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Bulletin.txt")).Where(l => !l.StartsWith("#"))),
             "104" => Lines(Book.Where(e => e.Left > 0).Select(e => e.Stock + e.Number + e.Broker + e.Seq + "1" + Code(e.Side) + e.Price + e.Left.ToString("00000000") + e.Time.Substring(0, 6))),
-            // The best bid and offer of the orders (OB/OS, at 127 and 145) follow the quotes' (MB/MS, here zero).
-            "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today + "".PadLeft(36, '0')
-                                              + string.Concat(new[] { "B", "S" }.Select(side => Best(s.ID, side)).Select(b => b.Item1 + b.Item2)) + "000000000000 ")),
+            // The best bid and offer of the quotes (MB/MS, at 91 and 109), then of the orders (OB/OS, at 127 and 145).
+            "036" => Lines(Stocks.Select(s => s.ID + string.Concat(Enumerable.Repeat(s.Price, 5)) + "".PadLeft(29, '0') + today
+                                              + string.Concat(new[] { true, false }.SelectMany(quotes => new[] { "B", "S" }.Select(side => Best(s.ID, side, quotes))).Select(b => b.Item1 + b.Item2)) + "000000000000 ")),
             "108" => Lines(Book.Where(e => e.Party != null).Select(e => e.Stock + e.Side + e.Price + e.Left.ToString("00000000"))),
             "110" => OrderAnswers.GetValueOrDefault(broker, ""),
             "115" => Lines(Book.Where(e => e.Party != null && e.Party.StartsWith(broker)).Select(e => e.Stock + e.Side + e.Price + "  " + e.Left.ToString("00000000"))),

@@ -245,11 +245,26 @@ namespace PELDALIX.Tests
             Until("static EE_TmpFile.DT_036.Rows.0.Control_Price", "00012.0000");
             Assert.Equal("00012.0000", Run("static EE_TmpFile.DT_ctrlPric.Rows.0.Price"));
             Assert.Equal("10.4000", Run("static EE_TmpFile.DT_036.Rows.0.OB_Price")); // 036: the best bid of the orders
+            ServerCommand("order 6001 B 10.3 1000 M002"); // another broker's order (UC07) reaches the open click-deal book
+            Until("get EE_ClickDeal.dgv_Buy.Rows.Count", "2");
+            Assert.Equal("10.3", Run("get EE_ClickDeal.dgv_Buy.Rows.1.Cells.Buy_Price.Value"));
             ServerCommand("order 6001 B 10.5 1000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
             // The market screen shows the investors' best bid and offer (UC33) pushed before it opened and while it is open.
             Run("click EE_Main.EE_Market");
             Until("get EE_Market.dataGridView1.Rows.0.Cells.OB_Price.Value", "00010.5000");
+            // The market makers' best quotes: M002's offer from file 036, and a quote the user declares, pushed (UC34) while
+            // the screen is open and cleared when the user deletes it.
+            Assert.Equal("11.0000", Run("get EE_Market.dataGridView1.Rows.0.Cells.MS_Price.Value"));
+            File.WriteAllText(Path.Combine(estock, "DownLoad", "quotes"), "6001  B00010.5000  00001000\r\n6001  S00011.5000  00002000\r\n");
+            Run("call EE_Quotation.EE_SetData quotes");
+            Run("edit EE_Quotation.dataGridView1.Rows.0.Cells.Buy_Price 10.2");
+            Run("click EE_Quotation.Btn_Declare");
+            Until("get EE_Market.dataGridView1.Rows.0.Cells.MB_Price.Value", "00010.2000");
+            Assert.Equal("00011.0000", Run("get EE_Market.dataGridView1.Rows.0.Cells.MS_Price.Value")); // the own offer of 11.5 is not better
+            Run("set EE_Quotation.dataGridView1.Rows.0.Cells.Sell_Price.Selected True");
+            Run("mouse EE_Quotation.Btn_Delete");
+            Until("get EE_Market.dataGridView1.Rows.0.Cells.MB_Price.Value", "00000.0000");
             ServerCommand("order 6001 S 12 3000");
             Until("get EE_Market.dataGridView1.Rows.0.Cells.OS_Price.Value", "00012.0000");
 
@@ -316,6 +331,9 @@ namespace PELDALIX.Tests
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：未連線");
             Run("click EE_Main.EE_Login"); // 檔案 > 登入 shows the login window at its size again, not as a minimised bar
             Until("get EE_Login.Size", size);
+            Login("X9999", "pass1234"); // after the logout an unknown ID still shows the error table's text
+            Expect(l => l == "MSG User ID/Password無效");
+            Expect(l => l == "received UL01 from T0011");
             LoggedIn();
             Run("click EE_Main.EE_NetStatus");
             Until("get EE_NetStatus.lb_State.Text", "連線狀態：連線正常");

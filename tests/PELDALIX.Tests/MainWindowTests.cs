@@ -80,8 +80,9 @@ namespace PELDALIX.Tests
             Assert.Same(Main, Open<EE_ReleasePermit>().MdiParent);
             Item("EE_OrderH").PerformClick();
             Assert.Same(Main, Open<EE_OrderH>().MdiParent);
-            Item("EE_Quotation").PerformClick();
+            Item("EE_Quotation").PerformClick(); // open behind the other two: brought to the front
             Assert.Single(Application.OpenForms.OfType<EE_Quotation>());
+            Pump(() => Main.ActiveMdiChild is EE_Quotation);
 
             // order export: the rows of the order screen go to DownLoad\U09 through EE_OrderB_1
             Item("EE_OrderB").PerformClick();

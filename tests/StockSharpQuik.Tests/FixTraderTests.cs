@@ -121,6 +121,15 @@ public class FixTraderTests
 			var reqId = requests[0].Split('\u0001').Single(f => f.StartsWith("262="));
 			Assert.Contains("\u0001" + reqId + "\u0001", requests[1]);
 
+			// Unsubscribed, no book comes when an order changes it (a book that its entry changed would come before the cancel's report).
+			var books = session.FromApp.Count(m => m.Contains("\u000135=W\u0001"));
+			var resting = session.Order(alpha, OrderTypes.Limit, OrderDirections.Buy, 1, 249m);
+			session.Trader.RegisterOrder(resting);
+			TraderSession.WaitFor(() => resting.State == OrderStates.Active);
+			session.Trader.CancelOrder(resting);
+			TraderSession.WaitFor(() => resting.State == OrderStates.Done);
+			Assert.Equal((books, 3), (session.FromApp.Count(m => m.Contains("\u000135=W\u0001")), session.Depths.Count));
+
 			session.Trader.RegisterMarketDepth(new Security { Id = "ZZZ@TQBR", Code = "ZZZ", Class = "TQBR" });
 			TraderSession.WaitFor(() => session.QuotesFails.Count == 1);
 			Assert.Equal("ZZZ@TQBR", session.QuotesFails.Single().Security.Id);

@@ -236,12 +236,11 @@ namespace PELDALIX.App_Code
             string filesPath = EE_GetPath("SystemData");
             string FilePath = filesPath + "\\Error.tbl";
             DataTable dt;
-            if (!EE_FileExists("SystemData", "001"))
+            if (!EE_FileExists("SystemData", "Error.tbl"))
             {
                 dt = null;
                 return dt;
             }
-            // The existence check is on the file "001", but the content is read from Error.tbl.
             IEnumerable<String> List = File.ReadLines(FilePath, Encoding.Default);
             EE_DT DT_Fix = new EE_DT();
             dt = DT_Fix.DT001();
@@ -1895,7 +1894,7 @@ namespace PELDALIX.App_Code
                     NewRows["Trade_Volume"] = EE_Thousands_Format_market(Tran.Substring(76, 6), "N0");
                     NewRows["Trade_Volume_1"] = EE_Thousands_Format_market(Tran.Substring(82, 3), "N0");
                     NewRows["Trade_Time"] = Tran.Substring(85, 6);
-                    NewRows["MB_Price"] = EE_Thousands_Format_market(Tran.Substring(93, 10), "N");
+                    NewRows["MB_Price"] = EE_Thousands_Format_market(Tran.Substring(91, 10), "N");
                     NewRows["MB_Volume"] = EE_Thousands_Format_market(Tran.Substring(101, 5), "N0");
                     NewRows["MB_Volume_1"] = Tran.Substring(106, 3);
                     NewRows["MS_Price"] = EE_Thousands_Format_market(Tran.Substring(109, 10), "N");
