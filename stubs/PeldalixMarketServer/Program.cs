@@ -216,7 +216,6 @@ internal class MarketServer : IApplication
             Book.Remove(quoted);
             if (quantity == 0)
             {
-                PushBest(stock, true);
                 ack.AddRange(new[] { (valueTag, "00000.0000"), (leftTag, "00000000"), (fillTag, "0000000") }); // no quote on this side
                 continue;
             }
@@ -224,6 +223,7 @@ internal class MarketServer : IApplication
             string left = entry.Left.ToString("00000000");
             ack.AddRange(new[] { (valueTag, price), (leftTag, left), (fillTag, fill == null ? "0000000" : (decimal.Parse(fill) * 100).ToString("0000000")) });
         }
+        PushBest(stock, true);
         return Reply("UP10", "0000", ack.ToArray());
     }
 
@@ -247,7 +247,8 @@ internal class MarketServer : IApplication
     /// Stands a quote (party: the quoting session, whose CompID starts with its broker) or an order (party null; of the
     /// client's broker unless another is given) and matches it against the standing quotes of other parties and orders of the opposite side that it reaches, best price
     /// first, each fill at the standing price. Each fill is a trade pushed as UC35; an order is noticed as UC07 when it is
-    /// entered and when a fill changes it, and then the best prices of the stock's orders (UC33) or quotes (UC34) that changed are pushed. Gives the entry
+    /// entered and when a fill changes it, and then the best prices of the stock's orders (UC33), and of its quotes (UC34) if a fill
+    /// changed them, are pushed (Quote pushes the quotes it enters). Gives the entry
     /// and the last fill's price (null if none).
     /// </summary>
     private (Entry, string) Enter(string stock, string side, string price, long volume, string party, string number, string account, string trader, string broker = null)
@@ -255,7 +256,7 @@ internal class MarketServer : IApplication
         string seq = (++Sequence).ToString("0000000");
         var entry = new Entry(stock, side, party, price, volume, number ?? seq.Substring(2), seq, account, broker ?? party?.Substring(0, 4) ?? Broker, trader, DateTime.Now.ToString("HHmmssfff"));
         Book.Add(entry);
-        bool orders = party == null, quotes = !orders;
+        bool orders = party == null, quotes = false;
         if (orders)
             Notice(entry, "A");
         string fill = null;
