@@ -309,7 +309,7 @@ internal class MarketServer : IApplication
     }
 
     /// <summary>The best price of a stock's standing orders (or quotes) on one side and the volume standing at it (zeros when none stands).</summary>
-    private (string, string) Best(string stock, string side, bool quotes = false)
+    private (string, string) Best(string stock, string side, bool quotes)
     {
         var best = Book.Where(e => (e.Party != null) == quotes && e.Left > 0 && e.Stock == stock && e.Side == side).GroupBy(e => e.Price)
             .OrderBy(g => decimal.Parse(g.Key) * (side == "B" ? -1 : 1)).FirstOrDefault();
