@@ -127,7 +127,7 @@ namespace Sample
 
             foreach (var depth in depths)
                 if (Trader.RegisteredMarketDepths.First() == depth.Security)
-                    DepthControl.UpdateDepth(depth);
+                    this.GuiAsync(() => DepthControl.UpdateDepth(depth));
         }
 
 
