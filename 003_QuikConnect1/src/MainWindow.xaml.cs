@@ -329,7 +329,8 @@ namespace QuikConnect_1
 
                         Trader.Connected += () => this.GuiAsync(() => ExportDde.IsEnabled = true);
 
-                        _strategy.PropertyChanged += OnStrategyPropertyChanged;
+                        if (_strategy != null)
+                            _strategy.PropertyChanged += OnStrategyPropertyChanged;
 
                         Trader.NewPortfolios += portfolios => this.GuiAsync(() =>
                             Portfolios.SelectedPortfolio = portfolios.FirstOrDefault(portf => portf.Name == "SPBFUT00AAA"));
@@ -341,6 +342,8 @@ namespace QuikConnect_1
                             if (_RIM2 == null)
                             {
                                 _RIM2 = securities.FirstOrDefault(sec => sec.Code == "RIM2");
+                                if (_RIM2 == null)
+                                    return;
                                 Trader.RegisterQuotes(_RIM2);
                                 _RIM2_depth = Trader.GetMarketDepth(_RIM2);
                                 // Tick candle registration reads VolumeCtrl, a UI control, so it
@@ -348,30 +351,30 @@ namespace QuikConnect_1
                                 this.GuiAsync(() => token = _candleManager.RegisterTickCandles(_RIM2, VolumeCtrl.Text.To<int>()));
                             }
                         };
+
+                        // This handler is attached once, together with the trader, so each finished
+                        // candle is processed once.
+                        _candleManager.CandlesFinished += (token2, candles) =>
+                        {
+                            if (!candles.IsEmpty())
+                            {
+                                foreach (var candle in candles)
+                                {
+                                    // Each closed candle feeds the SMA, the regression SMA and ROC by
+                                    // close price. The text boxes show the latest value after each
+                                    // candle.
+                                    Sma.Process((DecimalIndicatorValue)candle.ClosePrice);
+                                    LineReg_Sma.Process((DecimalIndicatorValue)candle.ClosePrice);
+                                    ROC.Process((DecimalIndicatorValue)candle.ClosePrice);
+
+                                    this.GuiAsync(() => SMA2_znachenie_form.Text = Sma.LastValue.ToString());
+                                    this.GuiAsync(() => ROC_form.Text = ROC.LastValue.ToString());
+                                }
+                            }
+                        };
                     }
 
                     Trader.Connect();
-
-                    // This handler is attached on every connect click, so after a reconnect each
-                    // finished candle is processed once per attachment.
-                    _candleManager.CandlesFinished += (token2, candles) =>
-                    {
-                        if (!candles.IsEmpty())
-                        {
-                            foreach (var candle in candles)
-                            {
-                                // Each closed candle feeds the SMA, the regression SMA and ROC by
-                                // close price. The text boxes show the latest value after each
-                                // candle.
-                                Sma.Process((DecimalIndicatorValue)candle.ClosePrice);
-                                LineReg_Sma.Process((DecimalIndicatorValue)candle.ClosePrice);
-                                ROC.Process((DecimalIndicatorValue)candle.ClosePrice);
-
-                                this.GuiAsync(() => SMA2_znachenie_form.Text = Sma.LastValue.ToString());
-                                this.GuiAsync(() => ROC_form.Text = ROC.LastValue.ToString());
-                            }
-                        }
-                    };
 
                     _isConnected = true;
                     ConnectBtn.Content = "Отключиться";
@@ -401,13 +404,13 @@ namespace QuikConnect_1
 
         private void StartDde()
         {
-            Trader.StartExport(new DdeTable[0]);
+            Trader.StartExport();
             _isDdeStarted = true;
         }
 
         private void StopDde()
         {
-            Trader.StopExport(new DdeTable[0]);
+            Trader.StopExport();
             _isDdeStarted = false;
         }
 

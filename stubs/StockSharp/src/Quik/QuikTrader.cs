@@ -82,6 +82,10 @@ namespace StockSharp.Quik
 		{
 		}
 
+		public void StopExport()
+		{
+		}
+
 		public void Dispose() => Disconnect();
 
 		protected override void OnConnect() => RaiseConnected();
