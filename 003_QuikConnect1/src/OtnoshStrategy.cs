@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 using Ecng.Collections;
 using Ecng.Common;
@@ -358,8 +359,8 @@ namespace QuikConnect_1
 
                         // The values are formatted straight into the SQL text without quotes. The
                         // date "dd.MM" and time "HH.mmss" strings are therefore not enclosed in
-                        // quotes, and decimal output depends on the current culture's separator.
-                        string klient_s = String.Format("insert into Rez1 (data_sdelki, vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                        // quotes, and decimals are written with the invariant separator.
+                        string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki, vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                         System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -381,7 +382,7 @@ namespace QuikConnect_1
 
                         this.AddInfoLog(PnLManager.PnL.ToString());
 
-                        string klient_s = String.Format("insert into Rez1 (data_sdelki, vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -1, order_sell1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                        string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki, vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -1, order_sell1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                         System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -418,7 +419,7 @@ namespace QuikConnect_1
                             RegisterOrder(order_sell1);
 
 
-                            string klient_s = String.Format("insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -2, order_sell1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                            string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -2, order_sell1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                             System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -445,7 +446,7 @@ namespace QuikConnect_1
                             RegisterOrder(order_sell1);
 
 
-                            string klient_s = String.Format("insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -2, order_sell1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                            string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -2, order_sell1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                             System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -481,7 +482,7 @@ namespace QuikConnect_1
                             RegisterOrder(order_buy1);
 
 
-                            string klient_s = String.Format("insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 2, order_buy1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                            string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 2, order_buy1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                             System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -503,7 +504,7 @@ namespace QuikConnect_1
                             order_buy1.Security = Security;
                             RegisterOrder(order_buy1);
 
-                            string klient_s = String.Format("insert into Rez1 (data_sdelki, vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                            string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki, vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                             System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -537,7 +538,7 @@ namespace QuikConnect_1
                         this.AddInfoLog(PnLManager.PnL.ToString());
 
 
-                        string klient_s = String.Format("insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                        string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                         System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -567,7 +568,7 @@ namespace QuikConnect_1
 
                                 this.AddInfoLog(PnLManager.PnL.ToString());
 
-                                string klient_s = String.Format("insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -1, order_sell1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                                string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -1, order_sell1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                                 System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -609,7 +610,7 @@ namespace QuikConnect_1
                         this.AddInfoLog(PnLManager.PnL.ToString());
 
 
-                        string klient_s = String.Format("insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -1, order_sell1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                        string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), -1, order_sell1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                         System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
@@ -639,7 +640,7 @@ namespace QuikConnect_1
 
                                 this.AddInfoLog(PnLManager.PnL.ToString());
 
-                                string klient_s = String.Format("insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
+                                string klient_s = String.Format(CultureInfo.InvariantCulture, "insert into Rez1 (data_sdelki,vremya_sdelki, napravlenie, cena_zayavki, rezultat, SMA, LineReg, LineReg_Sma, RSI, ROC, ATR, St_Dev, CCI) Values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12})", Security.LastTrade.Time.ToString("dd.MM"), Security.LastTrade.Time.ToString("HH.mmss"), 1, order_buy1.Price.ToString(CultureInfo.InvariantCulture), PnLManager.PnL, Sma.LastValue, LineReg.LinearRegSlope.LastValue, LineReg_Sma.LastValue, RSI.LastValue, ROC.LastValue, ATR.LastValue.GetValue<decimal>(), St_Dev.LastValue, CCI.LastValue);
 
                                 System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(klient_s, vcon);
 
