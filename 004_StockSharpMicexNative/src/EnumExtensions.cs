@@ -144,7 +144,7 @@ namespace StockSharp.Micex.Native
 				case StockSharp.Micex.Native.SecTypes.D:
 					return SecurityTypes.Adr;
 				case StockSharp.Micex.Native.SecTypes.E:
-					return SecurityTypes.Index;
+					return SecurityTypes.ShareFund;
 				case StockSharp.Micex.Native.SecTypes.F:
 					return SecurityTypes.Bond;
 				case StockSharp.Micex.Native.SecTypes.G:
