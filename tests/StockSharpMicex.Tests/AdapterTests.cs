@@ -41,9 +41,10 @@ namespace StockSharpMicex.Tests
 		/// Connect stops at the licence check; the handlers after it run on a client connected here, as Connect would
 		/// have made it.
 		/// </summary>
-		private MicexMessageAdapter Behind(string server, string srvInterface)
+		private MicexMessageAdapter Behind(string server, string srvInterface) => Behind(Create(srvInterface), server, srvInterface);
+
+		private static MicexMessageAdapter Behind(MicexMessageAdapter adapter, string server, string srvInterface)
 		{
-			var adapter = Create(srvInterface);
 			var client = ClientTests.Connect(server, srvInterface);
 			client.Parent = adapter;
 			typeof(MicexMessageAdapter).GetField("_trans", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(adapter, client);
@@ -109,6 +110,7 @@ namespace StockSharpMicex.Tests
 			registering.SendInMessage(new TimeMessage());
 
 			var order = Out<ExecutionMessage>().Single();
+			Assert.Equal(0, long.Parse(Gateway.GetMarket(server).Transactions.Single().Value["HIDDEN"]));
 			Assert.Equal(ExecutionTypes.Order, order.ExecutionType);
 			Assert.Equal(42, order.OriginalTransactionId);
 			Assert.Equal(1, order.OrderId);
@@ -177,6 +179,14 @@ namespace StockSharpMicex.Tests
 			adapter.SendInMessage(new MarketDataMessage { TransactionId = 8, SecurityId = _sber, DataType = MarketDataTypes.MarketDepth, IsSubscribe = false });
 			adapter.SendInMessage(new MarketDataMessage { TransactionId = 9, SecurityId = _sber, DataType = MarketDataTypes.MarketDepth, IsSubscribe = true });
 			Assert.Equal(2, Out<QuoteChangeMessage>().Length);
+
+			// After a disconnect the subscriptions start afresh: subscribing to trades again opens the trades table.
+			adapter.SendInMessage(new DisconnectMessage());
+			Behind(adapter, server, "SMA");
+			adapter.SendInMessage(new MarketDataMessage { TransactionId = 10, SecurityId = _sber, DataType = MarketDataTypes.Trades, IsSubscribe = true });
+			adapter.SendInMessage(new OrderRegisterMessage { TransactionId = 11, SecurityId = _sber, PortfolioName = "L01-00000F00", Side = Sides.Buy, OrderType = OrderTypes.Market, Volume = 1 });
+			adapter.SendInMessage(new TimeMessage());
+			Assert.Contains(1m, Out<ExecutionMessage>().Where(m => m.ExecutionType == ExecutionTypes.Tick).Select(m => m.Volume));
 		}
 
 		[Fact]

@@ -444,8 +444,11 @@ namespace StockSharp.Micex
 
 			Close(ref _extOrderbookAllTableId);
 
-			foreach (var id in _depths.Values)
-				_trans.CloseTable(id);
+			if (!RequestAllDepths)
+			{
+				foreach (var id in _depths.Values)
+					_trans.CloseTable(id);
+			}
 		}
 
 		/// <summary>
@@ -541,6 +544,9 @@ namespace StockSharp.Micex
 
 					_trans.Dispose();
 					_trans = null;
+
+					_depths.Clear();
+					_allTradesSecurities.Clear();
 
 					SendOutMessage(new DisconnectMessage());
 					break;
@@ -1123,7 +1129,7 @@ namespace StockSharp.Micex
 				Seccode = message.SecurityId.SecurityCode,
 				// hidden = OrderMessage.Volume - OrderMessage.VisibleVolume
 				Splitflag = SplitFlags.S,
-				Hidden = (long)(message.Volume - (message.VisibleVolume ?? 0)),
+				Hidden = (long)(message.Volume - (message.VisibleVolume ?? message.Volume)),
 				Clientcode = message.ClientCode ?? ClientCode,
 				// да - Y, нет - N
 				Immcancel = message.TimeInForce.ToMicex(),
