@@ -131,20 +131,26 @@ namespace IXRIVO
         {
             // The timeout bounds how long a round can block. This is what lets Stopped be noticed
             // within about 500 ms when no quotes arrive.
-            if (MtServer.waitOnQuote(500))
+            try
             {
-                if (OnQuote != null)
+                if (MtServer.waitOnQuote(500))
                 {
-                    // Runs synchronously on the polling thread. The next round, and onQuoteDone,
-                    // wait until every handler returns. An exception from a handler is not caught
-                    // here, so it ends the thread before onQuoteDone and before the next round is
-                    // scheduled.
-                    OnQuote(this, new EventArgs());
+                    if (OnQuote != null)
+                    {
+                        // Runs synchronously on the polling thread. The next round, and onQuoteDone,
+                        // wait until every handler returns. An exception from a handler is caught and
+                        // ignored here, so onQuoteDone and the next round still follow.
+                        try { OnQuote(this, new EventArgs()); }
+                        catch (Exception) { }
+                    }
+                    // Sent only after a quote was received and all handlers returned. A timed-out wait
+                    // sends nothing.
+                    MtServer.onQuoteDone();
                 }
-                // Sent only after a quote was received and all handlers returned. A timed-out wait
-                // sends nothing.
-                MtServer.onQuoteDone();
             }
+            // A failed remote call (the terminal is gone) counts as a round without a quote, so the
+            // next try follows at the pace of a timed-out wait.
+            catch (Exception) { Thread.Sleep(500); }
             // This is checked after the round, so a stop that is requested during a round still
             // lets that round finish.
             if (!Stopped)
@@ -163,8 +169,8 @@ namespace IXRIVO
         public static readonly DateTime NullDateTime = new DateTime(1970, 1, 1);
 
         /// <summary>
-        /// Stops polling and tells the server. It relies on OnQuoteThread, which is set only when
-        /// OnQuoteMode was true. Blocks for up to one polling round.
+        /// Stops polling, if any, and tells the server. Without OnQuoteMode there is no polling
+        /// thread to wait for. Blocks for up to one polling round.
         /// </summary>
         public void OnQuoteStop()
         {
@@ -173,7 +179,7 @@ namespace IXRIVO
             Stopped = true;
             // This waits for the round stored in OnQuoteThread at this moment, including any
             // OnQuote handlers still running in it.
-            OnQuoteThread.Join();
+            if (OnQuoteThread != null) { OnQuoteThread.Join(); }
             // Sent only after the local polling has finished, so no further waitOnQuote or
             // onQuoteDone calls follow it.
             MtServer.onQuoteStop();
@@ -309,12 +315,12 @@ namespace IXRIVO
         }
         
         /// <summary>
-        /// Color.FromArgb(int) reads the value as 0xAARRGGBB. The top byte becomes alpha: 0x563412
-        /// gives A=0x00, R=0x56, G=0x34, B=0x12.
+        /// Reverse of toMtColor: red is read from the low byte and alpha is set to 255. 0x563412
+        /// gives A=0xFF, R=0x12, G=0x34, B=0x56.
         /// </summary>
         public static Color toNetColor(int color)
         {
-            return Color.FromArgb(color);
+            return Color.FromArgb(color & 0xFF, (color >> 8) & 0xFF, (color >> 16) & 0xFF);
         }
 
         // Array/Series Access Functions

@@ -77,7 +77,10 @@ namespace IXRIVO
         // The item name, meaning the symbol used in Subscribe, identifies which quote this is.
         var quote = new QuoteEventArgs(args.Item, bid, ask);
 
-        OnQuote(this, quote);
+        // An exception from a handler is caught and ignored here, as in MT4's polling, so the
+        // quotes that follow still arrive.
+        try { OnQuote(this, quote); }
+        catch (Exception) { }
     }
     }
 }

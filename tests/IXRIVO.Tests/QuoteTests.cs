@@ -24,7 +24,8 @@ namespace IXRIVO.Tests
 
                 // The handler's own request is answered while the terminal waits for it to finish.
                 List<double> bids = new List<double>();
-                mt4.OnQuote += (s, e) => { lock (bids) bids.Add(((MT4)s).Bid); };
+                // A handler that fails once doesn't end the polling.
+                mt4.OnQuote += (s, e) => { lock (bids) { bids.Add(((MT4)s).Bid); if (bids.Count == 1) throw new InvalidOperationException("a handler's fault"); } };
                 try
                 {
                     Assert.True(Wait.Until(() => { lock (bids) return bids.Count >= 3; }, 5000));
@@ -70,6 +71,8 @@ namespace IXRIVO.Tests
                 // Only symbols the terminal initialised can be advised.
                 Assert.Throws<DdeException>(() => dde.Subscribe("NOSUCH"));
                 dde.Disconnect();
+                // Without quote mode there is no polling to stop; OnQuoteStop only tells the terminal.
+                mt4.OnQuoteStop();
 
                 // The daily close comes from the terminal's hourly bars.
                 DdeClient daily = new DdeClient("MT4DDE" + id, "CLOSE");
