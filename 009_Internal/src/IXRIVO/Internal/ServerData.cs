@@ -1646,6 +1646,7 @@ parameters.Add(shift);
          public  double  MarketInfo(string  symbol,  int  type)
         {
         int tries=0;
+        Object result=null;
         while (true)
         {
             // The lock is taken per attempt, not around the whole loop, so other callers can run
@@ -1659,6 +1660,7 @@ parameters.Add(shift);
                     try
                     {
                         waitResponse();
+                        result=Response;
                         break;
                     }
                     catch (Exception e)
@@ -1679,9 +1681,9 @@ parameters.Add(shift);
                     }
                 }
              }
-             // Read outside the lock after the loop breaks. Response still holds the last
-             // successful reply unless another call replaced it first.
-             return((double)Response);
+             // The reply was copied inside the lock, so a later call cannot replace it before
+             // it is returned.
+             return((double)result);
          }
 
          /// <summary>
