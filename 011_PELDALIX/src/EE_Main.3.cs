@@ -550,7 +550,7 @@ namespace PELDALIX
                     IEnumerable<string> ssd = EE_CommonFunction.EE_GetFileTOString("SystemData", "PELDALIX.ini");
                     string aj = ssd.FirstOrDefault(x => x.IndexOf("QuotePricePercent") > -1);
 
-                    string Tempvlaue = aj.Replace("QuotePricePercent=", "");
+                    string Tempvlaue = (aj ?? string.Empty).Replace("QuotePricePercent=", "");
                     // TryParse sets the value to 0 when the text is not a number, so a bad
                     // QuotePricePercent is stored as 0.
                     if (decimal.TryParse(Tempvlaue, out quotePricePercent))
