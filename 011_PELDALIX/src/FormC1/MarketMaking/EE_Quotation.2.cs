@@ -504,9 +504,9 @@ namespace PELDALIX.FormC1.MarketMaking
 
                 string sellFixVal = string.Empty;
 
-                // The grid row is matched by the value in its first cell. A row whose first cell
-                // is not a string would make Equals throw a null reference.
-                var foundRow = dataGridView1.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (r.Cells[0].Value as string).Equals(SendRow.Stockid));
+                // The grid row is matched by the value in its first cell, ignoring the padding.
+                // A row whose first cell is empty simply does not match.
+                var foundRow = dataGridView1.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => string.Equals(Convert.ToString(r.Cells[0].Value).Trim(), SendRow.Stockid.Trim()));
                 string StockKind = EE_CommonFunction.EE_GetStockKind(SendRow.Stockid);
                 if (foundRow != null && foundRow.Index > -1)
                     sellFixVal = SendRow.EE_GetP01(foundRow, StockKind, "N", FormID);
