@@ -338,7 +338,7 @@ namespace PELDALIX.FormC1.MarketMaking
                 rMsg = "N報價數量(" + sellVol + ")小於該價格最低報價量";
             }
 
-            if (buyPrice != "" && double.Parse(buyPrice) >= double.Parse(osPrice))
+            if (buyPrice != "" && double.Parse(osPrice) > 0 && double.Parse(buyPrice) >= double.Parse(osPrice))
             {
                 rMsg = "報買價(" + buyPrice + ") 超過 市場最佳報賣價(" + osPrice + ")";
             }
@@ -348,22 +348,22 @@ namespace PELDALIX.FormC1.MarketMaking
                 rMsg = "報賣價(" + sellPrice + ") 低於 市場最佳報買價(" + obPrice + ")";
             }
 
-            if (buyPrice != "" && double.Parse(buyPrice) >= double.Parse(P1_Price) * (1 + priceLevel))
+            if (buyPrice != "" && double.Parse(P1_Price) > 0 && double.Parse(buyPrice) >= double.Parse(P1_Price) * (1 + priceLevel))
             {
                 rMsg = "報買價(" + buyPrice + ") 超過 前一筆報買價價差比例 " + priceRate + "%(" + p1Vol1 + ") 前一筆報買價格為(" + P1_Price + ")";
             }
 
-            if (sellPrice != "" && double.Parse(sellPrice) >= double.Parse(P2_Price) * (1 + priceLevel))
+            if (sellPrice != "" && double.Parse(P2_Price) > 0 && double.Parse(sellPrice) >= double.Parse(P2_Price) * (1 + priceLevel))
             {
                 rMsg = "報賣價(" + sellPrice + ") 超過  >= 前一筆報賣價價差比例 " + priceRate + "%(" + p2Vol1 + ") 前一筆報賣價格為(" + P2_Price + ")";
             }
 
-            if (buyPrice != "" && double.Parse(buyPrice) <= double.Parse(obPrice) * (1 - priceLevel))
+            if (buyPrice != "" && double.Parse(buyPrice) <= double.Parse(P1_Price) * (1 - priceLevel))
             {
                 rMsg = "報買價(" + buyPrice + ") 低於 前一筆報買價價差比例 " + priceRate + "%(" + p1Vol1 + ") 前一筆報買價格為(" + P1_Price + ")";
             }
 
-            if (sellPrice != "" && double.Parse(sellPrice) <= double.Parse(osPrice) * (1 - priceLevel))
+            if (sellPrice != "" && double.Parse(sellPrice) <= double.Parse(P2_Price) * (1 - priceLevel))
             {
                 rMsg = "報賣價(" + sellPrice + ") 低於 前一筆報賣價價差比例 " + priceRate + "%(" + p2Vol1 + ") 前一筆報賣價格為(" + P2_Price + ")";
             }
@@ -636,10 +636,10 @@ namespace PELDALIX.FormC1.MarketMaking
                             }
                         }
 
-                        // A null Buy_Volume_All throws here. Both the empty-total case and the "no
+                        // A null Buy_Volume_All counts as empty. Both the empty-total case and the "no
                         // state yet" case become a new quote (-2); only an existing non-pending
                         // state becomes -1.
-                        var B1value = dataGridView1.Rows[e.RowIndex].Cells["Buy_Volume_All"].Value.ToString();
+                        var B1value = Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["Buy_Volume_All"].Value);
                         if (string.IsNullOrEmpty(B1value))
                         {
                             EE_UpdateState("1", "-2", dataGridView1.Rows[e.RowIndex]);
@@ -691,8 +691,8 @@ namespace PELDALIX.FormC1.MarketMaking
                             }
                         }
 
-                        // A null Sell_Volume_All throws here, just as on the buy side.
-                        var S1value = dataGridView1.Rows[e.RowIndex].Cells["Sell_Volume_All"].Value.ToString();
+                        // A null Sell_Volume_All counts as empty, just as on the buy side.
+                        var S1value = Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["Sell_Volume_All"].Value);
                         if (string.IsNullOrEmpty(S1value))
                         {
                             EE_UpdateState("2", "-2", dataGridView1.Rows[e.RowIndex]);
