@@ -59,7 +59,7 @@ namespace PELDALIX.FormC1.MarketMaking
                     if (weig > 1) oState = "01";
                     if (System.Convert.ToInt32(State) != weig && myState > 0)
                     {
-                        DGV.Cells["BuySell_State_1"].Value = EE_CommonFunction.EE_SetImage(StateDictionary["01"]);//狀態待確認01
+                        DGV.Cells["BuySell_State"].Value = EE_CommonFunction.EE_SetImage(StateDictionary["01"]);//狀態待確認01
                         DGV.Cells["BuySell_State_1"].Value = State;//狀態待確認01
                     }
                     else
@@ -70,7 +70,7 @@ namespace PELDALIX.FormC1.MarketMaking
                         if (weig > 1) { oState = "-6"; weighB = "-6"; }
                         else if (weig == -1) { oState = "00"; weighB = "00"; }
 
-                        DGV.Cells["BuySell_State_1"].Value = EE_CommonFunction.EE_SetImage(StateDictionary[oState]);
+                        DGV.Cells["BuySell_State"].Value = EE_CommonFunction.EE_SetImage(StateDictionary[oState]);
                         DGV.Cells["BuySell_State_1"].Value = weighB;
                     }
 
@@ -81,22 +81,22 @@ namespace PELDALIX.FormC1.MarketMaking
                 {
                     if (myState > 0)
                     {
-                        DGV.Cells["BuySell_State_1"].Value = EE_CommonFunction.EE_SetImage(StateDictionary["01"]);//狀態待確認01
+                        DGV.Cells["BuySell_State"].Value = EE_CommonFunction.EE_SetImage(StateDictionary["01"]);//狀態待確認01
                         DGV.Cells["BuySell_State_1"].Value = State;//狀態待確認01
                     }
                     else if (myState == 0)
                     {
-                        DGV.Cells["BuySell_State_1"].Value = EE_CommonFunction.EE_SetImage(StateDictionary[State]);
+                        DGV.Cells["BuySell_State"].Value = EE_CommonFunction.EE_SetImage(StateDictionary[State]);
                         DGV.Cells["BuySell_State_1"].Value = State;
                     }
                     else if (myState < 0)
                     {
-                        DGV.Cells["BuySell_State_1"].Value = EE_CommonFunction.EE_SetImage(StateDictionary[State]);
-                        DGV.Cells[myType + "BuySell_State_1"].Value = State;
+                        DGV.Cells["BuySell_State"].Value = EE_CommonFunction.EE_SetImage(StateDictionary[State]);
+                        DGV.Cells["BuySell_State_1"].Value = State;
                     }
                     else
                     {
-                        DGV.Cells["BuySell_State_1"].Value = EE_CommonFunction.EE_SetImage(StateDictionary["-2"]);
+                        DGV.Cells["BuySell_State"].Value = EE_CommonFunction.EE_SetImage(StateDictionary["-2"]);
                         DGV.Cells["BuySell_State_1"].Value = "-2";
                     }
                 }
@@ -214,7 +214,7 @@ namespace PELDALIX.FormC1.MarketMaking
                     else
                     {
                         DGV.Cells["BuySell_State"].Value = EE_CommonFunction.EE_SetImage(StateDictionary["-6"]);
-                        DGV.Cells["BuySell_State_1"].Value = myState.ToString("#00");
+                        DGV.Cells["BuySell_State_1"].Value = "-6";
                     }
                 }
                 else
