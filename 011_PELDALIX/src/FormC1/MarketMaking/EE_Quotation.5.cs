@@ -197,7 +197,7 @@ namespace PELDALIX.FormC1.MarketMaking
                     }
                     break;
                 case "Sell_Volume":
-                    result = "QuoteTag";
+                    result = "Sell_Volume_1";
                     if (isQuoteTag)
                     {
                         result = "Next"; // 如果是暫緩掛勾選中的Row, 直接跳到Next
