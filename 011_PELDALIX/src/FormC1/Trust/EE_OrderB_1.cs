@@ -282,7 +282,7 @@ namespace PELDALIX.FormC1.Trust
                 {
                     erroStr = "_0";
                 }
-                else if (da == "新增未報")
+                else if (da == "新增未報" || da == "新增未報 ")
                 {
                     erroStr = "  ";
                 }
