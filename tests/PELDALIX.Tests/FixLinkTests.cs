@@ -315,6 +315,18 @@ namespace PELDALIX.Tests
         }
 
         [Fact]
+        public void OrderQuery_OfATraderWithoutTheSupervisorBit_KeepsTheBrokerAndTraderListsLocked()
+        {
+            Login("B2001", "pass5678");
+            Until("get EE_Main.Text", "範例交易所 證券商： T001 使用者：TRADER TWO");
+            Run("click EE_Main.EE_OrderH");
+            Until("get EE_OrderH.dtUserData.Rows.Count", "2"); // UC21: Users.dat, bound to the lists
+            Run("click EE_OrderH.Btn_Search");
+            Until("get EE_OrderH.lb_Info1.Text", "目前無委託明細資料 !"); // UC11: the trader has entered no order
+            Assert.Equal(new[] { "False", "False" }, new[] { "cbbBroker", "cbbUser" }.Select(c => Run("get EE_OrderH." + c + ".Enabled")));
+        }
+
+        [Fact]
         public void LogoutAndLoginAgain_TheNetworkStatusShowsTheSessionState_AndOneYesEndsTheProgram()
         {
             Until("get EE_Login.Visible", "True");

@@ -146,6 +146,15 @@ namespace PELDALIX.FormC1.Trust
         }
 
         /// <summary>
+        /// 主管或管理員可選券商
+        /// </summary>
+        private bool EE_CanChooseBroker()
+        {
+            int UserLevel = EE_Data.EE_TmpFile.UsersInfo.Rows.Count > 0 ? Int32.Parse(EE_Data.EE_TmpFile.UsersInfo.Rows[0][5].ToString()) : 0;
+            return EE_CommonFunction.EE_GetAuthority(UserLevel).Contains(1);
+        }
+
+        /// <summary>
         /// 初始化DataTable
         /// </summary>
         private void initDataTable()
@@ -329,7 +338,7 @@ namespace PELDALIX.FormC1.Trust
                     // Single quotes are doubled so that a name containing ' is still a valid
                     // DataTable filter literal.
                     selrow = dtUserData.Select("BrokerIDName ='" + cbbBroker.Text.Replace("'", "''") + "'");
-                    cbbUser.Enabled = true;
+                    cbbUser.Enabled = Authority.Contains(1);
                 }
 
 
@@ -397,7 +406,7 @@ namespace PELDALIX.FormC1.Trust
                     timer2.Stop();             
                     Btn_Search.Enabled = true;
                     Btn_Print.Enabled = true;
-                    cbbBroker.Enabled = true;
+                    cbbBroker.Enabled = EE_CanChooseBroker();
                     cbbDealCodeNo.Enabled = true;
                     count2 = 0;
 
@@ -1046,7 +1055,7 @@ namespace PELDALIX.FormC1.Trust
                     timer2.Stop();
                     Btn_Search.Enabled = true;
                     Btn_Print.Enabled = true;
-                    cbbBroker.Enabled = true;
+                    cbbBroker.Enabled = EE_CanChooseBroker();
                     cbbDealCodeNo.Enabled = true;
                     EE_CommonFunction.EE_MessageBoxShow(this, $"連線逾時[{count2}秒] !，是否重送 ?", true, "W");
                     count2 = 0;
