@@ -1622,8 +1622,9 @@ namespace PELDALIX.FormC1.Trust
 
         /// <summary>
         /// Polls every 5 ms for the resend answer in EE_TmpFile.form_YesorNo, acting only on a
-        /// first row addressed to this form. Yes consumes the row and resends a P91 built from the
-        /// current input boxes. No consumes the row and unlocks input.
+        /// first row addressed to this form. Yes consumes the row and resends the delete when the
+        /// last P91 was one, else a P91 built from the current input boxes. No consumes the row
+        /// and unlocks input.
         /// </summary>
         private void timer4_Tick(object sender, EventArgs e)
         {
@@ -1637,7 +1638,16 @@ namespace PELDALIX.FormC1.Trust
                         timer4.Stop();
 
                         //逾時後選擇重送則再打一次P91
-                        ((EE_Main)ParentForm).application.EE_SendFixMessage(this.Name, "Sent", "P91", EE_P91());
+                        if ((buyPrice == "0.0000") && (sellPrice == "0.0000"))
+                        {
+                            ((EE_Main)ParentForm).application.EE_SendFixMessage(this.Name, "Sent", "P91", FormID + "|" +
+                                                 EE_CommonFunction.EE_RightStringToSend(6, ' ', StockID) +
+                                                 "| |00000.0000|00000.0000|" +
+                                                 EE_CommonFunction.EE_RightStringToSend(100, ' ', ""));
+                            timer2.Start();
+                        }
+                        else
+                            ((EE_Main)ParentForm).application.EE_SendFixMessage(this.Name, "Sent", "P91", EE_P91());
                     }
                     else if (EE_TmpFile.form_YesorNo.Rows[0]["YES_NO"].Equals(false) && EE_TmpFile.form_YesorNo.Rows[0]["Form_ID"].ToString() == this.Name)
                     {
