@@ -302,9 +302,9 @@ namespace PELDALIX.FormC1.WindowsF
                                                 // Position and size are applied after
                                                 // EE_EE_OpenFormClickDeal has taken the window.
                                                 ee_ClickDeal.Location = LoctionP;
-                                                if (Windows[6] != "")
+                                                if (Windows.Length > 6 && Windows[6] != "")
                                                     ee_ClickDeal.Height = int.Parse(Windows[6]);
-                                                if (Windows[7] != "")
+                                                if (Windows.Length > 7 && Windows[7] != "")
                                                     ee_ClickDeal.Width = int.Parse(Windows[7]);
 
 
@@ -318,9 +318,9 @@ namespace PELDALIX.FormC1.WindowsF
                                             ((EE_Main)this.ParentForm).EE_EE_OpenFormClickDeal(ee_ClickDeal);
 
                                             ee_ClickDeal.Location = LoctionP;
-                                            if (Windows[6] != "")
+                                            if (Windows.Length > 6 && Windows[6] != "")
                                                 ee_ClickDeal.Height = int.Parse(Windows[6]);
-                                            if (Windows[7] != "")
+                                            if (Windows.Length > 7 && Windows[7] != "")
                                                 ee_ClickDeal.Width = int.Parse(Windows[7]);
 
                                         }
