@@ -63,6 +63,7 @@ namespace PELDALIX.FormC1.WindowsF
         /// <param name="image">圖示</param>
         public EE_MessageBox(Form form, string Msg,Boolean Yes_No ,string image)
         {
+            InitializeComponent();
 
             this.GetSend = form;
             Message = Msg;
