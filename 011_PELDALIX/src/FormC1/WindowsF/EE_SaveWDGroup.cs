@@ -214,6 +214,7 @@ namespace PELDALIX.FormC1.WindowsF
                     
                     {
                         int i = 0;
+                        DT_SaveWDGroup.Rows.Clear();
                         //重新排序將getform 調到main視窗前方
                         for (int j = SaveForm_ID.Count - 1; j >= 0; j--)
                         {
