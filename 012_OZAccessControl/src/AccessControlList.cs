@@ -23,7 +23,7 @@ namespace OZAccessControl
             {
                 // An entry applies when it names the user or any of the user's groups.
                 if ((currentAccessControlEntry.SecurityIdentifier == in_accessToken.UserSid)
-                     || (in_accessToken.GroupSids.Contains(currentAccessControlEntry.SecurityIdentifier)))
+                     || (in_accessToken.GroupSids != null && in_accessToken.GroupSids.Contains(currentAccessControlEntry.SecurityIdentifier)))
                 {
                     // Only requested bits count, so an entry denying Write does not block a
                     // Read-only request.
