@@ -168,6 +168,10 @@ namespace OZCredentials
 				//Get the user:
 
 				OZCredentials.Model.User user = GetUser(connection, transaction, in_id);
+				if (user == null)
+				{
+					return null;
+				}
 
 
 
@@ -193,6 +197,10 @@ namespace OZCredentials
 				//Get the user:
 
 				OZCredentials.Model.User user = GetUser(connection, transaction, in_username);
+				if (user == null)
+				{
+					return null;
+				}
 
 
 
@@ -275,8 +283,8 @@ namespace OZCredentials
 
 		public void DeleteUser(Guid in_id)
 		{
-			// Both deletes share one transaction so a user and its password row are removed
-			// together.
+			// The deletes share one transaction so a user, its password row and its group
+			// memberships are removed together.
 			using (PgSqlConnection connection = OpenConnection())
 			using (PgSqlTransaction transaction = connection.BeginTransaction())
 			{
@@ -286,6 +294,10 @@ namespace OZCredentials
 
 				connection.Execute(
 					"DELETE FROM oz_credentials.passwords WHERE user_id = :user_id;",
+					new { user_id = in_id }, transaction);
+
+				connection.Execute(
+					"DELETE FROM oz_credentials.group_members WHERE user_id = :user_id;",
 					new { user_id = in_id }, transaction);
 
 				transaction.Commit();
@@ -428,6 +440,10 @@ namespace OZCredentials
 			{
 				connection.Execute(
 					"DELETE FROM oz_credentials.groups WHERE group_id = :GroupId;",
+					new { GroupId = in_id }, transaction);
+
+				connection.Execute(
+					"DELETE FROM oz_credentials.group_members WHERE group_id = :GroupId;",
 					new { GroupId = in_id }, transaction);
 
 				transaction.Commit();

@@ -76,8 +76,16 @@ namespace OZCredentials.Tests
                 Assert.Equal(ben.user_id, token.UserSid);
                 Assert.Equal(new[] { group.group_id }, token.GroupSids);
                 Assert.Null(credentials.GetUserAccessToken(Guid.NewGuid()));
+                Assert.Null(credentials.GetUserWithGroups(Guid.NewGuid()));
+                Assert.Null(credentials.GetUserWithGroups("nobody"));
 
+                // A deleted user leaves its groups, and a deleted group leaves its members' tokens.
+                group.user_ids = new[] { ann.user_id, ben.user_id };
+                credentials.UpdateGroup(group);
+                credentials.DeleteUser(ann.user_id);
+                Assert.Equal(new[] { ben.user_id }, credentials.GetGroup(group.group_id).user_ids);
                 credentials.DeleteGroup(group.group_id);
+                Assert.Empty(credentials.GetUserAccessToken(ben.user_id).GroupSids);
                 Assert.Null(credentials.GetGroup("desk2"));
                 Assert.Empty(credentials.GetAllGroups());
             }
