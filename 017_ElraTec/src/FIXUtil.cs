@@ -168,7 +168,7 @@ namespace ElraTec
                             // 7 covers SOH, "10=" and the three checksum digits. For example,
                             // "...|10=123|trailer" is cut just after "123" and a SOH is appended.
                             int closeMsgPosition = checksumFieldPosition + 7;
-                            return fixString.Substring(0, closeMsgPosition) + FIX_FIELD_SEPARATOR;
+                            return fixString.Substring(0, Math.Min(closeMsgPosition, fixString.Length)) + FIX_FIELD_SEPARATOR;
                         }
                         else
                             return fixString;
@@ -228,6 +228,9 @@ namespace ElraTec
                 return field.Name;
             }
 
+            if (in_dictionary.AppDictionary != null && in_dictionary.AppDictionary.FieldsByTag.ContainsKey(in_fieldTag))
+                return in_dictionary.AppDictionary.FieldsByTag[in_fieldTag].Name;
+
             // Unknown tags, or a missing dictionary, yield the numeric tag as text, for example
             // "9999".
             return Convert.ToString(in_fieldTag);
@@ -247,6 +250,14 @@ namespace ElraTec
                 {
                     return field.EnumDict[in_fieldValue];
                 }
+            }
+
+            if (in_dictionary.AppDictionary != null && in_dictionary.AppDictionary.FieldsByTag.ContainsKey(in_fieldTag))
+            {
+                DDField appField = in_dictionary.AppDictionary.FieldsByTag[in_fieldTag];
+
+                if (appField.HasEnums() && appField.EnumDict.ContainsKey(in_fieldValue))
+                    return appField.EnumDict[in_fieldValue];
             }
 
             return in_fieldValue;

@@ -18,6 +18,10 @@ namespace ElraTec.Tests
 
             Assert.Equal(Order, FIXUtil.ExtractFixMessage(line));
             Assert.Null(FIXUtil.ExtractFixMessage("8=FIX.4.9 35=D"));
+
+            // A line cut short inside the checksum keeps what there is.
+            Assert.Equal("8=FIX.4.4\u00019=5\u000135=0\u000110=1\u0001", FIXUtil.ExtractFixMessage("8=FIX.4.4 9=5 35=0 10=1"));
+            Assert.NotEqual(MessageParseResult.EType.Log, FIXUtil.ParseMessage("20240105-10:00:00.123 : 8=FIX.4.4 9=5 35=0 10=1").Type);
         }
 
         [Fact]
@@ -51,6 +55,20 @@ namespace ElraTec.Tests
             Assert.Equal("BUY", FIXUtil.GetFixFieldEnumString(54, "1", fix44));
             Assert.Equal("Z", FIXUtil.GetFixFieldEnumString(54, "Z", fix44));
             Assert.Equal("55", FIXUtil.GetFixFieldNameFromTag(55, new FIXDictionary(null)));
+        }
+
+        [Fact]
+        public void FieldNamesAndEnumValues_OfAFIXTSession_ComeFromItsApplicationDictionary()
+        {
+            const string fixt11 = "<fix type='FIXT' major='1' minor='1'><header><field name='MsgType' required='Y'/></header><trailer/><messages/><components/>"
+                + "<fields><field number='35' name='MsgType' type='STRING'><value enum='A' description='LOGON'/></field></fields></fix>";
+            var session = new QuickFix.DataDictionary.DataDictionary(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(fixt11)));
+            var pair = new FIXDictionary(session, FIXStandardDictionaries.GetFIXDictionary("FIXT.1.1").AppDictionary);
+
+            Assert.Equal("Symbol", FIXUtil.GetFixFieldNameFromTag(55, pair));
+            Assert.Equal("BUY", FIXUtil.GetFixFieldEnumString(54, "1", pair));
+            Assert.Equal("LOGON", FIXUtil.GetFixFieldEnumString(35, "A", pair));
+            Assert.Equal("9999", FIXUtil.GetFixFieldNameFromTag(9999, pair));
         }
 
         [Fact]
