@@ -119,8 +119,8 @@ namespace ElraTec
         public override ISyncPoint AllocateSyncPoint() { return new TextStreamSyncPoint(); }
 
         /// <summary>
-        /// The sync point records the parser's character count, which ApplySyncPoint later passes
-        /// back to Seek as a base-stream offset.
+        /// The sync point records the parser's byte position, which ApplySyncPoint later passes
+        /// back to Seek.
         /// </summary>
         public override ISyncPoint RecordSyncPoint()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace ElraTec
@@ -15,17 +16,22 @@ namespace ElraTec
 
         private StreamReader m_stream;
         /// <summary>
-        /// Captured once at open, so growth of the file after that point is never read.
+        /// Turns the consumed characters back into the file's bytes, so that StreamPosition is a byte offset.
         /// </summary>
-        private long m_streamLength;
+        private Encoder m_encoder;
+        private readonly byte[] m_bytes = new byte[16];
+        /// <summary>
+        /// The length of the byte order mark the file begins with, which the reader skips; 0 without one.
+        /// </summary>
+        private int m_preambleLength;
 
         private char[] m_buffer;
         private int m_bufferSize;
         private int m_bufferOffset;
 
         /// <summary>
-        /// Reads characters through its own 4096-char buffer and counts consumed characters in
-        /// StreamPosition. EndOfStream compares that count with the byte length of the file.
+        /// Reads characters through its own 4096-char buffer and counts the bytes of the consumed characters in
+        /// StreamPosition. EndOfStream checks that the buffer is consumed and the reader is at its end.
         /// </summary>
         public LineParser(string in_path)
         {
@@ -33,8 +39,15 @@ namespace ElraTec
             m_buffer = new char[4096];
             m_bufferOffset = m_bufferSize = 0;
 
-            m_streamLength = m_stream.BaseStream.Length;
-            StreamPosition = 0;
+            // The reader knows the file's encoding once it has looked at its start.
+            m_stream.Peek();
+            byte[] preamble = m_stream.CurrentEncoding.GetPreamble();
+            byte[] head = new byte[preamble.Length];
+            using (FileStream file = File.Open(in_path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                file.Read(head, 0, head.Length);
+            m_preambleLength = head.SequenceEqual(preamble) ? preamble.Length : 0;
+            m_encoder = m_stream.CurrentEncoding.GetEncoder();
+            StreamPosition = m_preambleLength;
         }
 
         public void Dispose() { m_stream.Dispose(); }
@@ -44,8 +57,11 @@ namespace ElraTec
             // The reader's internal buffer must be discarded before moving the base stream, or
             // stale decoded characters would be returned.
             m_stream.DiscardBufferedData();
+            // The byte order mark is skipped here as the reader skipped it at open.
+            in_offsetFromStart = Math.Max(in_offsetFromStart, m_preambleLength);
             m_stream.BaseStream.Seek(in_offsetFromStart, SeekOrigin.Begin);
             StreamPosition = in_offsetFromStart;
+            m_encoder.Reset();
             // Resetting the size forces the next PeekChar to refill from the new position.
             m_bufferSize = 0;
         }
@@ -88,7 +104,8 @@ namespace ElraTec
         public char ReadChar()
         {
             char nextChar = PeekChar();
-            ++StreamPosition;
+            // A high surrogate gives no bytes until its low half follows.
+            StreamPosition += m_encoder.GetBytes(m_buffer, m_bufferOffset, 1, m_bytes, 0, false);
             ++m_bufferOffset;
             return nextChar;
         }
@@ -111,9 +128,8 @@ namespace ElraTec
         //Accessors for our position inside the stream
         public long StreamPosition { get; private set; }
         /// <summary>
-        /// StreamPosition counts characters while the length is in bytes, so these agree only for
-        /// single-byte encodings without a byte order mark.
+        /// True once every decoded character in the buffer is consumed and the reader has no more data.
         /// </summary>
-        public bool EndOfStream { get { return StreamPosition >= m_streamLength; } }
+        public bool EndOfStream { get { return m_bufferOffset >= m_bufferSize && m_stream.EndOfStream; } }
     }
 }

@@ -45,6 +45,24 @@ namespace ElraTec.Tests
         }
 
         [Fact]
+        public void TextStream_WithByteOrderMarkOrMultiByteText_EndsAtItsLastLine_AndItsIndexMatches()
+        {
+            string bom = m_files.PathOf("bom.log");
+            File.WriteAllText(bom, "line one\nline two\n", new System.Text.UTF8Encoding(true));
+            string multiByte = m_files.PathOf("mb.log");
+            File.WriteAllText(multiByte, "58=Grüße\n58=€€€\n", new System.Text.UTF8Encoding(false));
+
+            foreach (var file in new[] { new { Path = bom, Lines = new[] { "line one", "line two" } }, new { Path = multiByte, Lines = new[] { "58=Grüße", "58=€€€" } } })
+            {
+                using (FIXSequentialMessageStream stream = FIXSequentialMessageStream.AllocateStream(file.Path))
+                    Assert.Equal(file.Lines, ReadAll(stream).Select(m => m.Value.m_text));
+                // Its index, which holds byte offsets, matches it when the log is opened again.
+                FIXChunkedMetadata metadata = FIXChunkedMetadata.Create(file.Path, FIXSequentialMessageStream.GetStreamMetadataPath(file.Path), NoProgress);
+                Assert.Equal(FIXChunkedMetadata.ValidationResult.OK, metadata.Validate(file.Path, NoProgress));
+            }
+        }
+
+        [Fact]
         public void BinaryStream_DecodesRecordedTimes_OrTakesSendingTimeInOldLogs_AndStopsAtATruncatedRecord()
         {
             List<LogFiles.Record> records = LogFiles.Orders(3, 2).ToList();
