@@ -144,6 +144,11 @@ namespace ElraTec
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				m_appendTimer.Stop();
+				m_appendTimer.Dispose();
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();

@@ -95,6 +95,10 @@ namespace BradeRix.Tests
 
                     window.Clear();
                     Assert.Equal(0, grid.RowCount);
+
+                    var timer = (System.Windows.Forms.Timer)Ui.Field(window, "m_appendTimer");
+                    window.Dispose();
+                    Assert.False(timer.Enabled);
                 }
             });
         }
