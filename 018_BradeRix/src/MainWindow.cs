@@ -94,7 +94,14 @@ namespace BradeRix
 
         private void OnReloadLogClick(object sender, EventArgs e)
         {
+            ReloadLogFile();
+        }
+
+        private void ReloadLogFile()
+        {
             m_logWindow.ReloadCurrentLogFile();
+            m_rangeHandler.SetTargetDataStore(m_logWindow.MessageDataStore);
+            m_tsFileExportRangeMenuItem.Enabled = m_logWindow.MessageDataStore != null;
         }
 
         private void SelectAndLoadLog()
@@ -215,7 +222,7 @@ namespace BradeRix
             // stops further processing. Ctrl+R is an extra reload key.
             if (keyData == Keys.F5 || keyData == (Keys.R | Keys.Control))
             {
-                m_logWindow.ReloadCurrentLogFile();
+                ReloadLogFile();
                 return true;
             }
             if (keyData == (Keys.O | Keys.Control))
@@ -323,10 +330,13 @@ namespace BradeRix
 
             if (!string.IsNullOrEmpty(m_logWindow.DisplayedLogFilePath))
             {
-                XMLAppSettings<ViewerSettings>.Default.UpdateMRU(m_logWindow.DisplayedLogFilePath, in_newDictionaryPath);
+                XMLAppSettings<ViewerSettings>.Default.UpdateMRU(m_logWindow.DisplayedLogFilePath, m_dictionaryOverridePath);
                 UpdateMRUMenu();
                 // The displayed log is reloaded so messages are decoded with the new dictionary.
                 m_logWindow.LoadLogFile(m_logWindow.DisplayedLogFilePath, m_dictionaryOverride);
+                m_searchHandler.SetSearchTarget(m_logWindow.DisplayedLogFilePath, m_dictionaryOverride);
+                m_rangeHandler.SetTargetDataStore(m_logWindow.MessageDataStore);
+                m_tsFileExportRangeMenuItem.Enabled = m_logWindow.MessageDataStore != null;
             }
 
             XMLAppSettings<ViewerSettings>.Default.Save();
@@ -336,7 +346,16 @@ namespace BradeRix
         {
             // If parsing throws, the fields below are left unchanged and the previous dictionary
             // stays in effect.
-            DataDictionary QFDataDict = new DataDictionary(in_dictionaryPath);
+            DataDictionary QFDataDict;
+            try
+            {
+                QFDataDict = new DataDictionary(in_dictionaryPath);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, "Error loading dictionary", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             m_dictionaryOverride = new FIXDictionary(QFDataDict);
             m_dictionaryOverridePath = in_dictionaryPath;

@@ -69,5 +69,45 @@ namespace BradeRix.Tests
                 }
             });
         }
+
+        [Fact]
+        public void DictionaryChange_RetargetsRangeAndSearch_AndABrokenDictionaryIsReported()
+        {
+            Ui.Run(() =>
+            {
+                using (var viewer = new Viewer())
+                {
+                    viewer.Load(viewer.Binary("day.fbl", 120));
+                    string dictionary = viewer.Files.PathOf("house.xml");
+                    File.WriteAllText(dictionary, CustomDictionary);
+                    var start = viewer.Field<ToolStripDateTimePicker>("m_tsFilterStartTime").Picker;
+                    var end = viewer.Field<ToolStripDateTimePicker>("m_tsFilterEndTime").Picker;
+                    Action<DateTimePicker, DateTime> commit = (picker, value) => { picker.Value = value; picker.GetType().GetMethod("Revalidate").Invoke(picker, null); };
+
+                    Ui.AnswerDialogs(() => viewer.Field<ToolStripButton>("m_tsLoadCustomFIXDictionary").PerformClick(), dictionary);
+                    commit(start, Viewer.Start.AddMilliseconds(500));
+                    commit(end, Viewer.Start.AddMilliseconds(800));
+                    Assert.Equal(30, viewer.Grid.RowCount);
+                    var handler = viewer.Field<SearchHandler>("m_searchHandler");
+                    Assert.True(((FIXDictionary?)Ui.Field(handler, "m_dictionaryOverride")).HasValue);
+
+                    string broken = viewer.Files.PathOf("broken.xml");
+                    File.WriteAllText(broken, "not a dictionary");
+                    var seen = Ui.AnswerDialogs(() => viewer.Field<ToolStripButton>("m_tsLoadCustomFIXDictionary").PerformClick(), broken);
+                    Assert.Contains(seen, text => text.StartsWith("Error loading dictionary"));
+                    Assert.Equal(dictionary, viewer.Field<ToolStripTextBox>("m_tsDictionaryTextBox").Text);
+                    Assert.Equal(dictionary, XMLAppSettings<ViewerSettings>.Default.MRULogFiles[0].DictionaryPath);
+
+                    viewer.Field<ToolStripButton>("m_tsUseStandardFIXDictionary").PerformClick();
+                    Assert.Null((FIXDictionary?)Ui.Field(handler, "m_dictionaryOverride"));
+                    Assert.False(viewer.Field<ToolStripButton>("m_tsFilterReset").Enabled);
+                    commit(start, Viewer.Start.AddMilliseconds(500));
+                    commit(end, Viewer.Start.AddMilliseconds(800));
+                    Assert.Equal(30, viewer.Grid.RowCount);
+                    Assert.Equal("ORDER_SINGLE", viewer.Cell(0, "Type"));
+                    ((Form)Ui.Field(handler, "m_resultsWindow")).Dispose();
+                }
+            });
+        }
     }
 }
