@@ -80,6 +80,7 @@ namespace BradeRix
       {
         m_startPicker.Visible = false;
         m_endPicker.Visible = false;
+        m_resetButton.Enabled = false;
       }
     }
 

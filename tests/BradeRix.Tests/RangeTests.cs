@@ -58,6 +58,20 @@ namespace BradeRix.Tests
                     reset.PerformClick();
                     Assert.Equal(120, viewer.Grid.RowCount);
                     Assert.False(reset.Enabled);
+
+                    // After Reload the pickers act on the reloaded log.
+                    Ui.Call(viewer.Window, "OnReloadLogClick", null, EventArgs.Empty);
+                    Commit(viewer, "m_tsFilterStartTime", Viewer.Start.AddMilliseconds(500));
+                    Commit(viewer, "m_tsFilterEndTime", Viewer.Start.AddMilliseconds(800));
+                    Assert.Equal(30, viewer.Grid.RowCount);
+                    reset.PerformClick();
+
+                    // A log without timestamps hides the pickers; Reset has nothing to reset.
+                    Commit(viewer, "m_tsFilterStartTime", Viewer.Start.AddMilliseconds(500));
+                    Assert.True(reset.Enabled);
+                    viewer.Load(viewer.Files.WriteText("plain.log", Enumerable.Range(0, 10).Select(i => "no timestamp " + i)));
+                    Assert.Equal(10, viewer.Grid.RowCount);
+                    Assert.False(reset.Enabled);
                 }
             });
         }
