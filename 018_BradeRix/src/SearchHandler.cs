@@ -168,7 +168,7 @@ namespace BradeRix
       {
         context.SearchStream.SeekToMessage( context.StreamStartMessageOffset, dataStore.MessageStream.Metadata );
         // The context is a struct, so the task gets its own copy, including the stream reference.
-        m_searchTask = Task.Run( () => RunSearch( new[] { m_searchCombo.Progress, context.ResultsWindow.Progress }, m_searchTaskCancel.Token, context ), m_searchTaskCancel.Token );
+        m_searchTask = Task.Run( () => RunSearch( new[] { m_searchCombo.Progress, context.ResultsWindow.Progress }, m_searchTaskCancel.Token, context ) );
 
         m_searchCombo.StartAsyncSearch( m_searchTask, m_searchTaskCancel );
         m_resultsWindow.StartAsyncSearch( m_searchTask, m_searchTaskCancel );
