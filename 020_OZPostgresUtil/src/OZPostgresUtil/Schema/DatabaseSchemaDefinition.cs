@@ -40,7 +40,7 @@ namespace OZPostgresUtil.Schema {
 
             // This check matches the names exactly, so the stored names must match the case in
             // pg_tables.
-            bool versionTableExists = in_connection.Query ( "SELECT * FROM pg_tables WHERE schemaname = :VersionTableSchemaName AND tablename = :VersionTableName;", new {
+            bool versionTableExists = in_connection.Query ( "SELECT * FROM pg_tables WHERE schemaname = COALESCE(:VersionTableSchemaName, current_schema()) AND tablename = :VersionTableName;", new {
                 VersionTableSchemaName = in_schemaDefinition.VersionTableSchemaName,
                 VersionTableName       = in_schemaDefinition.VersionTableName,
 
