@@ -33,6 +33,7 @@ namespace VelraRel
 
         private void EE_init()
         {
+            curdir = EE_GetPath(Folder);
             if (Directory.Exists(curdir)) Directory.Delete(curdir, true);
             ReadStartPGPath = EE_GetPath("", "ReadStartPG");
             EE_GetNewVersionDownloadURL();
@@ -132,7 +133,15 @@ namespace VelraRel
         {
             // 路徑
             string MovePath = EE_GetPath(Folder, "").Replace("ESTOCK\\Update\\" + Folder + "\\", "");
-            EE_CopyDirectoryAll(path, MovePath);
+            try
+            {
+                EE_CopyDirectoryAll(path, MovePath);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return false;
+            }
             return true;
         }
 
@@ -152,7 +161,7 @@ namespace VelraRel
                     {
                         File.Copy(FilesInSourceDir.FullName, DestinationFolder + Path.DirectorySeparatorChar.ToString() + FilesInSourceDir.Name, true);
                     }
-                    catch (Exception) { }
+                    catch (Exception) { throw; }
                 }
 
                 foreach (DirectoryInfo diinDir in diSourceDir.GetDirectories())
@@ -161,7 +170,7 @@ namespace VelraRel
                     {
                         EE_CopyDirectoryAll(diinDir.FullName, DestinationFolder + Path.DirectorySeparatorChar.ToString() + diinDir.Name);
                     }
-                    catch (Exception) { }
+                    catch (Exception) { throw; }
                 }
             }
         }
@@ -211,7 +220,7 @@ namespace VelraRel
                         }
                     }
                     var uris = urlList.OrderByDescending(i => i); ;
-                    if (uris.Count() > 2)
+                    if (uris.Count() >= 2)
                     {
                         List<string> urlorder = uris.ToList();
                         VPNURL = urlorder[0];
@@ -303,6 +312,7 @@ namespace VelraRel
         private void EE_Retry_Click(object sender, EventArgs e)
         {
             if (Directory.Exists(curdir)) Directory.Delete(curdir, true);
+            curdir = EE_GetPath(Folder);
             EE_GetNewVersionDownloadURL();
             EE_BtnEnabled(false);
             EE_DownLoadFile(VPNURL);
@@ -317,6 +327,12 @@ namespace VelraRel
 
         void client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                if (e.Error != null) MessageBox.Show(e.Error.Message);
+                EE_BtnEnabled(true);
+                return;
+            }
             try
             {
                 WebClient client = new WebClient();
@@ -333,12 +349,18 @@ namespace VelraRel
 
         void client_DownloadFileCompleted_2(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                if (e.Error != null) MessageBox.Show(e.Error.Message);
+                EE_BtnEnabled(true);
+                return;
+            }
             MessageBox.Show("完成下載");
             string FileVPN = EE_GetPath(Folder, FileNameVPN);
             string FileInternet = EE_GetPath(Folder, FileNameInternet);
 
-            if (EE_UnZipFiles(FileVPN, String.Empty)) EE_MoveFile(FileVPN.Replace(".zip", "") + "\\PELDALIX");
-            if (EE_UnZipFiles(FileInternet, String.Empty)) EE_MoveFile(FileInternet.Replace(".zip", "") + "\\PELDALIX");
+            if (EE_UnZipFiles(FileVPN, String.Empty) && !EE_MoveFile(FileVPN.Replace(".zip", "") + "\\PELDALIX")) { EE_BtnEnabled(true); return; }
+            if (EE_UnZipFiles(FileInternet, String.Empty) && !EE_MoveFile(FileInternet.Replace(".zip", "") + "\\PELDALIX")) { EE_BtnEnabled(true); return; }
 
             // 上次啟動哪一個檔名
             string PG = EE_GetStartPG();

@@ -24,6 +24,8 @@ namespace VelraRel.Tests
         readonly HttpListener listener = new HttpListener();
         readonly Dictionary<string, byte[]> served = new Dictionary<string, byte[]>();
         readonly List<string> requested = new List<string>();
+        readonly HashSet<string> failOnce = new HashSet<string>(); // answered 404 the first time they are asked for
+        int retries; // how often the driver presses the retry button
 
         public VelraRelTests()
         {
@@ -71,7 +73,9 @@ namespace VelraRel.Tests
                 var name = context.Request.Url.AbsolutePath.TrimStart('/');
                 lock (requested) requested.Add(name);
                 byte[] body;
-                if (served.TryGetValue(name, out body))
+                bool fail;
+                lock (failOnce) fail = failOnce.Remove(name);
+                if (!fail && served.TryGetValue(name, out body))
                     context.Response.OutputStream.Write(body, 0, body.Length);
                 else
                     context.Response.StatusCode = 404;
@@ -123,6 +127,7 @@ namespace VelraRel.Tests
             };
             start.EnvironmentVariables["DISPLAY"] = Environment.GetEnvironmentVariable("DISPLAY") ?? ":99";
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["DRIVER_RETRIES"] = retries.ToString();
             start.EnvironmentVariables["HOME"] = Path.Combine(root, "home");
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(root, "home", ".config");
             using (var process = Process.Start(start))
@@ -231,12 +236,26 @@ namespace VelraRel.Tests
         }
 
         [Fact]
-        public void FailedDownloads_EndWithTheUpdatersMessage_AndRetry()
+        public void FailedDownloads_ShowTheDownloadError_AndRetry()
         {
             ServePage("InstallEStock090FVPN.zip", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip");
-            var output = Run();
-            Assert.Equal(new[] { "MSG 請確認檔案是否存在!!InstallEStock100FVPN.zip", "RETRY" }, output.Skip(output.Length - 2));
+            Assert.Equal(new[] { "MSG The remote server returned an error: (404) Not Found.", "RETRY" }, Run());
+            Assert.Equal(new[] { "page", "InstallEStock100FVPN.zip" }, requested);
             Assert.False(Directory.Exists(Path.Combine(estock, "Prg100F")));
+        }
+
+        [Fact]
+        public void Retry_AfterAFailedDownload_DownloadsAgain_FromAPageWithTwoZips()
+        {
+            served["InstallEStock100FVPN.zip"] = Package("Prg100F");
+            served["InstallEStock100FInternet.zip"] = Package("PrgInternet100F");
+            failOnce.Add("InstallEStock100FVPN.zip");
+            ServePage("InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip");
+            CopyImages(Path.Combine(estock, "image"));
+            retries = 1;
+
+            Assert.Equal(new[] { "MSG The remote server returned an error: (404) Not Found.", "RETRY", "MSG 完成下載" }, Run());
+            Assert.True(Started(Path.Combine(estock, "Prg100F")));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Test helper, copied next to VelraRel.exe (so Application.StartupPath is the same): runs VelraRel's own Main in
 // this process, writes each MessageBox's text to standard output as "MSG <text>" and answers it, and closes the
-// window once its retry button shows ("RETRY"), so that no test waits on a modal dialog.
+// window once its retry button shows ("RETRY"), or presses that button DRIVER_RETRIES times first, so that no test
+// waits on a modal dialog.
 using System;
 using System.IO;
 using System.Linq;
@@ -15,6 +16,8 @@ static class Driver
     {
         Console.SetOut(new StreamWriter(Console.OpenStandardOutput(), new UTF8Encoding(false)) { AutoFlush = true });
         var velraRel = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(Driver).Assembly.Location), "VelraRel.exe"));
+        int retries; // DRIVER_RETRIES: how often the retry button is pressed before the window is closed
+        int.TryParse(Environment.GetEnvironmentVariable("DRIVER_RETRIES"), out retries);
         var timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
@@ -33,6 +36,7 @@ static class Driver
                 if (retry != null && retry.Visible)
                 {
                     Console.WriteLine("RETRY");
+                    if (retries-- > 0) { ((Button)retry).PerformClick(); return; }
                     timer.Stop();
                     form.Close();
                 }
