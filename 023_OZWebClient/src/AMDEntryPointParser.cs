@@ -18,6 +18,8 @@ namespace OZWebClient
 
         private readonly int m_dynamicOutputEndIndex;
 
+        private readonly bool m_insertArgumentSeparator;
+
         private AMDEntryPointType m_amdEntryPointType;
 
         private string m_modulePath;
@@ -88,8 +90,9 @@ namespace OZWebClient
                         }
                         break;
                     // A call with no recognisable name or list keeps the empty dependency array,
-                    // and the output replaces nothing.
+                    // and the output inserts the list ahead of the original arguments.
                     case 0:
+                        m_insertArgumentSeparator = !string.IsNullOrWhiteSpace(args);
                         break;
                     default:
                         throw new NotSupportedException(string.Format("{0}: Unexpected number of arguments in call to {1}", in_virtualPath, funcName));
@@ -99,7 +102,7 @@ namespace OZWebClient
                 // GenerateOutputFromCurrentState rewrites; everything before and after is copied
                 // through unchanged.
                 m_dynamicOutputStartIndex = defineOrRequireMatch.Index;
-                m_dynamicOutputEndIndex = m_dynamicOutputStartIndex;
+                m_dynamicOutputEndIndex = argsGroup.Index;
 
                 if (argMatches.Count > 0)
                 {
@@ -171,6 +174,10 @@ namespace OZWebClient
                         outputBuilder.AppendFormat("'{0}'", m_moduleDependencies[i]);
                     }
                     outputBuilder.Append("]");
+                    if (m_insertArgumentSeparator)
+                    {
+                        outputBuilder.Append(", ");
+                    }
 
                     outputBuilder.Append(m_input, m_dynamicOutputEndIndex, m_input.Length - m_dynamicOutputEndIndex);
                     break;
