@@ -403,9 +403,9 @@ namespace OZWebClient
             int lastSlashIndex = in_modulePath.LastIndexOfAny(PathSeparators);
             if (lastSlashIndex == -1)
             {
-                // A path without a separator is returned whole, not as an empty directory; "./Baz"
-                // from module "Bar" therefore resolves to "Bar/Baz".
-                return in_modulePath;
+                // A path without a separator has an empty directory; "./Baz" from module "Bar"
+                // therefore resolves to "Baz".
+                return "";
             }
 
             return in_modulePath.Remove(lastSlashIndex);
