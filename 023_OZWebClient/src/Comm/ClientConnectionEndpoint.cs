@@ -307,8 +307,11 @@ public class ClientConnectionEndpoint : IDisposable
         m_errorCode = Impl.ErrorCodes.EndpointInternalClientError;
 
         // Stops further read callbacks for this connection after the error.
-        m_registeredWaitHandle.Unregister(null);
-        m_registeredWaitHandle = null;
+        if (m_registeredWaitHandle != null)
+        {
+            m_registeredWaitHandle.Unregister(null);
+            m_registeredWaitHandle = null;
+        }
 
         var message = new ServerErrorMessage(m_errorCode.ToGenericString());
 
