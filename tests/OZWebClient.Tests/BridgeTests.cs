@@ -113,6 +113,9 @@ namespace OZWebClient.Tests
             var get = user.Get("/api/rest/echo?x=1");
             Assert.Equal(HttpStatusCode.OK, get.StatusCode);
             Assert.Equal(JObject.FromObject(new { method = "GET", path = "echo?x=1", body = "" }), JObject.Parse(get.Content.ReadAsStringAsync().Result));
+            // The query goes to the bridge as the browser encoded it: an encoded '&', '+' or '%' stays inside its value.
+            var encoded = user.Get("/api/rest/echo?x=a%26b&y=c%2Bd%25e");
+            Assert.Equal("echo?x=a%26b&y=c%2Bd%25e", (string)JObject.Parse(encoded.Content.ReadAsStringAsync().Result)["path"]);
             var post = user.Send(HttpMethod.Post, "/api/rest/echo/orders", new StringContent("{\"side\":\"buy\"}", Encoding.UTF8, "application/json"));
             Assert.Equal(JObject.FromObject(new { method = "POST", path = "echo/orders", body = "{\"side\":\"buy\"}" }), JObject.Parse(post.Content.ReadAsStringAsync().Result));
             Assert.Equal(HttpStatusCode.NotFound, user.Get("/api/rest/nothing").StatusCode);

@@ -38,7 +38,9 @@ namespace OZWebClient.Controllers.Api.REST
             {
                 return NotFound();
             }
-            path = HttpUtility.UrlDecode(path.Substring(g_routePrefix.Length));
+            path = path.Substring(g_routePrefix.Length);
+            int queryPos = path.IndexOf('?');
+            path = queryPos >= 0 ? HttpUtility.UrlDecode(path.Substring(0, queryPos)) + path.Substring(queryPos) : HttpUtility.UrlDecode(path);
             if (!checkQueryAuthorization(path))
             {
                 return Unauthorized();
