@@ -81,8 +81,13 @@ namespace OZWebClient.Tests
             Assert.False((bool)browser.Json(HttpMethod.Post, api + "VerifyAdminUser", new { Username = "admin", Password = "wrong" })["Succeeded"]);
 
             Assert.False((bool)m_site.Settings["SiteHasBeenInitialized"]);
+            // A saved false (re-initialisation not allowed) is read back as false, not as the field's initial true.
+            var settings = m_site.Settings;
+            settings["AllowSiteReinitialization"] = false;
+            File.WriteAllText(Path.Combine(m_site.WorkingDirectory, "WebClientSettings.json"), settings.ToString());
             Assert.True((bool)browser.Json(HttpMethod.Post, api + "FinishConfiguration")["Succeeded"]);
             Assert.True((bool)m_site.Settings["SiteHasBeenInitialized"]);
+            Assert.False((bool)m_site.Settings["AllowSiteReinitialization"]);
         }
     }
 }

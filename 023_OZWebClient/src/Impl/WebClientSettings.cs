@@ -80,9 +80,9 @@ namespace OZWebClient.Impl
         return new WebClientSettings();
       }
 
-      // Ignore only affects values equal to the type default, such as false or 0; those JSON
-      // values are skipped, leaving the field initializer in place.
-      var settings = JsonConvert.DeserializeObject<WebClientSettings>(json, new JsonSerializerSettings { DefaultValueHandling = DefaultValueHandling.Ignore });
+      // Include keeps values equal to the type default, such as false or 0; those JSON
+      // values replace the field initializer.
+      var settings = JsonConvert.DeserializeObject<WebClientSettings>(json, new JsonSerializerSettings { DefaultValueHandling = DefaultValueHandling.Include });
       return settings;
     }
 
@@ -228,6 +228,11 @@ namespace OZWebClient.Impl
         Whitelabel = JsonConvert.DeserializeObject<WhitelabelSettings>(json);
       }
       catch(FileNotFoundException)
+      {
+        Whitelabel = new WhitelabelSettings();
+        return;
+      }
+      catch(DirectoryNotFoundException)
       {
         Whitelabel = new WhitelabelSettings();
         return;
