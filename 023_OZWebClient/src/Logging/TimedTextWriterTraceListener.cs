@@ -21,7 +21,8 @@ namespace OZWebClient.Logging
       var timeTillMidnight = midnight - now;
 
       // Run timer to rollover logging file at midnight.
-      Intialize(in_rootFileName, timeTillMidnight.TotalMilliseconds, (now.AddDays(1) - now).TotalMilliseconds);
+      m_dailyRollover = true;
+      Intialize(in_rootFileName, timeTillMidnight.TotalMilliseconds, Timeout.Infinite);
     }
 
     public TimedTextWriterTraceListener(string in_rootFileName, TimeSpan in_dueTime, TimeSpan in_timeSpan)
@@ -33,9 +34,10 @@ namespace OZWebClient.Logging
     {
       m_rootFileName = in_rootFileName;
 
-      if(false == Directory.Exists(Path.GetDirectoryName(in_rootFileName)))
+      var directory = Path.GetDirectoryName(in_rootFileName);
+      if(false == string.IsNullOrEmpty(directory) && false == Directory.Exists(directory))
       {
-        Directory.CreateDirectory(Path.GetDirectoryName(in_rootFileName));
+        Directory.CreateDirectory(directory);
       }
 
       // Times are cast to int, so the largest time allowed is about 24.8 days of milliseconds.
@@ -92,6 +94,11 @@ namespace OZWebClient.Logging
 
           System.Diagnostics.Trace.WriteLine("Failed to create log file " + fileName + " with error of " + e.Message);
         }
+
+        if(m_dailyRollover && m_timer != null)
+        {
+          m_timer.Change((long)(now.Date.AddDays(1).AddSeconds(1) - now).TotalMilliseconds, Timeout.Infinite);
+        }
       }
     }
 
@@ -119,6 +126,7 @@ namespace OZWebClient.Logging
     }
 
     private Timer m_timer;
+    private bool m_dailyRollover;
     private StreamWriter m_writer;
     private string m_rootFileName;
     private string m_fileName;
