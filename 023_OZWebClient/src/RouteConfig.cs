@@ -45,7 +45,7 @@ namespace OZWebClient
           "Default Controller",
           "{controller}/{action}",
           new { action = "Index" },
-          new { applies = @"^((?!(firstrun)).)*$" }
+          new { controller = @"^((?!(firstrun)).)*$" }
         );
       }
       else
@@ -65,7 +65,7 @@ namespace OZWebClient
           "First Run",
           "{controller}/{action}",
           new { action = "Index" },
-          new { applies = "^firstrun$" }
+          new { controller = "^firstrun$" }
         );
       }
     }

@@ -38,11 +38,14 @@ namespace OZWebClient.Tests
             Assert.Contains("<h1>First run", browser.Text("/Status"));
             var settings = m_site.Settings;
             settings["SiteHasBeenInitialized"] = true;
+            settings["AllowSiteReinitialization"] = false;
             File.WriteAllText(Path.Combine(m_site.WorkingDirectory, "WebClientSettings.json"), settings.ToString());
             // On Mono the unload can abort this very request, so its answer may be lost; the new routes show the restart.
             try { polling.Send(HttpMethod.Post, "/api/util/RestartWebUI", new StringContent("")); }
             catch (AggregateException) { }
             Assert.True(Eventually(() => polling.Get("/Status").StatusCode == HttpStatusCode.Found));
+            // Set up, with re-initialisation not allowed: the first-run page is no longer reachable.
+            Assert.Equal(HttpStatusCode.NotFound, polling.Get("/FirstRun").StatusCode);
         }
 
         /// <summary>
