@@ -9,7 +9,7 @@ using Xunit;
 
 namespace PELDALIX.Tests
 {
-    // Issue 12's jobs from the program's start: each test lays out an install <temp>/ESTOCK (Prg/OTC.exe, EE_config.cfg,
+    // The FIX link's jobs from the program's start: each test lays out an install <temp>/ESTOCK (Prg/OTC.exe, EE_config.cfg,
     // SystemData, image), starts the market server stand-in on a free port of 19100-19199 and runs OTC.exe under Mono
     // (DISPLAY, MONO_IOMAP=all) through PeldalixFixDriver.exe, which takes commands on its standard input and prints
     // values, message boxes ("MSG ...") and opened forms ("FORM ...").

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace PELDALIX.Tests
 {
-    /// <summary>The screens of issue 11, opened through EE_Main's menus and the callers in 011.</summary>
+    /// <summary>The screens of the menus, opened through EE_Main's menus and the callers in 011.</summary>
     [Collection("Ui")]
     public class ScreenTests : UiTest
     {
