@@ -12,11 +12,11 @@ namespace StockSharp.Micex.Native
 	public partial class MicexClient : BaseLogReceiver
 	{
 		/// <summary>
-		/// Maps a transaction to its fixed-width record for the current Interface. Id is forwarded
-		/// as the decimals argument to the overloads that take one. Types that no branch handles
+		/// Maps a transaction to its fixed-width record for the current Interface. The decimals are forwarded
+		/// to the overloads that take them. Types that no branch handles
 		/// throw NotSupportedException.
 		/// </summary>
-		private string TransToString(BaseTransaction trans, int Id)
+		private string TransToString(BaseTransaction trans, int decimals)
 		{
 			if (trans == null)
 				throw new ArgumentNullException(nameof(trans));
@@ -24,19 +24,19 @@ namespace StockSharp.Micex.Native
 			// The first matching 'is' test wins, so if one listed type derives from another, the
 			// derived type must be tested before its base.
 			if (trans is AuctionMktOrder)
-				return ToString((AuctionMktOrder)trans);
+				return FormatInput((AuctionMktOrder)trans);
 
 			if (trans is CancelTrade)
-				return ToString((CancelTrade)trans);
+				return FormatInput((CancelTrade)trans);
 
 			if (trans is CcpRepoComplexNegdeal)
-				return ToString((CcpRepoComplexNegdeal)trans, Id);
+				return FormatInput((CcpRepoComplexNegdeal)trans, decimals);
 
 			if (trans is CcpRepoNegdeal)
-				return FormatInput((CcpRepoNegdeal)trans, Id);
+				return FormatInput((CcpRepoNegdeal)trans, decimals);
 
 			if (trans is CcpRepoOrder)
-				return FormatInput((CcpRepoOrder)trans, Id);
+				return FormatInput((CcpRepoOrder)trans, decimals);
 
 			if (trans is ChangeLanguage)
 				return FormatInput((ChangeLanguage)trans);
@@ -45,100 +45,100 @@ namespace StockSharp.Micex.Native
 				return FormatInput((ChangePassword)trans);
 
 			if (trans is ComplexNegdeal)
-				return FormatInput((ComplexNegdeal)trans, Id);
+				return FormatInput((ComplexNegdeal)trans, decimals);
 
 			if (trans is ComplexReport)
-				return FormatComplexReport((ComplexReport)trans);
+				return FormatInput((ComplexReport)trans);
 
 			if (trans is ComplexTransfer)
-				return FormatComplexTransfer((ComplexTransfer)trans);
+				return FormatInput((ComplexTransfer)trans);
 
 			if (trans is ConfirmReport)
-				return FormatConfirmReport((ConfirmReport)trans);
+				return FormatInput((ConfirmReport)trans);
 
 			if (trans is ExtRepoComplexNegdeal)
-				return FormatExtRepoComplexNegdeal((ExtRepoComplexNegdeal)trans, Id);
+				return FormatInput((ExtRepoComplexNegdeal)trans, decimals);
 
 			if (trans is ExtRepoNegdeal)
-				return FormatExtRepoNegdeal((ExtRepoNegdeal)trans, Id);
+				return FormatInput((ExtRepoNegdeal)trans, decimals);
 
 			if (trans is ExtRepoQuote)
-				return FormatExtRepoQuote((ExtRepoQuote)trans, Id);
+				return FormatInput((ExtRepoQuote)trans, decimals);
 
 			if (trans is ExtTrade)
-				return FormatExtTrade((ExtTrade)trans, Id);
+				return FormatInput((ExtTrade)trans, decimals);
 
 			if (trans is MessageSend)
-				return FormatMessageSend((MessageSend)trans);
+				return FormatInput((MessageSend)trans);
 
 			if (trans is Negdeal)
-				return GetInterfaceTemplate((Negdeal)trans, Id);
+				return FormatInput((Negdeal)trans, decimals);
 
 			if (trans is Order)
-				return GetInterfaceTemplate((Order)trans, Id);
+				return FormatInput((Order)trans, decimals);
 
 			if (trans is Quote)
-				return InnerWdTrn((Quote)trans, Id);
+				return FormatInput((Quote)trans, decimals);
 
 			if (trans is Report)
-				return InnerWdTrnR((Report)trans);
+				return FormatInput((Report)trans);
 
 			if (trans is SetLimit2)
-				return InnerWdLimSet((SetLimit2)trans);
+				return FormatInput((SetLimit2)trans);
 
 			if (trans is UserTradeSusp)
-				return InnerWdTrnU((UserTradeSusp)trans);
+				return FormatInput((UserTradeSusp)trans);
 
 			if (trans is UserTradeUnsusp)
-				return InnerWdTrnUs((UserTradeUnsusp)trans);
+				return FormatInput((UserTradeUnsusp)trans);
 
 			if (trans is WdExtTrade)
-				return InnerWdTrnExt((WdExtTrade)trans);
+				return FormatInput((WdExtTrade)trans);
 
 			if (trans is WdNegdeal)
-				return InnerWdTrnNeg((WdNegdeal)trans);
+				return FormatInput((WdNegdeal)trans);
 
 			if (trans is WdOrders)
-				return Encode((WdOrders)trans);
+				return FormatInput((WdOrders)trans);
 
 			if (trans is WdOrderByNumber)
-				return Encode((WdOrderByNumber)trans);
+				return FormatInput((WdOrderByNumber)trans);
 
 			if (trans is WdQuote)
-				return Encode((WdQuote)trans);
+				return FormatInput((WdQuote)trans);
 
 			if (trans is WdReport)
-				return Encode((WdReport)trans);
+				return FormatInput((WdReport)trans);
 
 			if (trans is SetBankaccFullcovered)
-				return Encode((SetBankaccFullcovered)trans);
+				return FormatInput((SetBankaccFullcovered)trans);
 
 			if (trans is SetHoldFclimit2)
-				return Encode((SetHoldFclimit2)trans);
+				return FormatInput((SetHoldFclimit2)trans);
 
 			if (trans is SetTrdaccFullcovered)
-				return Encode((SetTrdaccFullcovered)trans);
+				return FormatInput((SetTrdaccFullcovered)trans);
 
 			if (trans is OrderAmend)
-				return HandleOrderAmendAsync((OrderAmend)trans, Id);
+				return FormatInput((OrderAmend)trans, decimals);
 
 			if (trans is BktRepoNegdeal)
-				return HandleBktRepoNegDealAsync((BktRepoNegdeal)trans, Id);
+				return FormatInput((BktRepoNegdeal)trans, decimals);
 
 			if (trans is SetRmPricerangeFirm)
-				return HandleSetRmPricerangeFirmAsync((SetRmPricerangeFirm)trans);
+				return FormatInput((SetRmPricerangeFirm)trans);
 
 			if (trans is CodmodeSwitch)
-				return HandleCodmodeSwitchAsync((CodmodeSwitch)trans);
+				return FormatInput((CodmodeSwitch)trans);
 
 			if (trans is ComplexCashtransfer)
-				return HandleComplexCashTransferAsync((ComplexCashtransfer)trans);
+				return FormatInput((ComplexCashtransfer)trans);
 
 			if (trans is UserHeartbeat)
-				return HandleUserHeartbeatAsync((UserHeartbeat)trans);
+				return FormatInput((UserHeartbeat)trans);
 
 			if (trans is Transfer)
-				return HandleTransferAsync((Transfer)trans);
+				return FormatInput((Transfer)trans);
 
 			throw new NotSupportedException(LocalizedStrings.Str2790Params.Put(trans.GetType()));
 		}
@@ -147,7 +147,7 @@ namespace StockSharp.Micex.Native
 		/// Every supported interface uses the same layout here: 12+4+12+20+16+12+12 = 88
 		/// characters. Interfaces other than the six listed throw.
 		/// </summary>
-		private string ToString(AuctionMktOrder e)
+		private string FormatInput(AuctionMktOrder e)
 		{
 			var str = string.Empty;
 
@@ -222,7 +222,7 @@ namespace StockSharp.Micex.Native
 		/// Numtrades and Tradeno are padded with '0' to 2 and 12 characters. Buysell is turned into
 		/// a string and fitted to a single character.
 		/// </summary>
-		private string ToString(CancelTrade e)
+		private string FormatInput(CancelTrade e)
 		{
 			var str = string.Empty;
 
@@ -277,7 +277,7 @@ namespace StockSharp.Micex.Native
 		/// decimals controls how Reporate and Discount are written into their 9-character fields.
 		/// The base layout is 180 characters wide.
 		/// </summary>
-		private string ToString(CcpRepoComplexNegdeal e, int decimals)
+		private string FormatInput(CcpRepoComplexNegdeal e, int decimals)
 		{
 			var str = string.Empty;
 

@@ -37,7 +37,7 @@ namespace StockSharp.Micex.Native
 			return index;
 		}
 
-		private string FormatComplexReport(ComplexReport report)
+		private string FormatInput(ComplexReport report)
 		{
 			// The index is discarded; the call only rejects an unsupported interface before any
 			// record is built.
@@ -51,7 +51,7 @@ namespace StockSharp.Micex.Native
 				TransactionFormatter.FormatString(report.Buysell.To<string>(), 1));
 		}
 
-		private string FormatComplexTransfer(ComplexTransfer transfer)
+		private string FormatInput(ComplexTransfer transfer)
 		{
 			var index = GetTransactionInterfaceIndex();
 
@@ -95,7 +95,7 @@ namespace StockSharp.Micex.Native
 			});
 		}
 
-		private string FormatConfirmReport(ConfirmReport report)
+		private string FormatInput(ConfirmReport report)
 		{
 			GetTransactionInterfaceIndex();
 
@@ -106,7 +106,7 @@ namespace StockSharp.Micex.Native
 				TransactionFormatter.FormatString(report.Buysell.To<string>(), 1));
 		}
 
-		private string FormatExtRepoComplexNegdeal(ExtRepoComplexNegdeal deal, int decimals)
+		private string FormatInput(ExtRepoComplexNegdeal deal, int decimals)
 		{
 			GetTransactionInterfaceIndex();
 

@@ -19,7 +19,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the negotiated-deal body for the configured Interface. Precision is passed only
 		/// to the price fields PR and P1; Refundrate and Value are tagged without it.
 		/// </summary>
-		private string GetInterfaceTemplate(Negdeal negdeal, int precision)
+		private string FormatInput(Negdeal negdeal, int precision)
 		{
 			// message starts empty and exactly one case appends to it, so the returned text is the
 			// chosen layout alone.
@@ -226,7 +226,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the order body for the configured Interface. Precision is passed only to PR;
 		/// Ordervalue, Hidden and Quantity are tagged without it.
 		/// </summary>
-		private string GetInterfaceTemplate(Order order, int precision)
+		private string FormatInput(Order order, int precision)
 		{
 			// message starts empty and exactly one case appends to it, so the returned text is the
 			// chosen layout alone.

@@ -19,7 +19,7 @@ namespace StockSharp.Micex.Native
 		/// field order and widths set each field's position. Total length is 1+4+12+9+10+12+1+12 =
 		/// 61 characters.
 		/// </summary>
-		private string InnerWdTrn(Quote t, int dp)
+		private string FormatInput(Quote t, int dp)
 		{
 			string packet = string.Empty;
 
@@ -63,7 +63,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the trade report withdrawal packet as positional fields: 2+1+12+1 = 16
 		/// characters. Numtrades has only 2 characters.
 		/// </summary>
-		private string InnerWdTrnR(Report t)
+		private string FormatInput(Report t)
 		{
 			string packet = string.Empty;
 
@@ -96,7 +96,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the limit setting packet: 4+4+12+1+17+1 = 39 characters. Limit2 gets the widest
 		/// numeric field, 17 characters.
 		/// </summary>
-		private string InnerWdLimSet(SetLimit2 t)
+		private string FormatInput(SetLimit2 t)
 		{
 			string packet = string.Empty;
 
@@ -170,7 +170,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the user trading suspension packet: a 12-character user id followed by the
 		/// 1-character Withdraw flag, 13 characters in all.
 		/// </summary>
-		private string InnerWdTrnU(UserTradeSusp k)
+		private string FormatInput(UserTradeSusp k)
 		{
 			string packet = string.Empty;
 
@@ -221,7 +221,7 @@ namespace StockSharp.Micex.Native
 		/// <summary>
 		/// The resumption packet has only the 12-character user id.
 		/// </summary>
-		private string InnerWdTrnUs(UserTradeUnsusp k)
+		private string FormatInput(UserTradeUnsusp k)
 		{
 			string packet = string.Empty;
 
@@ -268,7 +268,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the external trade withdrawal packet: 12+12+12+1+4+12+12 = 65 characters. Only
 		/// the UxCore and UxBonds groups are accepted; every other interface throws.
 		/// </summary>
-		private string InnerWdTrnExt(WdExtTrade l)
+		private string FormatInput(WdExtTrade l)
 		{
 			string packet = string.Empty;
 
@@ -307,7 +307,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the negotiated deal withdrawal packet. Its length depends on the interface: 24
 		/// characters for the UxCore and UxBonds groups, and 36 characters where Firmid is added.
 		/// </summary>
-		private string InnerWdTrnNeg(WdNegdeal m)
+		private string FormatInput(WdNegdeal m)
 		{
 			string packet = string.Empty;
 

@@ -19,7 +19,7 @@ namespace StockSharp.Micex.Native
         /// characters in all. LIMITC_USON, SM_LIME, SM_LIMIT, SM_LIMITNC and SM_LIMITC_USON append
         /// Clientcode (12), which makes 77 characters.
         /// </summary>
-        private string Encode(WdOrders tr)
+        private string FormatInput(WdOrders tr)
         {
             // Each case appends to this empty string exactly once, so the result holds one
             // interface's layout and nothing else.
@@ -143,7 +143,7 @@ namespace StockSharp.Micex.Native
         /// Builds the withdraw-by-number record, which is Orderno alone as 12 zero-padded digits.
         /// The layout is the same for every listed interface.
         /// </summary>
-        private string Encode(WdOrderByNumber tr)
+        private string FormatInput(WdOrderByNumber tr)
         {
             var result = string.Empty;
 
@@ -195,7 +195,7 @@ namespace StockSharp.Micex.Native
         /// characters in all. The number comes first here, while in the order withdrawal record
         /// Buysell leads.
         /// </summary>
-        private string Encode(WdQuote tr)
+        private string FormatInput(WdQuote tr)
         {
             var result = string.Empty;
 
@@ -269,7 +269,7 @@ namespace StockSharp.Micex.Native
         /// Firmid (12), Secboard (4) and Seccode (12), 52 characters in all. Trader and firm come
         /// before board and code here, the reverse of the order and quote records.
         /// </summary>
-        private string Encode(WdReport tr)
+        private string FormatInput(WdReport tr)
         {
             var result = string.Empty;
 
@@ -332,7 +332,7 @@ namespace StockSharp.Micex.Native
         /// Builds the bank account coverage setting, Bankaccid (12) followed by Fullcoveredbuy (1),
         /// 13 characters in all. LIME, SM_LIMIT2 and SM_LIMIT3 are not supported for this request.
         /// </summary>
-        private string Encode(SetBankaccFullcovered tr)
+        private string FormatInput(SetBankaccFullcovered tr)
         {
             var result = string.Empty;
 
@@ -381,7 +381,7 @@ namespace StockSharp.Micex.Native
         /// (1), Limit2 (16 digits) and Allowbreach (1), 42 characters in all. Only LIMIT, LIMITNC,
         /// LIMITC_USON, SM_LIME and SM_LIMIT accept it.
         /// </summary>
-        private string Encode(SetHoldFclimit2 tr)
+        private string FormatInput(SetHoldFclimit2 tr)
         {
             var result = string.Empty;
 
@@ -437,7 +437,7 @@ namespace StockSharp.Micex.Native
         /// (1), 13 characters in all. It is accepted by the same five interfaces as the hold limit
         /// setting.
         /// </summary>
-        private string Encode(SetTrdaccFullcovered tr)
+        private string FormatInput(SetTrdaccFullcovered tr)
         {
             var result = string.Empty;
 

@@ -17,7 +17,7 @@ namespace StockSharp.Micex.Native
 		/// form the layout each interface expects, so reordering a line or changing a width shifts
 		/// every later field.
 		/// </summary>
-		private string HandleTransferAsync(Transfer e)
+		private string FormatInput(Transfer e)
 		{
 			var command = string.Empty;
 
@@ -83,7 +83,7 @@ namespace StockSharp.Micex.Native
 		/// Builds the amendment command for the active interface. fractionalPartDigits controls how
 		/// the price is written into its 9-character field.
 		/// </summary>
-		private string HandleOrderAmendAsync(OrderAmend e, int fractionalPartDigits)
+		private string FormatInput(OrderAmend e, int fractionalPartDigits)
 		{
 			var command = string.Empty;
 
@@ -201,7 +201,7 @@ namespace StockSharp.Micex.Native
 		/// <summary>
 		/// Repo deal command. All three supported interfaces share one 160-character layout.
 		/// </summary>
-		private string HandleBktRepoNegDealAsync(BktRepoNegdeal e, int fractionalPartDigits)
+		private string FormatInput(BktRepoNegdeal e, int fractionalPartDigits)
 		{
 			var command = string.Empty;
 
@@ -274,7 +274,7 @@ namespace StockSharp.Micex.Native
 		/// Risk price range command. Every supported interface sends the same 40 characters:
 		/// 12+12+16.
 		/// </summary>
-		private string HandleSetRmPricerangeFirmAsync(SetRmPricerangeFirm e)
+		private string FormatInput(SetRmPricerangeFirm e)
 		{
 			var commadn = string.Empty;
 			switch (Interface)
@@ -317,7 +317,7 @@ namespace StockSharp.Micex.Native
 			return commadn;
 		}
 
-		private string HandleCodmodeSwitchAsync(CodmodeSwitch e)
+		private string FormatInput(CodmodeSwitch e)
 		{
 			var command = string.Empty;
 
@@ -328,7 +328,7 @@ namespace StockSharp.Micex.Native
 		/// Only the spot interface supports this command. Its layout is 134 characters and ends
 		/// with a 1-character transfer type.
 		/// </summary>
-		private string HandleComplexCashTransferAsync(ComplexCashtransfer e)
+		private string FormatInput(ComplexCashtransfer e)
 		{
 			var command = string.Empty;
 
@@ -356,7 +356,7 @@ namespace StockSharp.Micex.Native
 			return command;
 		}
 
-		private string HandleUserHeartbeatAsync(UserHeartbeat e)
+		private string FormatInput(UserHeartbeat e)
 		{
 			var command = string.Empty;
 
