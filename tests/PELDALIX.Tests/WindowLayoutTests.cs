@@ -19,7 +19,7 @@ namespace PELDALIX.Tests
             if (Outside()) return;
             Login(1 + 2 + 8, "2");
             Open<EE_Quotation>();
-            // windows opened from the menu: a first-commit one, a written one, and the order window outside the main one
+            // windows opened from the menu, among them the order window, which stands outside the main one
             Item("EE_OrderH").PerformClick();
             Item("EE_TradeDeclare").PerformClick();
             Item("EE_Order").PerformClick();
