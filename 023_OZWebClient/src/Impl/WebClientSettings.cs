@@ -217,8 +217,8 @@ namespace OZWebClient.Impl
     }
 
     /// <summary>
-    /// Loads the branding settings from wl/wlsettings.json under the app root; if the file is
-    /// missing the defaults are used.
+    /// Loads the branding settings from wl/wlsettings.json under the app root; if the file or its
+    /// folder is missing the defaults are used.
     /// </summary>
     static Settings()
     {
@@ -227,12 +227,7 @@ namespace OZWebClient.Impl
         var json = System.IO.File.ReadAllText(Path.Combine(System.Web.HttpRuntime.AppDomainAppPath, "wl", "wlsettings.json"));
         Whitelabel = JsonConvert.DeserializeObject<WhitelabelSettings>(json);
       }
-      catch(FileNotFoundException)
-      {
-        Whitelabel = new WhitelabelSettings();
-        return;
-      }
-      catch(DirectoryNotFoundException)
+      catch(Exception e) when (e is FileNotFoundException || e is DirectoryNotFoundException)
       {
         Whitelabel = new WhitelabelSettings();
         return;
