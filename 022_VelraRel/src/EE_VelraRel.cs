@@ -325,14 +325,20 @@ namespace VelraRel
             label1.Text = status + "% 下載中... ";
         }
 
+        /// <summary>
+        /// A download that failed (its error is shown) or was cancelled ends the update and enables the buttons for a retry.
+        /// </summary>
+        private bool EE_DownloadFailed(System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            if (e.Error == null && !e.Cancelled) return false;
+            if (e.Error != null) MessageBox.Show(e.Error.Message);
+            EE_BtnEnabled(true);
+            return true;
+        }
+
         void client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            if (e.Error != null || e.Cancelled)
-            {
-                if (e.Error != null) MessageBox.Show(e.Error.Message);
-                EE_BtnEnabled(true);
-                return;
-            }
+            if (EE_DownloadFailed(e)) return;
             try
             {
                 WebClient client = new WebClient();
@@ -349,12 +355,7 @@ namespace VelraRel
 
         void client_DownloadFileCompleted_2(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            if (e.Error != null || e.Cancelled)
-            {
-                if (e.Error != null) MessageBox.Show(e.Error.Message);
-                EE_BtnEnabled(true);
-                return;
-            }
+            if (EE_DownloadFailed(e)) return;
             MessageBox.Show("完成下載");
             string FileVPN = EE_GetPath(Folder, FileNameVPN);
             string FileInternet = EE_GetPath(Folder, FileNameInternet);
