@@ -1179,13 +1179,7 @@ namespace PELDALIX.FormC1.Trust
                             // The clicked row (SelectedRows[0] on Windows, where each click selects one
                             // full row first; under Mono a first click has not selected it yet).
                             StockID = dataGridView3.Rows[e.RowIndex].Cells["stockID"].Value.ToString().Trim();
-                            // A delete is a P91 with blank tag " ", both prices "00000.0000" and
-                            // an empty remark.
-                            string sendMessage = FormID + "|" +
-                                                 EE_CommonFunction.EE_RightStringToSend(6, ' ', StockID) +
-                                                 "| |00000.0000|00000.0000|" +
-                                                 EE_CommonFunction.EE_RightStringToSend(100, ' ', "");
-                            ((EE_Main)ParentForm).application.EE_SendFixMessage(this.Name, "Sent", "P91", sendMessage);
+                            ((EE_Main)ParentForm).application.EE_SendFixMessage(this.Name, "Sent", "P91", EE_DeleteP91());
 
                             timer2.Start();
                             // These values are how the UP92 handler recognises the reply as a
@@ -1621,6 +1615,17 @@ namespace PELDALIX.FormC1.Trust
         }
 
         /// <summary>
+        /// The delete of StockID's release: a P91 with blank tag " ", both prices "00000.0000" and an empty remark.
+        /// </summary>
+        private string EE_DeleteP91()
+        {
+            return FormID + "|" +
+                   EE_CommonFunction.EE_RightStringToSend(6, ' ', StockID) +
+                   "| |00000.0000|00000.0000|" +
+                   EE_CommonFunction.EE_RightStringToSend(100, ' ', "");
+        }
+
+        /// <summary>
         /// Polls every 5 ms for the resend answer in EE_TmpFile.form_YesorNo, acting only on a
         /// first row addressed to this form. Yes consumes the row and resends the delete when the
         /// last P91 was one, else a P91 built from the current input boxes. No consumes the row
@@ -1640,10 +1645,7 @@ namespace PELDALIX.FormC1.Trust
                         //逾時後選擇重送則再打一次P91
                         if ((buyPrice == "0.0000") && (sellPrice == "0.0000"))
                         {
-                            ((EE_Main)ParentForm).application.EE_SendFixMessage(this.Name, "Sent", "P91", FormID + "|" +
-                                                 EE_CommonFunction.EE_RightStringToSend(6, ' ', StockID) +
-                                                 "| |00000.0000|00000.0000|" +
-                                                 EE_CommonFunction.EE_RightStringToSend(100, ' ', ""));
+                            ((EE_Main)ParentForm).application.EE_SendFixMessage(this.Name, "Sent", "P91", EE_DeleteP91());
                             timer2.Start();
                         }
                         else
