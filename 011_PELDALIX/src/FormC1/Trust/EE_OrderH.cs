@@ -127,22 +127,8 @@ namespace PELDALIX.FormC1.Trust
         /// </summary>
         private void EE_initControl()
         {
-            // Column 5 of the first UsersInfo row is the user level. With no rows the level is 0,
-            // and a non-numeric value throws into the caller's catch.
-            int UserLevel = EE_Data.EE_TmpFile.UsersInfo.Rows.Count > 0 ? Int32.Parse(EE_Data.EE_TmpFile.UsersInfo.Rows[0][5].ToString()) : 0;
-            int[] Authority = EE_CommonFunction.EE_GetAuthority(UserLevel);
-
             //主管或管理員
-            if (Authority.Contains(1))
-            {
-                cbbBroker.Enabled = true;
-                cbbUser.Enabled = true;
-            }
-            else
-            {
-                cbbBroker.Enabled = false;
-                cbbUser.Enabled = false;
-            }
+            cbbBroker.Enabled = cbbUser.Enabled = EE_CanChooseBroker();
         }
 
         /// <summary>
@@ -150,6 +136,8 @@ namespace PELDALIX.FormC1.Trust
         /// </summary>
         private bool EE_CanChooseBroker()
         {
+            // Column 5 of the first UsersInfo row is the user level. With no rows the level is 0,
+            // and a non-numeric value throws into the caller's catch.
             int UserLevel = EE_Data.EE_TmpFile.UsersInfo.Rows.Count > 0 ? Int32.Parse(EE_Data.EE_TmpFile.UsersInfo.Rows[0][5].ToString()) : 0;
             return EE_CommonFunction.EE_GetAuthority(UserLevel).Contains(1);
         }
