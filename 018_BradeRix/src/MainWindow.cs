@@ -100,6 +100,15 @@ namespace BradeRix
         private void ReloadLogFile()
         {
             m_logWindow.ReloadCurrentLogFile();
+            TargetDataStore();
+        }
+
+        /// <summary>
+        /// Points the range pickers and Export Range at the displayed log's data store; Export needs one for the range
+        /// indices and metadata.
+        /// </summary>
+        private void TargetDataStore()
+        {
             m_rangeHandler.SetTargetDataStore(m_logWindow.MessageDataStore);
             m_tsFileExportRangeMenuItem.Enabled = m_logWindow.MessageDataStore != null;
         }
@@ -142,12 +151,9 @@ namespace BradeRix
             m_logWindow.LoadLogFile(in_logPath, m_dictionaryOverride);
 
             m_searchHandler.SetSearchTarget(m_logWindow.DisplayedLogFilePath, m_dictionaryOverride);
-            m_rangeHandler.SetTargetDataStore(m_logWindow.MessageDataStore);
+            TargetDataStore();
 
             SetTitle(m_logWindow.DisplayedLogFilePath);
-
-            // Export needs a data store for the range indices and metadata.
-            m_tsFileExportRangeMenuItem.Enabled = m_logWindow.MessageDataStore != null;
 
             return m_logWindow.MessageDataStore != null;
         }
@@ -335,8 +341,7 @@ namespace BradeRix
                 // The displayed log is reloaded so messages are decoded with the new dictionary.
                 m_logWindow.LoadLogFile(m_logWindow.DisplayedLogFilePath, m_dictionaryOverride);
                 m_searchHandler.SetSearchTarget(m_logWindow.DisplayedLogFilePath, m_dictionaryOverride);
-                m_rangeHandler.SetTargetDataStore(m_logWindow.MessageDataStore);
-                m_tsFileExportRangeMenuItem.Enabled = m_logWindow.MessageDataStore != null;
+                TargetDataStore();
             }
 
             XMLAppSettings<ViewerSettings>.Default.Save();
