@@ -225,8 +225,9 @@ namespace VelraRel
                         List<string> urlorder = uris.ToList();
                         VPNURL = urlorder[0];
                         InternetURL = urlorder[1];
-                        FileNameVPN = VPNURL.Replace(Properties.Settings.Default.DownloadFileHost, "");
-                        FileNameInternet = InternetURL.Replace(Properties.Settings.Default.DownloadFileHost, "");
+                        // Only the link's file name is taken, so the zip is saved in the DownLoad folder whatever path the link has.
+                        FileNameVPN = Path.GetFileName(VPNURL.Replace(Properties.Settings.Default.DownloadFileHost, "").Replace('\\', '/'));
+                        FileNameInternet = Path.GetFileName(InternetURL.Replace(Properties.Settings.Default.DownloadFileHost, "").Replace('\\', '/'));
                     }
                 }
 

@@ -242,6 +242,7 @@ namespace VelraRel
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) EE_WriteLog("搬移失敗" + e.Error.Message, false, true); // the move stopped with an exception: shown and logged
             this.progressBarMoveFile.Style = ProgressBarStyle.Blocks;
             this.progressBarMoveFile.Value = 100;
             this.Close();

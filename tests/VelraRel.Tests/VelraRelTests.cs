@@ -178,15 +178,17 @@ namespace VelraRel.Tests
             return started.Contains(Path.Combine(prgFolder, "OTC.exe"));
         }
 
+        // A link's path ("../" here) doesn't take its zip out of the DownLoad folder.
         [Theory]
-        [InlineData(null, "Prg100F")]
-        [InlineData("Internet", "PrgInternet100F")]
-        public void Update_DownloadsNewestZips_UnzipsThemOverTheInstall_StartsTheLastUsedProgram(string lastStarted, string startedPrg)
+        [InlineData(null, "Prg100F", "")]
+        [InlineData("Internet", "PrgInternet100F", "")]
+        [InlineData(null, "Prg100F", "../")]
+        public void Update_DownloadsNewestZips_UnzipsThemOverTheInstall_StartsTheLastUsedProgram(string lastStarted, string startedPrg, string linkPath)
         {
             served["InstallEStock100FVPN.zip"] = Package("Prg100F");
             served["InstallEStock100FInternet.zip"] = Package("PrgInternet100F");
             served["InstallEStock090FVPN.zip"] = Package("Prg090F");
-            ServePage("InstallEStock090FVPN.zip", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip");
+            ServePage(linkPath + "InstallEStock090FVPN.zip", linkPath + "InstallEStock100FVPN.zip", linkPath + "InstallEStock100FInternet.zip");
             if (lastStarted != null) File.WriteAllText(Path.Combine(update, "ReadStartPG"), lastStarted);
             CopyImages(Path.Combine(estock, "image"));
 
@@ -199,6 +201,7 @@ namespace VelraRel.Tests
             Assert.True(new[] { "Image", "image" }.Any(folder => File.Exists(Path.Combine(estock, folder, "PeldaLix.ico"))));
             Assert.Equal(new[] { "page", "InstallEStock100FVPN.zip", "InstallEStock100FInternet.zip" }, requested);
             Assert.False(Directory.Exists(Path.Combine(update, "DownLoad")));
+            Assert.Empty(Directory.GetFiles(update, "*.zip"));
         }
 
         [Fact]
@@ -225,6 +228,14 @@ namespace VelraRel.Tests
             Assert.True(File.Exists(Path.Combine(estock, "fix", "new.cfg")));
             var shortcut = File.ReadAllText(Path.Combine(root, "home", "Desktop", "興櫃專屬網路091版.lnk"));
             Assert.Contains("Exec=" + Path.Combine(estock, "Prg091", "OTC.exe").Replace('/', '\\'), shortcut);
+        }
+
+        [Fact]
+        public void MoveScreen_WithoutAnImageFolder_ReportsTheFailure()
+        {
+            var output = Run("091");
+            Assert.Single(output);
+            Assert.StartsWith("MSG 搬移失敗", output[0]);
         }
 
         [Fact]
