@@ -230,6 +230,14 @@ namespace PELDALIX
                     {
                         DataRow updateRow = _table1.AsEnumerable().FirstOrDefault(x => ((x["Buy_Seq"] as string) == tmpSeq || (x["Sell_Seq"] as string) == tmpSeq));
 
+                        // A new price takes the row out, and the add below puts it back at its
+                        // place in the price order.
+                        if (updateRow != null && System.Convert.ToDecimal(updateRow[(buyOrSell == "1" ? "Buy" : "Sell") + "_Price"]) != System.Convert.ToDecimal(price))
+                        {
+                            _table1.Rows.Remove(updateRow);
+                            updateRow = null;
+                        }
+
                         if (updateRow != null)
                         {
                             if (buyOrSell == "1")
@@ -237,9 +245,8 @@ namespace PELDALIX
                                 updateRow["Buy_Price"] = price;
                                 // For orderKind "1", int.Parse normalises the quantity text, for
                                 // example "0050" becomes "50". A non-integer quantity throws here
-                                // and is caught below. An update changes only price and volume and
-                                // leaves the row's position unchanged, so the sort order can go
-                                // stale after a price change.
+                                // and is caught below. The price here is the row's own, so the row
+                                // keeps its place.
                                 updateRow["Buy_Volume"] = orderKind != "1" ? qty : int.Parse(qty).ToString();
                             }
                             else
@@ -250,8 +257,8 @@ namespace PELDALIX
                         }
                         else
                         {
-                            // An update for an unknown sequence is treated as an add, with the
-                            // same sorted insert.
+                            // An update for an unknown sequence, or with a new price, is treated
+                            // as an add, with the same sorted insert.
                             DataRow IT = _table1.NewRow();
 
                             System.Data.DataRow[] drOrderSTOCK = PELDALIX.EE_Data.EE_TmpFile.F017.Select("stockID ='" + (stockID ?? string.Empty).Replace("'", "''") + "'");

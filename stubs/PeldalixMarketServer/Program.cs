@@ -16,7 +16,8 @@ using QuickFix.Store;
 /// "version &lt;program version&gt; &lt;file code&gt;" announces a newer program (logons from another version are sent to its update,
 /// made from the install of the EE_config.cfg given), "control &lt;stock&gt; &lt;price&gt;" sets a stock's price-control value and
 /// pushes UC67, "order &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;volume&gt; [broker]" enters an investor's order of the broker given
-/// (the client's by default; account 0000000) as order entry's UO01 does, both pushing to every logged-on message session; "quit" stops.
+/// (the client's by default; account 0000000) as order entry's UO01 does, "reprice &lt;stock&gt; &lt;B|S&gt; &lt;price&gt; &lt;new price&gt;"
+/// changes the price of a standing order (UC07 "U"; it is not matched again), all pushing to every logged-on message session; "quit" stops.
 /// </summary>
 internal class MarketServer : IApplication
 {
@@ -104,6 +105,13 @@ internal class MarketServer : IApplication
             }
             else if (words.Length is 5 or 6 && words[0] == "order" && words[2] is "B" or "S")
                 Enter(words[1].PadRight(6), words[2], Price(words[3]), long.Parse(words[4]), null, null, "0000000", "00000", words.ElementAtOrDefault(5));
+            else if (words.Length == 5 && words[0] == "reprice" && Book.FindIndex(e => e.Party == null && e.Left > 0 && e.Stock == words[1].PadRight(6)
+                         && e.Side == words[2] && e.Price == Price(words[3])) is int j and >= 0)
+            {
+                Book[j] = Book[j] with { Price = Price(words[4]) };
+                Notice(Book[j], "U");
+                PushBest(Book[j].Stock, false);
+            }
             else
                 return;
         Flush();

@@ -248,6 +248,9 @@ namespace PELDALIX.Tests
             ServerCommand("order 6001 B 10.3 1000 M002"); // another broker's order (UC07) reaches the open click-deal book
             Until("get EE_ClickDeal.dgv_Buy.Rows.Count", "2");
             Assert.Equal("10.3", Run("get EE_ClickDeal.dgv_Buy.Rows.1.Cells.Buy_Price.Value"));
+            ServerCommand("reprice 6001 B 10.3 10.45"); // a new price (UC07 "U") moves the order to its place in the book
+            Until("get EE_ClickDeal.dgv_Buy.Rows.0.Cells.Buy_Price.Value", "10.45");
+            Assert.Equal("10.4", Run("get EE_ClickDeal.dgv_Buy.Rows.1.Cells.Buy_Price.Value"));
             ServerCommand("order 6001 B 10.5 1000");
             Until("static EE_TmpFile.DT_036.Rows.0.OB_Price", "00010.5000");
             // The market screen shows the investors' best bid and offer (UC33) pushed before it opened and while it is open.
