@@ -44,9 +44,9 @@ namespace PELDALIX.EE_Message
                 count = Convert.ToInt32(val.Substring(8, 2));
                 for (int i = 0; i < count; i++)
                 {
-                    // Each group is keyed on tag 73 with tag 50 as its delimiter, and a Symbol is
-                    // set in each one.
-                    gr = new QuickFix.Group(73, 50);
+                    // Each group is keyed on tag 73, and its one field, the Symbol (tag 55), is
+                    // its delimiter.
+                    gr = new QuickFix.Group(73, 55);
                     gr.SetField(new Symbol(val.Substring(10+(6*i),6)));//證券代號
                     AddGroup(gr);
                 }
