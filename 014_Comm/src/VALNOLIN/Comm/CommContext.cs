@@ -55,7 +55,9 @@ namespace VALNOLIN.Comm
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches destroy the same native context. The flag only records whether the
-            // call came from Dispose.
+            // call came from Dispose. The handle is cleared, so a second Dispose destroys nothing.
+            if (m_context == null)
+                return;
             if (disposing)
             {
                 OZCommDotNetInterface.OZComm_DestroyCommContext(this.m_context);
@@ -64,6 +66,7 @@ namespace VALNOLIN.Comm
             {
                 m_context_dtor();
             }
+            m_context = null;
         }
 
         public void Dispose()
@@ -200,8 +203,11 @@ namespace VALNOLIN.Comm
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Both branches call OZComm_DestroyRouter on the same handle. m_callbacks and the
-            // delegate fields are not released on either path.
+            // Both branches call OZComm_DestroyRouter on the same handle, which is then cleared, so a
+            // second Dispose destroys nothing. m_callbacks and the delegate fields are not released on
+            // either path.
+            if (m_handle == null)
+                return;
             if (disposing)
             {
                 OZCommDotNetInterface.OZComm_DestroyRouter(this.m_handle);
@@ -210,6 +216,7 @@ namespace VALNOLIN.Comm
             {
                 ReleaseUnmanagedResources();
             }
+            m_handle = null;
         }
 
         public void Dispose()
@@ -378,11 +385,17 @@ namespace VALNOLIN.Comm
             // second pass skip the wait handle.
             m_routerToEndpointWaitHandle = null;
 
+            // A second pass finds both cleared and destroys and frees nothing again.
+            if (m_handle == null)
+                return;
+
             //First unhook the native OZComm_EndpointImpl receiving data.
             OZCommDotNetInterface.OZComm_DestroyEndpointImpl(m_handle);
+            m_handle = null;
 
             //Free up the native memory from the EndpointCallbacks allocation.
             OZCommDotNetInterface.delete(m_callbacks);
+            m_callbacks = null;
 
             //Release the references to the delegates.
             m_connectionAvailableHandler = null;
