@@ -82,11 +82,12 @@ namespace OZWebClient.Comm
             {
                 // Stored before posting, so a reply that arrives immediately finds its request.
                 m_outstandingRequests[requestId] = task;
-            }
 
-            if (IsConnected)
-            {
-                PostRequestMessageToBridge(task);
+                // Posted under the lock that OnConnect holds, so the request goes out once, here or there.
+                if (IsConnected)
+                {
+                    PostRequestMessageToBridge(task);
+                }
             }
 
             return task.Task;
