@@ -78,6 +78,17 @@ namespace IXRIVO.Tests
                 Assert.Equal(10, seen.Count(r => r.Type == RequestType.MarketInfo));
                 stop.Cancel();
             }
+
+            // A reply that comes after its call timed out is not taken as the reply of the next call.
+            ServerData late = ServerData.get(-1003);
+            late.ResponseTimeOut = 500;
+            using (CancellationTokenSource stop = new CancellationTokenSource())
+            {
+                answer(late, r => { Thread.Sleep(r.Type == RequestType.iBars ? 700 : 100); return r.Type == RequestType.iBars ? 1 : 7; }, stop.Token);
+                Assert.Equal("Response timeout", Assert.Throws<Exception>(() => late.iBars("EURUSD", 60)).Message);
+                Assert.Equal(7, late.iBarShift("EURUSD", 60, 1000));
+                stop.Cancel();
+            }
         }
 
         [Fact]

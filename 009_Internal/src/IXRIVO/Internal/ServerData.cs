@@ -64,6 +64,11 @@ namespace IXRIVO.Internal
         /// wait means no real reply was stored.
         /// </summary>
         private Object Response;
+        /// <summary>
+        /// The request the terminal side took up last; setResponse drops a reply to any other, such
+        /// as a late one to a call that timed out.
+        /// </summary>
+        private RequestClass Answering;
         private Logger Log = new Logger("Client");
         public bool OnQuoteMode = false;
         private bool _OnQuoteDone = false;
@@ -139,15 +144,20 @@ namespace IXRIVO.Internal
             // Manual-reset event, so it is reset here by the consumer. Otherwise the same request
             // would be seen again on the next poll.
             if (res)
+            {
                 RequestEvent.Reset();
+                Answering = Request;
+            }
             return res;
         }
         /// <summary>
         /// The value must be stored before the event is set, so the woken client never reads a
-        /// stale Response.
+        /// stale Response. A reply to a request that is no longer the current one is dropped.
         /// </summary>
         public void setResponse(Object obj)
         {
+            if (Answering != Request)
+                return;
             Response = obj;
             ResponseEvent.Set();
         }
