@@ -10,6 +10,8 @@ using StockSharp.BusinessEntities;
 using StockSharp.Logging;
 using StockSharp.Quik;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("StockSharpQuik.Tests")]
+
 internal sealed class FixSessionLog : BaseLogReceiver<QuickFix.Logger.ILog>, QuickFix.Logger.ILog
 {
 	private readonly SessionID _sessionId;
@@ -164,20 +166,20 @@ internal static class FixMessageExtensions
 
 	/// <summary>
 	/// Both counters start at the milliseconds elapsed since local midnight, so ids from one run
-	/// are unlikely to repeat those of an earlier run the same day. The increments are not atomic,
-	/// so concurrent callers can get the same value.
+	/// are unlikely to repeat those of an earlier run the same day. The increments are atomic, so
+	/// concurrent callers get distinct values.
 	/// </summary>
 	private static long _op = (int)DateTime.Now.TimeOfDay.TotalMilliseconds;
 	private static long _pr = (int)DateTime.Now.TimeOfDay.TotalMilliseconds;
 
 	public static string NextOrderId()
 	{
-		return (_op++).ToString();
+		return (System.Threading.Interlocked.Increment(ref _op) - 1).ToString();
 	}
 
 	public static string NextRequestId()
 	{
-		return (_pr++).ToString();
+		return (System.Threading.Interlocked.Increment(ref _pr) - 1).ToString();
 	}
 }
 

@@ -21,6 +21,18 @@ public class FixTraderTests
 	}
 
 	[Fact]
+	public void RequestIdsTakenOnSeveralThreadsAtOnceAreDistinct()
+	{
+		var ids = new System.Collections.Concurrent.ConcurrentBag<string>();
+		System.Threading.Tasks.Parallel.For(0, 4, _ =>
+		{
+			for (var i = 0; i < 100000; i++)
+				ids.Add(FixMessageExtensions.NextOrderId());
+		});
+		Assert.Equal(ids.Count, ids.Distinct().Count());
+	}
+
+	[Fact]
 	public void OrdersAreAcceptedFilledOrRejected()
 	{
 		using (var session = new TraderSession())
