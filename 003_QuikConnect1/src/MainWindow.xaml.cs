@@ -422,6 +422,9 @@ namespace QuikConnect_1
             {
                 _strategy.vcon.Open();
                 _bcs = Portfolios.SelectedPortfolio;
+                // The strategy trades on the connected trader with the selected portfolio, not on the test's.
+                _strategy.Portfolio = _bcs;
+                _strategy.Trader = Trader;
                 Report.IsEnabled = true;
                 _logManager.Listeners.Add(_fileListener);
                 _logManager.Sources.Add(_strategy);
